@@ -1,0 +1,30 @@
+using Models.Abstract;
+using System.Text.Json.Serialization;
+
+namespace Models.Models.Common
+{
+    /// <summary>
+    /// City lookup; Code, Name and AreaCode are non-nullable without initializers, so they stay
+    /// null if the JSON omits them.
+    /// </summary>
+    public sealed class CityModel : IResponseModel
+    {
+        [JsonPropertyName("Kod")]
+        public string Code { get; set; }
+
+        [JsonPropertyName("Adi")]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Bound to the key "IngAdi" even though the property is named AreaCode; go by the key.
+        /// </summary>
+        [JsonPropertyName("IngAdi")]
+        public string AreaCode { get; set; }
+
+        [JsonPropertyName("SonGuncellemeTarihi")]
+        public DateTime LastUpdate { get; set; }
+
+        [JsonPropertyName("UniqueId")]
+        public string? UniqueId { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace QUASATEC.Core.Exceptions.CustomExceptions;
+
+/// <summary>
+/// Custom exception thrown when authentication fails (401 Unauthorized)
+/// </summary>
+public class AuthenticationException : Exception
+{
+    /// <summary>
+    /// The only constructor. Clients receive this fixed message with status 401.
+    /// </summary>
+    public AuthenticationException() : base("Kimlik doğrulama başarısız. Kullanıcı adı veya şifre hatalı.")
+    {
+    }
+}

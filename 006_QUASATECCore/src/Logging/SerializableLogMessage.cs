@@ -1,0 +1,66 @@
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using Newtonsoft.Json;
+using QUASATEC.Core.Utilities;
+
+namespace QUASATEC.Core.Logging
+{
+    [Serializable]
+    public class SerializableLogMessage
+    {
+        /// <summary>
+        /// IHttpContextAccessor must be registered in ServiceTools.ServiceProvider. Without a
+        /// request, the user counts as not authenticated.
+        /// </summary>
+        public SerializableLogMessage(LogDetail logDetail)
+        {
+            var accessor =
+                ServiceTools.ServiceProvider.GetService<IHttpContextAccessor>();
+
+            var isAuth = accessor.HttpContext?.User.Identity?.IsAuthenticated ??
+                         false;
+            var name1 = "Bilinmeyen veya giriş yapmayan kullanıcı";
+            // Authenticated users are named by the custom username claim. If that claim is
+            // missing, the unknown-user text is used.
+            if (isAuth == true)
+            {
+                name1 = accessor.HttpContext.User.Claims
+                            .FirstOrDefault(x => x.Type == "http://userswithoutidentity/claims/username")
+                            ?.Value! ?? "Bilinmeyen veya giriş yapmayan kullanıcı";
+            }
+            else if (logDetail.LogParameters?.Count > 0)
+            {
+
+                // Without a signed-in user, a property named userName, in any casing, on a
+                // class-typed argument supplies the name. If none is found, the unknown-user text
+                // is used.
+                name1 = (logDetail.LogParameters
+                                    .Select(x => x.Value?.GetType())
+                                    .Where(t => t is { IsClass: true })
+                                    .SelectMany(t => t!.GetProperties())
+                                    .FirstOrDefault(p =>
+                                        p.Name.Equals("userName", StringComparison.OrdinalIgnoreCase))?.GetValue(
+                                logDetail.LogParameters.First(x => x.Value?.GetType().IsClass == true)
+                                    .Value)?
+                                .ToString()) ?? "Bilinmeyen veya giriş yapmayan kullanıcı";
+            }
+
+            this.Message = logDetail;
+            // Local server time, not UTC.
+            this.AddedDateTime = DateTime.Now;
+            this.UserName = name1;
+        }
+
+        public object Message { get; set; }
+        public DateTime AddedDateTime { get; set; }
+        public string UserName { get; set; }
+
+        /// <summary>
+        /// The whole message, LogDetail included, is written out as JSON with Newtonsoft.
+        /// </summary>
+        public override string ToString()
+        {
+            return JsonConvert.SerializeObject(this);
+        }
+    }
+}

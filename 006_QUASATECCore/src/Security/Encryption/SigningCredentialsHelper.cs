@@ -1,0 +1,11 @@
+using Microsoft.IdentityModel.Tokens;
+
+namespace QUASATEC.Core.Security.Encryption;
+
+public static class SigningCredentialsHelper
+{
+    public static SigningCredentials CreateSigningCredentials(SecurityKey securityKey)
+    {
+        return new SigningCredentials(securityKey, SecurityAlgorithms.Sha512Signature);
+    }
+}

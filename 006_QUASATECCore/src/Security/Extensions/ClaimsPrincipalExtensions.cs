@@ -1,0 +1,24 @@
+using System.Security.Claims;
+
+namespace QUASATEC.Core.Security.Extensions;
+
+public static class ClaimsPrincipalExtensions
+{
+    public static List<string>? Claims(this ClaimsPrincipal claimsPrincipal, string claimType)
+    {
+        var result = claimsPrincipal?.FindAll(claimType);
+        var values = result?.Select(x => x.Value).ToList();
+        return values;
+    }
+
+    public static List<string>? ClaimRoles(this ClaimsPrincipal claimsPrincipal)
+    {
+        return claimsPrincipal?.Claims(ClaimTypes.Role);
+    }
+
+    public static Guid GetUserId(this ClaimsPrincipal claimsPrincipal)
+    {
+        var userId = claimsPrincipal?.Claims(ClaimTypes.NameIdentifier)?.FirstOrDefault() ?? Guid.Empty.ToString();
+        return Guid.Parse(userId);
+    }
+}

@@ -1,0 +1,31 @@
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace QUASATEC.Core.Utilities;
+
+public class XmlSerializer : IXmlSerializer
+{
+    public T Deserializer<T>(string value)
+    {
+        var xs = new System.Xml.Serialization.XmlSerializer(typeof(T));
+        StringReader rdr = new StringReader(value);
+        return (T)(xs.Deserialize(rdr) ?? throw new Exception("Xml Çözülemiyor."));
+    }
+
+    public string Serializer(object value)
+    {
+        // An empty prefix mapped to an empty namespace stops the default xsi and xsd declarations
+        // from being written.
+        var ns = new XmlSerializerNamespaces();
+        ns.Add("", "");
+
+        var stringWriter = new StringWriter();
+        var xmlWriterSettings = new XmlWriterSettings() { OmitXmlDeclaration = true };
+        using var writer = XmlWriter.Create(stringWriter, xmlWriterSettings);
+        var xmlSerializer = new System.Xml.Serialization.XmlSerializer(value.GetType());
+        xmlSerializer.Serialize(writer, value, ns);
+        // The writer is still open here, so anything it has buffered may not yet be in the string.
+        var xml = stringWriter.ToString();
+        return xml;
+    }
+}
