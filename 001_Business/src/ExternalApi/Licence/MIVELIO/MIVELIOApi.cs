@@ -3,14 +3,17 @@ using Business.ExternalApi.Time;
 using Domain.Aldara.Constants;
 using QUASATEC.Core.Exceptions.CustomExceptions;
 using Newtonsoft.Json;
+using Microsoft.Extensions.Configuration;
 
 namespace Business.ExternalApi.Licence.MIVELIO;
 public sealed class MIVELIOApi : ILicenceApi, IExternalApi
 {
     private HttpClient _httpClient;
-    public MIVELIOApi(HttpClient httpClient, ITimeApi timeApi)
+    private readonly string _domain;
+    public MIVELIOApi(HttpClient httpClient, ITimeApi timeApi, IConfiguration configuration)
     {
         this._httpClient = httpClient;
+        _domain = configuration.GetValue<string>("LicenceApiUrl") ?? "http://portal.vendor.example:2022";
     }
 
     public async Task<LicenceResponse> GetModule(string taxNumber)
@@ -20,8 +23,7 @@ public sealed class MIVELIOApi : ILicenceApi, IExternalApi
         if (AppStatic.LastLicenceData != null && AppStatic.LastModuleControl.AddDays(10) >= time.Date)
             return AppStatic.LastLicenceData;
 
-        string domain = "http://portal.vendor.example:2022";
-        string apiUrl = domain + "/Licence/ModuleControl";
+        string apiUrl = _domain + "/Licence/ModuleControl";
 
         var response = await _httpClient.PostAsJsonAsync(apiUrl, taxNumber);
         string content = await response.Content.ReadAsStringAsync();
