@@ -6,9 +6,16 @@ namespace QUASATEC.Core.Exceptions.CustomExceptions;
 public class AuthenticationException : Exception
 {
     /// <summary>
-    /// The only constructor. Clients receive this fixed message with status 401.
+    /// Without a message, clients receive this fixed message with status 401.
     /// </summary>
     public AuthenticationException() : base("Kimlik doğrulama başarısız. Kullanıcı adı veya şifre hatalı.")
+    {
+    }
+
+    /// <summary>
+    /// Clients receive the given message with the same status code.
+    /// </summary>
+    public AuthenticationException(string message) : base(message)
     {
     }
 }

@@ -6,9 +6,16 @@ namespace QUASATEC.Core.Exceptions.CustomExceptions;
 public class AuthorizationException : Exception
 {
     /// <summary>
-    /// The only constructor. Clients receive this fixed message with status 403.
+    /// Without a message, clients receive this fixed message with status 403.
     /// </summary>
     public AuthorizationException() : base("Bu işlemi gerçekleştirmek için yetkiniz bulunmamaktadır.")
+    {
+    }
+
+    /// <summary>
+    /// Clients receive the given message with the same status code.
+    /// </summary>
+    public AuthorizationException(string message) : base(message)
     {
     }
 }

@@ -6,9 +6,16 @@ namespace QUASATEC.Core.Exceptions.CustomExceptions;
 public class BusinessException : Exception
 {
     /// <summary>
-    /// The only constructor. Clients receive this fixed message with status 400.
+    /// Without a message, clients receive this fixed message with status 400.
     /// </summary>
     public BusinessException() : base("İş kuralı ihlali. Lütfen işlemi tekrar kontrol edin.")
+    {
+    }
+
+    /// <summary>
+    /// Clients receive the given message with the same status code.
+    /// </summary>
+    public BusinessException(string message) : base(message)
     {
     }
 }

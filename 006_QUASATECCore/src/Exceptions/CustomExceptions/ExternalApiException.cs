@@ -6,9 +6,16 @@ namespace QUASATEC.Core.Exceptions.CustomExceptions;
 public class ExternalApiException : Exception
 {
     /// <summary>
-    /// The only constructor. Clients receive this fixed message with status 400.
+    /// Without a message, clients receive this fixed message with status 400.
     /// </summary>
     public ExternalApiException() : base("External API çağrısı başarısız. Lütfen daha sonra tekrar deneyin.")
+    {
+    }
+
+    /// <summary>
+    /// Clients receive the given message with the same status code.
+    /// </summary>
+    public ExternalApiException(string message) : base(message)
     {
     }
 }

@@ -6,9 +6,16 @@ namespace QUASATEC.Core.Exceptions.CustomExceptions;
 public class ValidationException : Exception
 {
     /// <summary>
-    /// The only constructor. Clients receive this fixed message with status 400.
+    /// Without a message, clients receive this fixed message with status 400.
     /// </summary>
     public ValidationException() : base("Doğrulama hatası. Lütfen giriş verilerini kontrol edin.")
+    {
+    }
+
+    /// <summary>
+    /// Clients receive the given message with the same status code.
+    /// </summary>
+    public ValidationException(string message) : base(message)
     {
     }
 }

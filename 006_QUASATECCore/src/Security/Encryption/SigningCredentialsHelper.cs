@@ -6,6 +6,6 @@ public static class SigningCredentialsHelper
 {
     public static SigningCredentials CreateSigningCredentials(SecurityKey securityKey)
     {
-        return new SigningCredentials(securityKey, SecurityAlgorithms.Sha512Signature);
+        return new SigningCredentials(securityKey, SecurityAlgorithms.HmacSha512Signature);
     }
 }

@@ -14,7 +14,7 @@ public sealed class SerilogAspect : MethodInterception
     public SerilogAspect(Type loggerService, params string[] hidePropertyname)
     {
         if (loggerService.BaseType != typeof(SerilogServiceBase))
-            throw new Exception("Yanlış logger tipi");
+            throw new System.Exception("Yanlış logger tipi");
 
         _serilogService = (SerilogServiceBase)Activator.CreateInstance(loggerService);
         _hidePropertyName = hidePropertyname;

@@ -26,7 +26,7 @@ public sealed class TransactionAspect : MethodInterception
 
                 transactionScope.Complete();
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 transactionScope.Dispose();
                 throw;

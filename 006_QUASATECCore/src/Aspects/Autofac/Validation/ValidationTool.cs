@@ -2,6 +2,7 @@ using System.Collections.Concurrent;
 using System.Reflection;
 using FluentValidation;
 using QUASATEC.Core.Exceptions.CustomExceptions;
+using ValidationException = QUASATEC.Core.Exceptions.CustomExceptions.ValidationException;
 
 namespace QUASATEC.Core.Aspects.Autofac.Validation;
 

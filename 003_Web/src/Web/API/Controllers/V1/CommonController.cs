@@ -4,8 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 using Models.Common;
 using Microsoft.AspNetCore.Http;
 using Models.Models.Common;
-using QUASATEC.Core.Models.Enums;
-using QUASATEC.Core.Models;
 using Asp.Versioning;
 using Asp.Versioning.Routing;
 using Microsoft.AspNetCore.Authorization;

@@ -4,8 +4,6 @@ using Microsoft.AspNetCore.Http.Features;
 using Microsoft.AspNetCore.Mvc;
 using Models.Models.Counting;
 using QUASATEC.Core.Controller;
-using QUASATEC.Core.Log;
-using QUASATEC.Core.Models.Enums;
 
 namespace Web.API.Controllers.V1
 {

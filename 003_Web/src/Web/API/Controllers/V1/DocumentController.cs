@@ -1,9 +1,6 @@
 using Asp.Versioning;
 using Business.Abstract;
-using DataAccess.Common.Exceptions;
-using DataAccess.Common.Response;
 using DataAccess.Aldara.Abstract;
-using DataAccess.Aldara.Entities;
 using DataAccess.Dorlaria.Abstract;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

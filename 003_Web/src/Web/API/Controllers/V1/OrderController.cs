@@ -1,8 +1,5 @@
 using Asp.Versioning;
 using Business.Abstract;
-using DataAccess.Common.Response;
-using DataAccess.Aldara.Entities;
-using DataAccess.Dorlaria.Entities;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Models.Common;

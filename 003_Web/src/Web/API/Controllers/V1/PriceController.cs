@@ -1,7 +1,6 @@
 using Asp.Versioning;
 using Business.Abstract;
 using DataAccess.Dtos.Stock;
-using DataAccess.Dorlaria.Entities;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Models.Common;

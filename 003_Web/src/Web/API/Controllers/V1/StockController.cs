@@ -1,8 +1,6 @@
 using Asp.Versioning;
 using Business.Abstract;
-using DataAccess.Common.Response;
 using DataAccess.Dtos.Stock;
-using DataAccess.Dorlaria.Entities;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
@@ -14,7 +12,6 @@ using QUASATEC.Core.Controller;
 using QUASATEC.Core.Paging;
 using Microsoft.AspNetCore.Builder;
 using System.Data;
-using QUASATEC.Core.Aspects.ExceptionAspect;
 
 namespace Web.API.Controllers.V1
 {
@@ -106,6 +103,13 @@ namespace Web.API.Controllers.V1
         public IActionResult GetBarcodesByLastUpdate([FromQuery] PageRequest pageRequest, [FromQuery] DateTime lastUpdate)
         {
             EnumerableModel<BarcodeModel> result = _stockService.GetBarcodesByLastUpdate(pageRequest, lastUpdate);
+            return Ok(result);
+        }
+
+        [HttpPost("AddStock")]
+        public IActionResult AddStock([FromBody] StockAddModel model)
+        {
+            string result = _stockService.AddStock(model);
             return Ok(result);
         }
 

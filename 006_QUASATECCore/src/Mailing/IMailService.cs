@@ -1,0 +1,7 @@
+namespace QUASATEC.Core.Mailing;
+
+public interface IMailService
+{
+    Task SendEmailAsync(Mail mail);
+    void SendEmail(Mail mail);
+}
