@@ -2,7 +2,6 @@ using QUASATEC.Core.Extensions;
 using QUASATEC.Core.Exceptions.CustomExceptions;
 using Domain.Aldara.Constants;
 using Domain.Aldara.Entities;
-using QUASATEC.Core.Abstract;
 
 namespace Domain.Aldara.Constants
 {

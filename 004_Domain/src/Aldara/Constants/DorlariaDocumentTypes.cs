@@ -54,5 +54,6 @@ namespace Domain.Aldara.Constants
         TurnoverOutputWarehouseReceipt = 39,                // DEVİR ÇIKIŞ AMBAR FİŞİ
         TurnoverEntryWarehouseReceipt = 40,                 // DEVİR GİRİŞ AMBAR FİŞİ
         EtiketBasimEvragi = 41,                             // ETİKET BASIM EVRAĞI
+        ProductionOrder = 42,                               // ÜRETİM SİPARİŞ EMRİ
     }
 }

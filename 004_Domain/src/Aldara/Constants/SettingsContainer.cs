@@ -1,4 +1,3 @@
-using QUASATEC.Core.Utilities.Extensions;
 using System.ComponentModel.DataAnnotations;
 
 namespace Domain.Aldara.Constants;

@@ -12,7 +12,7 @@ public class Screen : IEntity
     /// <summary>
     /// The parameterless constructor leaves UserScreen null. Only the context loader fills it.
     /// </summary>
-    public Screen(ScreenId id, string description, int parentId) : this()
+    public Screen(ScreenId id, string description, int parentId = 0) : this()
     {
         Id = id;
         Description = description;

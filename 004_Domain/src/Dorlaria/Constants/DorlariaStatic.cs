@@ -45,16 +45,16 @@ public static class DorlariaStatic
         DorlariaTypes ??= new();
         DorlariaChequeAndBondPrefixes ??= new Dictionary<SenetCekTipi, string>
         {
-            { SenetCekTipi.CariPortfoy, "MC" },
-            { SenetCekTipi.CariCiro, "MS" },
-            { SenetCekTipi.CariDepo, "MO" },
-            { SenetCekTipi.CariTahsilde, "MH" },
-            { SenetCekTipi.CariKarsiliksiz, "MK" },
-            { SenetCekTipi.FirmadaCikisAsamasi, "FC" },
-            { SenetCekTipi.FirmadaPortfoy, "FS" },
-            { SenetCekTipi.FirmadaDepoya, "FO" },
-            { SenetCekTipi.FirmadaTahsilde, "FH" },
-            { SenetCekTipi.FirmadaKarsiliksiz, "FK" }
+            { SenetCekTipi.MusteriCeki, "MC" },
+            { SenetCekTipi.MusteriSenedi, "MS" },
+            { SenetCekTipi.MusteriOdemeSozu, "MO" },
+            { SenetCekTipi.MusteriHavaleSozu, "MH" },
+            { SenetCekTipi.MusteriKrediKarti, "MK" },
+            { SenetCekTipi.KendiCekimiz, "FC" },
+            { SenetCekTipi.KendiSenedimiz, "FS" },
+            { SenetCekTipi.KendiOdemeEmrimiz, "FO" },
+            { SenetCekTipi.KendiHavaleEmrimiz, "FH" },
+            { SenetCekTipi.KendiKrediKartimiz, "FK" }
         };
     }
 

@@ -48,14 +48,14 @@ namespace Domain.Dorlaria.Entities.V16
         /// Enum defaults are stored as their underlying values, so renumbering a member in
         /// Domain.Dorlaria.Constants changes what new rows store.
         /// </summary>
-        public CariHareketTipi? cari_hareket_tipi { get; set; } = CariHareketTipi.Alici;
-        public CariBaglantiTipi? cari_baglanti_tipi { get; set; } = CariBaglantiTipi.Serbest;
-        public StokAlimSatimCinsi? cari_stok_alim_cinsi { get; set; } = StokAlimSatimCinsi.AlisFiyati;
+        public CariHareketTipi? cari_hareket_tipi { get; set; } = CariHareketTipi.MalVeHizmetAlinirVeSatilir;
+        public CariBaglantiTipi? cari_baglanti_tipi { get; set; } = CariBaglantiTipi.Musteri;
+        public StokAlimSatimCinsi? cari_stok_alim_cinsi { get; set; } = StokAlimSatimCinsi.ToptanVePerakende;
         /// <summary>
-        /// The sales price kind also defaults to AlisFiyati, the same value as the purchase side,
+        /// The sales price kind also defaults to ToptanVePerakende, the same value as the purchase side,
         /// not a separate sales value.
         /// </summary>
-        public StokAlimSatimCinsi? cari_stok_satim_cinsi { get; set; } = StokAlimSatimCinsi.AlisFiyati;
+        public StokAlimSatimCinsi? cari_stok_satim_cinsi { get; set; } = StokAlimSatimCinsi.ToptanVePerakende;
         public string cari_muh_kod { get; set; } = string.Empty;
         public string cari_muh_kod1 { get; set; } = string.Empty;
         public string cari_muh_kod2 { get; set; } = string.Empty;
@@ -70,17 +70,17 @@ namespace Domain.Dorlaria.Entities.V16
         public double? cari_vade_fark_yuz { get; set; } = 0;
         public double? cari_vade_fark_yuz1 { get; set; } = 0;
         public double? cari_vade_fark_yuz2 { get; set; } = 0;
-        public KurHesaplamaSekli? cari_KurHesapSekli { get; set; } = KurHesaplamaSekli.PariteyeGoreHesapla;
+        public KurHesaplamaSekli? cari_KurHesapSekli { get; set; } = KurHesaplamaSekli.DovizAlis;
         public string cari_vdaire_adi { get; set; } = string.Empty;
         public string cari_vdaire_no { get; set; } = string.Empty;
         public string cari_sicil_no { get; set; } = string.Empty;
         public string cari_VergiKimlikNo { get; set; } = string.Empty;
         public int? cari_satis_fk { get; set; } = 1;
-        public CariOdemeCinsi? cari_odeme_cinsi { get; set; } = CariOdemeCinsi.Vadeli;
+        public CariOdemeCinsi? cari_odeme_cinsi { get; set; } = CariOdemeCinsi.Serbest;
         public byte? cari_odeme_gunu { get; set; } = 0;
         public int? cari_odemeplan_no { get; set; } = 0;
         public int? cari_opsiyon_gun { get; set; } = 0;
-        public CariOdemeTercihi? cari_cariodemetercihi { get; set; } = CariOdemeTercihi.Normal;
+        public CariOdemeTercihi? cari_cariodemetercihi { get; set; } = CariOdemeTercihi.Nakit;
         public int? cari_fatura_adres_no { get; set; } = 0;
         public int? cari_sevk_adres_no { get; set; } = 0;
         /// <summary>
@@ -167,7 +167,7 @@ namespace Domain.Dorlaria.Entities.V16
         /// </summary>
         public DateTime cari_kaydagiristarihi { get; set; } = DateTime.Now;
         public double? cari_KabEdFCekTutar { get; set; } = 0;
-        public HalCariTipi? cari_hal_caritip { get; set; } = HalCariTipi.TarimsalUrunSatanTuccar;
+        public HalCariTipi? cari_hal_caritip { get; set; } = HalCariTipi.Tuccar;
         public double? cari_HalKomYuzdesi { get; set; } = 0;
         public short? cari_TeslimSuresi { get; set; } = 0;
         public string cari_wwwadresi { get; set; } = string.Empty;
@@ -192,7 +192,7 @@ namespace Domain.Dorlaria.Entities.V16
         public string cari_ufrs_fark_muh_kod { get; set; } = string.Empty;
         public string cari_ufrs_fark_muh_kod1 { get; set; } = string.Empty;
         public string cari_ufrs_fark_muh_kod2 { get; set; } = string.Empty;
-        public OdemeSekli? cari_odeme_sekli { get; set; } = OdemeSekli.HepsiOdendi;
+        public OdemeSekli? cari_odeme_sekli { get; set; } = OdemeSekli.VadeyeGore;
         public string cari_TeminatMekAlacakMuhKodu { get; set; } = string.Empty;
         public string cari_TeminatMekAlacakMuhKodu1 { get; set; } = string.Empty;
         public string cari_TeminatMekAlacakMuhKodu2 { get; set; } = string.Empty;
