@@ -7,7 +7,7 @@ using QUASATEC.Core.Logging.Serilog.Logger;
 using System.Reflection;
 namespace Business;
 
-public class BusinessModule : Module
+public class BusinessModule : Autofac.Module
 {
     protected override void Load(ContainerBuilder builder)
     {

@@ -1,9 +1,7 @@
-using Business.Common;
 using Models.Common;
 using Models.Models.Common;
 using QUASATEC.Core.Interfaces;
 using Domain.Dorlaria;
-using DataAccess.Dtos.Common.GetTaxes;
 
 namespace Business.Abstract;
 
@@ -88,7 +86,7 @@ public interface ICommonService : IBusinessService
     /// The rate depends on the date, the currency number and which KurHesaplamaSekli calculation
     /// kind is chosen.
     /// </summary>
-    double GetExchangeRate(DateTime date, byte currencyNo, Constants.KurHesaplamaSekli price);
+    double GetExchangeRate(DateTime date, byte currencyNo, Domain.Dorlaria.Constants.KurHesaplamaSekli price);
 
     ProjectModel GetProjectByCode(string code);
     EnumerableModel<ProjectModel> GetProjects(PageRequestModel pageRequest);

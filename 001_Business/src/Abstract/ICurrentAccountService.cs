@@ -22,7 +22,7 @@ public interface ICurrentAccountService : IBusinessService
     /// The account kind defaults to customer. Pass another HesapHizmetCinsleri value to get the
     /// balance for other kinds.
     /// </summary>
-    CurrentAccountBalanceModel GetCustomerBalance(string code, HesapHizmetCinsleri currentKind = HesapHizmetCinsleri.htMusteri);
+    CurrentAccountBalanceModel GetCustomerBalance(string code, HesapHizmetCinsleri currentKind = HesapHizmetCinsleri.Carimiz);
     /// <summary>
     /// Addresses are keyed by account code plus address number.
     /// </summary>

@@ -1,5 +1,3 @@
-using Business.Services;
-using DataAccess.Dtos.User;
 using Models.Common;
 using Models.Models.User;
 using QUASATEC.Core.Interfaces;

@@ -171,7 +171,7 @@ public class AuthManager : IAuthService, IBusinessService
         // The entity is loaded with tracking, so the revocation changes made later apply to this
         // same instance.
         RefreshToken? refreshToken = _refreshTokenDal.Get(predicate: x => x.Token == token, include: x => x.Include(u => u.User).ThenInclude(u => u.UserOperationClaims).ThenInclude(u => u.OperationClaim),
-                                                          withTracking: true, context.Set<RefreshToken>());
+                                                          enableTracking: true, context.Set<RefreshToken>());
 
         return refreshToken!;
     }
@@ -183,7 +183,7 @@ public class AuthManager : IAuthService, IBusinessService
         // lets a later reuse still be found by GetRefreshTokenByToken and traced through
         // ReplacedByToken.
         var deleteID = _refreshTokenDal.GetList(predicate: x => x.UserId == userId && (x.Revoked != null || x.Expires < DateTime.Now) && x.Created.AddDays(_tokenOptions.RefreshTokenTTL) <= DateTime.Now,
-                                                orderBy: null, include: null, withTracking: true, context.RefreshTokens);
+                                                orderBy: null, include: null, enableTracking: true, context.RefreshTokens);
 
         foreach (RefreshToken? rToken in deleteID)
             _refreshTokenDal.Delete(rToken, context);

@@ -739,7 +739,7 @@ namespace Business.Concrete
         {
             using var context = factory.CreateDbContext();
 
-            var result = commonDal.GetExchangeRate(date, currencyNo, price, context: context);
+            var result = commonDal.GetExchangeRate(date, currencyNo, price, customContext: context);
 
             return result;
         }
@@ -795,7 +795,7 @@ namespace Business.Concrete
 
             // The stock code is checked first so that an unknown code raises a BusinessException
             // instead of reaching the price query.
-            bool stockExists = stockDal.IsExists(x => x.sto_kod == StockCode, true, context: context.Stocks);
+            bool stockExists = stockDal.IsExists(x => x.sto_kod == StockCode, true, query: context.Stocks);
 
             if (!stockExists)
                 throw new BusinessException("Stok bulunamadı.");

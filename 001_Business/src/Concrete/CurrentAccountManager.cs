@@ -47,7 +47,7 @@ namespace Business.Concrete
         {
             using var context = _factory.CreateDbContext();
             var result = _currentAccountDal.GetAutoMapper<CurrentAccountModel>(x => x.cari_kod == code, _mapper.ConfigurationProvider,
-                context: context.CurrentAccounts);
+                query: context.CurrentAccounts);
             CurrentAccountRules.CurrentAccountShouldExists(result);
 
             return result;
@@ -60,8 +60,8 @@ namespace Business.Concrete
             var currents = await _currentAccountDal.GetPageListAsyncAutoMapper<CurrentAccountModel>(_mapper.ConfigurationProvider,
                 orderBy: x => x.OrderBy(x => x.cari_unvan1),
                 page: pageRequest.Page,
-                pageSize: pageRequest.PageSize,
-                context: context.CurrentAccounts);
+                size: pageRequest.PageSize,
+                query: context.CurrentAccounts);
             var result = _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
 
             return result;
@@ -74,8 +74,8 @@ namespace Business.Concrete
                     predicate: x => x.cari_lastup_date > lastUpdate,
                     orderBy: x => x.OrderBy(x => x.cari_unvan1),
                     page: pageRequest.Page,
-                    pageSize: pageRequest.PageSize,
-                    context: context.CurrentAccounts);
+                    size: pageRequest.PageSize,
+                    query: context.CurrentAccounts);
             var result = _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
             return result;
         }
@@ -119,7 +119,7 @@ namespace Business.Concrete
 
         [ValidationAspect(typeof(CurrentAccountUpdateValidator))]
         [SerilogAspect(typeof(FileLogger))]
-        public CurrentAccountBalanceModel GetCustomerBalance(string code, HesapHizmetCinsleri currentKind = HesapHizmetCinsleri.TumHareketler)
+        public CurrentAccountBalanceModel GetCustomerBalance(string code, HesapHizmetCinsleri currentKind = HesapHizmetCinsleri.Carimiz)
         {
             using var context = _factory.CreateDbContext();
             var result = _currentAccountDal.GetCustomerBalance(code, currentKind, context).FirstOrDefault();
@@ -132,7 +132,7 @@ namespace Business.Concrete
         {
             using var context = _factory.CreateDbContext();
             var result = _currentAccountAddressDal.GetAutoMapper<CurrentAccountAddressModel>(x => x.adr_cari_kod == code && x.adr_adres_no == addressNo,
-                                                    _mapper.ConfigurationProvider, context: context.CurrentAccountAddresses);
+                                                    _mapper.ConfigurationProvider, query: context.CurrentAccountAddresses);
             CurrentAccountRules.CurrentAccountAddressShouldExists(result);
 
             return result;
@@ -144,8 +144,8 @@ namespace Business.Concrete
             using var context = _factory.CreateDbContext();
             var result = _currentAccountAddressDal.GetPageListAutoMapper<CurrentAccountAddressModel>(_mapper.ConfigurationProvider,
                 page: pageRequest.Page,
-                pageSize: pageRequest.PageSize,
-                context: context.CurrentAccountAddresses);
+                size: pageRequest.PageSize,
+                query: context.CurrentAccountAddresses);
             return _mapper.Map<EnumerableModel<CurrentAccountAddressModel>>(result);
         }
 
@@ -156,7 +156,7 @@ namespace Business.Concrete
             var result = _currentAccountAddressDal.GetListAutoMapper<CurrentAccountAddressModel>(_mapper.ConfigurationProvider,
                 predicate: x => x.adr_cari_kod == code,
                 orderBy: x => x.OrderBy(x => x.adr_adres_no),
-                context: context.CurrentAccountAddresses);
+                query: context.CurrentAccountAddresses);
 
             return result.ToList();
         }
@@ -168,8 +168,8 @@ namespace Business.Concrete
             var result = _currentAccountAddressDal.GetPageListAutoMapper<CurrentAccountAddressModel>(_mapper.ConfigurationProvider,
                 predicate: x => x.adr_lastup_date > lastUpdate,
                 page: pageRequest.Page,
-                pageSize: pageRequest.PageSize,
-                context: context.CurrentAccountAddresses);
+                size: pageRequest.PageSize,
+                query: context.CurrentAccountAddresses);
             return _mapper.Map<EnumerableModel<CurrentAccountAddressModel>>(result);
         }
     }

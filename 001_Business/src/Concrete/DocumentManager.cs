@@ -7,7 +7,6 @@ using AutoMapper;
 using AutoMapper.Execution;
 using AutoMapper.Internal;
 using Business.Abstract;
-using Business.DependencyResolvers.Autofac;
 using Business.Mobile;
 using Business.Rules;
 using Business.Validators;
@@ -31,15 +30,12 @@ using Models.Models.Document;
 using Models.Models.Price;
 using Models.Models.Stock;
 using Microsoft.Data.SqlClient;
-using Models.Mobile;
-using Models.Models.Company;
 using Models.Models.CurrentAccount;
 using Newtonsoft.Json;
 using QUASATEC.Core.Aspects.Autofac.Logging;
 using QUASATEC.Core.Aspects.Autofac.Security;
 using QUASATEC.Core.Aspects.Autofac.Validation;
 using QUASATEC.Core.Caching;
-using QUASATEC.Core.Caching.CacheKeys;
 using QUASATEC.Core.Exceptions.CustomExceptions;
 using QUASATEC.Core.Extensions;
 using QUASATEC.Core.Interfaces;
@@ -47,7 +43,6 @@ using QUASATEC.Core.Logging.Serilog;
 using QUASATEC.Core.Logging.Serilog.Logger;
 using QUASATEC.Core.Paging;
 using QUASATEC.Core.Repositories;
-using static Business.BusinessMessages.SystemMessages;
 using static Domain.Dorlaria.Constants.DorlariaStatic;
 using static System.Net.WebRequestMethods;
 
@@ -206,24 +201,24 @@ public sealed partial class DocumentManager : IDocumentService
                 UserRules.UserShouldExistsAndActive(user);
                 DorlariaDocumentType documentType = _documentTypeDal.Get(x => x.Id == documentTypeId, null, true, aldaraDb.DorlariaDocumentTypes);
                 DocumentRules.DocumentTypeShouldExists(documentType);
-                var exchangeRate = this._commonService.GetExchangeRate(header.Date.Date);
+                var exchangeRate = this._commonService.GetExchangeRate(header.Date.Date, (int)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
                 DocumentDto dto = new DocumentDto(header, documentType, user, company, branch, exchangeRate);
 
                 CreateUndefinedStocks(dto, context);
                 Calculate(dto);
 
-                if (documentTypeId == DorlariaDocumentTypes.UrtetimEtiket)
+                if (documentTypeId == DorlariaDocumentTypes.EtiketBasimEvragi)
                 {
                     return AddEtiketBasimFisi(dto, context);
                 }
 
                 DocumentResponseModel responseModel = documentType.TableType switch
                 {
-                    TabloTipi.StokHareketleri => AddStockTransaction(dto, Guid.Empty, context, aldaraDb),
-                    TabloTipi.CariHareketleri => AddCurrentAccountTransaction(dto, context),
-                    TabloTipi.CariveStokHareketleri => AddStockAndCurrentAccountTransaction(dto, context, aldaraDb),
-                    TabloTipi.StokSiparis => AddDepotOrder(dto, context),
-                    TabloTipi.CariSiparis => AddNormalOrderReceip(dto, context),
+                    TabloTipi.StokHareket => AddStockTransaction(dto, Guid.Empty, context, aldaraDb),
+                    TabloTipi.CariHareket => AddCurrentAccountTransaction(dto, context),
+                    TabloTipi.StokVeCariHareket => AddStockAndCurrentAccountTransaction(dto, context, aldaraDb),
+                    TabloTipi.DepolarArasiSiparis => AddDepotOrder(dto, context),
+                    TabloTipi.MalKabulSiparisi => AddNormalOrderReceip(dto, context),
                     _ => throw new NotSupportedException()
                 };
 
@@ -236,8 +231,8 @@ public sealed partial class DocumentManager : IDocumentService
                 });
                 transaction.Commit();
 
-                if (dto.DocumentType.Id == DorlariaDocumentTypes.DepoSiparisi ||
-                    dto.DocumentType.Id == DorlariaDocumentTypes.UretimSiparisEmri)
+                if (dto.DocumentType.Id == DorlariaDocumentTypes.InterDepotOrderReceipt ||
+                    dto.DocumentType.Id == DorlariaDocumentTypes.ProductionOrder)
                 {
                     return responseModel;
                 }
@@ -396,7 +391,7 @@ public sealed partial class DocumentManager : IDocumentService
                 }
             }
 
-            if (dto.DocumentType.Id == DorlariaDocumentTypes.SatisSiparisi)
+            if (dto.DocumentType.Id == DorlariaDocumentTypes.NormalOrderReceipt)
             {
                 DocumentRules.SourceAndDestinationDepotShouldBeDifferent(dto.Header);
             }
@@ -470,7 +465,7 @@ public sealed partial class DocumentManager : IDocumentService
                 }
             }
 
-            if (dto.DocumentType.Id == DorlariaDocumentTypes.DepoSiparisi)
+            if (dto.DocumentType.Id == DorlariaDocumentTypes.InterDepotOrderReceipt)
             {
                 DocumentRules.SourceAndDestinationDepotShouldBeDifferent(dto.Header);
             }
@@ -524,7 +519,7 @@ public sealed partial class DocumentManager : IDocumentService
         
         string query = string.Empty;
         
-        if (dto.DocumentType.Id == DorlariaDocumentTypes.DepoSiparisi)
+        if (dto.DocumentType.Id == DorlariaDocumentTypes.InterDepotOrderReceipt)
         {
             query = @"
             SELECT ISNULL(MAX(ssip_evrakno_sira), 0) + 1 AS NextSortNo
@@ -572,20 +567,20 @@ public sealed partial class DocumentManager : IDocumentService
 
         string cariKodu = dto.DocumentType.OpenClose switch
         {
-            CariCinsi.CariHesap => dto.Header.CurrentAccountCode.IfEmptyThrow(new BusinessException("Cari hesap kodu girilmesi zorunludur.")),
-            CariCinsi.Personel => dto.User.DorlariaCurrentCode.IfEmptyThrow(new BusinessException("Cari personel kodu girilmesi zorunludur.")),
-            CariCinsi.Kasa => dto.Header.SafeCode.IfEmptyThrow(new BusinessException("Kasa kodu girilmesi zorunludur.")),
-            CariCinsi.Banka => dto.Header.BankCode.IfEmptyThrow(new BusinessException("Banka kodu girilmesi zorunludur.")),
+            CariCinsi.AcikHesap => dto.Header.CurrentAccountCode.IfEmptyThrow(new BusinessException("Cari hesap kodu girilmesi zorunludur.")),
+            CariCinsi.CariPersoneldenKapanacak => dto.User.DorlariaCurrentCode.IfEmptyThrow(new BusinessException("Cari personel kodu girilmesi zorunludur.")),
+            CariCinsi.KasadanKapanacak => dto.Header.SafeCode.IfEmptyThrow(new BusinessException("Kasa kodu girilmesi zorunludur.")),
+            CariCinsi.BankadanKapanacak => dto.Header.BankCode.IfEmptyThrow(new BusinessException("Banka kodu girilmesi zorunludur.")),
             _ => string.Empty,
         };
 
-        EBelgeIslemTuru belgeIslemTuru = EBelgeIslemTuru.Standart;
-        EIslemTuru eIslemTuru = EIslemTuru.Normal;
+        EBelgeIslemTuru belgeIslemTuru = EBelgeIslemTuru.Tanimsiz;
+        EIslemTuru eIslemTuru = EIslemTuru.Tanimsiz;
 
         if (dto.Company.EInvoiceStartDate > DorlariaStatic.MillenniumDate && currentAccount.cari_efatura_fl.Value)
         {
-            belgeIslemTuru = EBelgeIslemTuru.EFatura;
-            eIslemTuru = EIslemTuru.EFatura;
+            belgeIslemTuru = EBelgeIslemTuru.Fatura;
+            eIslemTuru = EIslemTuru.EBelge;
         }
         else if (dto.Company.EArchiveStartDate > DorlariaStatic.MillenniumDate && !currentAccount.cari_efatura_fl.Value)
         {
@@ -613,7 +608,7 @@ public sealed partial class DocumentManager : IDocumentService
                 cha_tip = Enum.Parse<CariHareketHareketTipi>($"{dto.DocumentType.HeaderType}"),
                 cha_cinsi = Enum.Parse<CariHareketHareketCinsi>($"{dto.DocumentType.HeaderKind}"),
                 cha_normal_Iade = dto.DocumentType.IsReturn ? NormalIade.Iade : NormalIade.Normal,
-                cha_tpoz = dto.DocumentType.OpenClose == CariCinsi.CariHesap ? CariHareketPozisyonu.Pasif : CariHareketPozisyonu.Aktif,
+                cha_tpoz = dto.DocumentType.OpenClose == CariCinsi.AcikHesap ? CariHareketPozisyonu.Acik : CariHareketPozisyonu.Kapali,
                 cha_ticaret_turu = dto.DocumentType.TradeType,
                 cha_belge_no = dto.Header.CustomDocumentNo.EmptyOrTrim(),
                 cha_belge_tarih = dto.Header.CustomDocumentDate.Date == dto.Header.Date.Date ? dto.Header.Date.Date : dto.Header.CustomDocumentDate.Date,
@@ -694,7 +689,7 @@ public sealed partial class DocumentManager : IDocumentService
                 cha_tip = Enum.Parse<CariHareketHareketTipi>($"{dto.DocumentType.HeaderType}"),
                 cha_cinsi = Enum.Parse<CariHareketHareketCinsi>($"{dto.DocumentType.HeaderKind}"),
                 cha_normal_Iade = dto.DocumentType.IsReturn ? NormalIade.Iade : NormalIade.Normal,
-                cha_tpoz = dto.DocumentType.OpenClose == CariCinsi.CariHesap ? CariHareketPozisyonu.Pasif : CariHareketPozisyonu.Aktif,
+                cha_tpoz = dto.DocumentType.OpenClose == CariCinsi.AcikHesap ? CariHareketPozisyonu.Acik : CariHareketPozisyonu.Kapali,
                 cha_ticaret_turu = dto.DocumentType.TradeType,
                 cha_belge_no = dto.Header.CustomDocumentNo.EmptyOrTrim(),
                 cha_belge_tarih = dto.Header.CustomDocumentDate.Date == dto.Header.Date.Date ? dto.Header.Date.Date : dto.Header.CustomDocumentDate.Date,
@@ -766,7 +761,7 @@ public sealed partial class DocumentManager : IDocumentService
 
         if (dto.DocumentType.Name.Contains("depo", StringComparison.OrdinalIgnoreCase))
         {
-            int lastOrderNumberForDepot = _stockTransactionDal.GetLastOrderNo(stokEvrakTipi, dto.Header.DocumentSerial, StokHareketTipi.DepoCikis, context);
+            int lastOrderNumberForDepot = _stockTransactionDal.GetLastOrderNo(stokEvrakTipi, dto.Header.DocumentSerial, StokHareketTipi.DepoTransfer, context);
             
             return lastOrderNumberForDepot + 1;
         }
@@ -792,16 +787,16 @@ public sealed partial class DocumentManager : IDocumentService
         
         StockTransaction_V16? stockTransaction = _stockTransactionDal.Get(x => x.sth_Guid == id 
             && (int)x.sth_evraktip == (int)StokHareketEvrakTipi.HareketFor 
-            && (int)x.sth_tip == (int)StokHareketTipi.DepoCikis
+            && (int)x.sth_tip == (int)StokHareketTipi.DepoTransfer
             && (int)x.sth_cins == (int)StokHareketCinsi.AtikBirimFiyatliTransfer 
-            && (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.Beklemede, null, true, context.StockTransactions);
+            && (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.Yolda, null, true, context.StockTransactions);
         DocumentRules.DocumentShouldExists(stockTransaction);
         int incomingWarehouseNumber = stockTransaction.sth_giris_depo_no;
         int shippingWarehouseNumber = stockTransaction.sth_nakliyedeposu;
         
         stockTransaction.sth_giris_depo_no = shippingWarehouseNumber;
         stockTransaction.sth_nakliyedeposu = incomingWarehouseNumber;
-        stockTransaction.sth_nakliyedurumu = NakliyeDurumu.Tamamlandi;
+        stockTransaction.sth_nakliyedurumu = NakliyeDurumu.TeslimEdildi;
         stockTransaction.sth_lastup_date = DateTime.Now;
         stockTransaction.sth_lastup_user = user.DorlariaUserNo;
         
@@ -817,12 +812,12 @@ public sealed partial class DocumentManager : IDocumentService
     {
         using DorlariaDbContext context = _dorlariaContextFactory.CreateDbContext();
         IPaginate<InterDepotShippingReceiptsModel> result = _stockTransactionDal.GetPageListAutoMapper<InterDepotShippingReceiptsModel>(
-            _mapper.ConfigurationProvider, x => (int)x.sth_tip == (int)StokHareketTipi.DepoCikis
+            _mapper.ConfigurationProvider, x => (int)x.sth_tip == (int)StokHareketTipi.DepoTransfer
                                            && (int)x.sth_cins == (int)StokHareketCinsi.AtikBirimFiyatliTransfer
                                            && (int)x.sth_evraktip ==
                                            (int)StokHareketEvrakTipi.HareketFor
                                            && x.sth_cikis_depo_no == model.DepotNo &&
-                                           (!model.OnlyOnWay || (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.Beklemede),
+                                           (!model.OnlyOnWay || (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.Yolda),
             null, null, model.Page, model.PageSize, 0, false, context.StockTransactions);
         EnumerableModel<InterDepotShippingReceiptsModel> responseModel = _mapper.Map<EnumerableModel<InterDepotShippingReceiptsModel>>(result);
         return responseModel;
@@ -836,13 +831,13 @@ public sealed partial class DocumentManager : IDocumentService
 
         IPaginate<InterDepotShippingReceiptsModel> result = _stockTransactionDal.GetPageListAutoMapper<InterDepotShippingReceiptsModel>(
             _mapper.ConfigurationProvider,
-            x => (int)x.sth_tip == (int)StokHareketTipi.DepoCikis &&
+            x => (int)x.sth_tip == (int)StokHareketTipi.DepoTransfer &&
                  (int)x.sth_cins == (int)StokHareketCinsi.AtikBirimFiyatliTransfer &&
                  (int)x.sth_evraktip == (int)StokHareketEvrakTipi.HareketFor &&
                  (x.sth_giris_depo_no == model.DepotNo || x.sth_nakliyedeposu == model.DepotNo) &&
                  (!model.OnlyOnWay ||
-                  (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.Beklemede ||
-                  (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.Tamamlandi) &&
+                  (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.Yolda ||
+                  (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.TeslimEdildi) &&
                  x.sth_tarih >= (model.StartDate == DateTime.MinValue ? DateTime.MinValue : model.StartDate) &&
                  x.sth_tarih <= (model.EndDate == DateTime.MinValue ? DateTime.MaxValue : model.EndDate)
             , query => query.OrderByDescending(x => x.sth_evrakno_sira), null, model.Page, model.PageSize,
@@ -1004,7 +999,7 @@ public sealed partial class DocumentManager : IDocumentService
                     sth_maliyet_orjinal = interDepotRecord.sth_maliyet_orjinal,
                     sth_satis_fiyat_doviz_kuru = interDepotRecord.sth_satis_fiyat_doviz_kuru,
                     sth_nakliyedeposu = first.sth_nakliyedeposu,
-                    sth_nakliyedurumu = NakliyeDurumu.Beklemede
+                    sth_nakliyedurumu = NakliyeDurumu.Yolda
                 };
 
                 if (_stockTransactionDal.AddCallback(stkTransaction, context) == null)
@@ -1063,7 +1058,7 @@ public sealed partial class DocumentManager : IDocumentService
         int documentHeaderId = 0;
         DocumentRules.TypesShouldBeValidForDetail(dto.DocumentType);
 
-        if (dto.DocumentType.Id is DorlariaDocumentTypes.DepolarArasiSevkiyat or DorlariaDocumentTypes.NakliyeIrsaliyesi)
+        if (dto.DocumentType.Id is DorlariaDocumentTypes.InterDepotTransferReceipt or DorlariaDocumentTypes.InterDepotShippingReceipt)
         {
             if (dto.Header.InDepotNo == dto.Header.OutDepotNo)
                 throw new BusinessException("Transfer ve Nakliye fisinde depolar ayni olamaz");
@@ -1108,7 +1103,7 @@ public sealed partial class DocumentManager : IDocumentService
             }
 
             if ((AppOptions.DepolarArasiSevkiyatKontrol == true) &&
-                (dto.DocumentType.Id == DorlariaDocumentTypes.DepolarArasiSevkiyat))
+                (dto.DocumentType.Id == DorlariaDocumentTypes.InterDepotTransferReceipt))
             {
                 DocumentRules.SourceAndDestinationDepotShouldBeDifferent(dto.Header);
                 var lastEntryCost = _priceService.GetLastEntryCostWithTracking(new LastEntryCostRequestModel
@@ -1142,7 +1137,7 @@ public sealed partial class DocumentManager : IDocumentService
                     sth_belge_no = dto.Header.CustomDocumentNo.EmptyOrTrim(),
                     sth_belge_tarih = dto.Header.CustomDocumentDate.Date == dto.Header.Date.Date ? dto.Header.Date.Date : dto.Header.CustomDocumentDate.Date,
                     sth_stok_kod = detail.StockCode,
-                    sth_pos_satis = dto.DocumentType.Id is DorlariaDocumentTypes.SatisFaturasi or DorlariaDocumentTypes.SatisIrsaliyesi ? (byte)1 : (byte)0,
+                    sth_pos_satis = dto.DocumentType.Id is DorlariaDocumentTypes.OpenPosSalesInvoice or DorlariaDocumentTypes.ClosedPosSalesInvoice ? (byte)1 : (byte)0,
                     sth_isemri_gider_kodu = detail.WorkOrderCode,
                     sth_alt_doviz_kuru = dto.ExchangeRateForUsd,
                     sth_miktar = detail.Quantity,
@@ -1209,7 +1204,7 @@ public sealed partial class DocumentManager : IDocumentService
                         sth_belge_no = dto.Header.CustomDocumentNo.EmptyOrTrim(),
                         sth_belge_tarih = dto.Header.CustomDocumentDate.Date == dto.Header.Date.Date ? dto.Header.Date.Date : dto.Header.CustomDocumentDate.Date,
                         sth_stok_kod = detail.StockCode,
-                        sth_pos_satis = dto.DocumentType.Id is DorlariaDocumentTypes.SatisFaturasi or DorlariaDocumentTypes.SatisIrsaliyesi ? (byte)1 : (byte)0,
+                        sth_pos_satis = dto.DocumentType.Id is DorlariaDocumentTypes.OpenPosSalesInvoice or DorlariaDocumentTypes.ClosedPosSalesInvoice ? (byte)1 : (byte)0,
                         sth_cari_kodu = dto.Header.CurrentAccountCode.EmptyOrTrim(),
                         sth_isemri_gider_kodu = detail.WorkOrderCode,
                         sth_plasiyer_kodu = dto.User.DorlariaCurrentCode,
@@ -1242,7 +1237,7 @@ public sealed partial class DocumentManager : IDocumentService
                         sth_disticaret_turu = dto.DocumentType.TradeType,
                     };
                     
-                    if (dto.DocumentType.Id is DorlariaDocumentTypes.DepolarArasiSevkiyat or DorlariaDocumentTypes.NakliyeIrsaliyesi)
+                    if (dto.DocumentType.Id is DorlariaDocumentTypes.InterDepotTransferReceipt or DorlariaDocumentTypes.InterDepotShippingReceipt)
                     {
                         stockTransaction.sth_cari_kodu = string.Empty;
                         stockTransaction.sth_plasiyer_kodu = string.Empty;
@@ -1251,11 +1246,11 @@ public sealed partial class DocumentManager : IDocumentService
                         stockTransaction.sth_maliyet_orjinal = stockTransaction.sth_tutar;
                         stockTransaction.sth_satis_fiyat_doviz_kuru = 0;
                     }
-                    if (dto.DocumentType.Id == DorlariaDocumentTypes.NakliyeIrsaliyesi)
+                    if (dto.DocumentType.Id == DorlariaDocumentTypes.InterDepotShippingReceipt)
                     {
                         _documentRules.DepotTypeShouldBeShippingDepot(dto.Header.InDepotNo);
                         stockTransaction.sth_nakliyedeposu = dto.Header.ShippingDepotNo;
-                        stockTransaction.sth_nakliyedurumu = NakliyeDurumu.Beklemede;
+                        stockTransaction.sth_nakliyedurumu = NakliyeDurumu.Yolda;
                     }
                     if (detail.OrderGuid != Guid.Empty)
                     {
@@ -1305,7 +1300,7 @@ public sealed partial class DocumentManager : IDocumentService
                         sth_belge_no = dto.Header.CustomDocumentNo.EmptyOrTrim(),
                         sth_belge_tarih = dto.Header.CustomDocumentDate.Date == dto.Header.Date.Date ? dto.Header.Date.Date : dto.Header.CustomDocumentDate.Date,
                         sth_stok_kod = detail.StockCode,
-                        sth_pos_satis = dto.DocumentType.Id is DorlariaDocumentTypes.SatisFaturasi or DorlariaDocumentTypes.SatisIrsaliyesi ? (byte)1 : (byte)0,
+                        sth_pos_satis = dto.DocumentType.Id is DorlariaDocumentTypes.OpenPosSalesInvoice or DorlariaDocumentTypes.ClosedPosSalesInvoice ? (byte)1 : (byte)0,
                         sth_cari_kodu = dto.Header.CurrentAccountCode.EmptyOrTrim(),
                         sth_isemri_gider_kodu = detail.WorkOrderCode,
                         sth_plasiyer_kodu = dto.User.DorlariaCurrentCode,
@@ -1340,7 +1335,7 @@ public sealed partial class DocumentManager : IDocumentService
                     };
                     
                     
-                    if (dto.DocumentType.Id is DorlariaDocumentTypes.DepolarArasiSevkiyat or DorlariaDocumentTypes.NakliyeIrsaliyesi)
+                    if (dto.DocumentType.Id is DorlariaDocumentTypes.InterDepotTransferReceipt or DorlariaDocumentTypes.InterDepotShippingReceipt)
                     {
                         stockTransaction.sth_cari_kodu = string.Empty;
                         stockTransaction.sth_plasiyer_kodu = string.Empty;
@@ -1349,11 +1344,11 @@ public sealed partial class DocumentManager : IDocumentService
                         stockTransaction.sth_maliyet_orjinal = stockTransaction.sth_tutar;
                         stockTransaction.sth_satis_fiyat_doviz_kuru = 0;
                     }
-                    if (dto.DocumentType.Id == DorlariaDocumentTypes.NakliyeIrsaliyesi)
+                    if (dto.DocumentType.Id == DorlariaDocumentTypes.InterDepotShippingReceipt)
                     {
                         _documentRules.DepotTypeShouldBeShippingDepot(dto.Header.InDepotNo);
                         stockTransaction.sth_nakliyedeposu = dto.Header.ShippingDepotNo;
-                        stockTransaction.sth_nakliyedurumu = NakliyeDurumu.Beklemede;
+                        stockTransaction.sth_nakliyedurumu = NakliyeDurumu.Yolda;
                     }
                     if (detail.OrderGuid != Guid.Empty)
                     {

@@ -11,13 +11,11 @@ using QUASATEC.Core.Exceptions.CustomExceptions;
 using QUASATEC.Core.Extensions;
 using QUASATEC.Core.Interfaces;
 using QUASATEC.Core.Repositories;
-using QUASATEC.Core.Results.Concretes;
 using System;
 using System.Data;
 using System.Linq;
 using AutoMapper;
 using Domain.Aldara.Entities;
-using DataAccess.Merkez.EF;
 using DataAccess.Aldara.EF;
 using DataAccess.Aldara.Abstract;
 using DataAccess.Dorlaria.EF;
@@ -55,7 +53,7 @@ namespace Business.Concrete
                 {
                     AddReceiptCommonMethods(header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, context, appContext);
 
-                    int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.Tahsilat, header.DocumentSerial, context);
+                    int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.TahsilatMakbuzu, header.DocumentSerial, context);
                     DocumentResponseModel result = new(header.DocumentSerial, orderNo);
 
                     for (int i = 0; i < header.Details.Count; i++)
@@ -73,14 +71,14 @@ namespace Business.Concrete
                             cha_lastup_user = user.DorlariaUserNo,
                             cha_firmano = company.OrderNo,
                             cha_subeno = branch.BranchNo,
-                            cha_evrak_tip = CariHareketEvrakTipi.Tahsilat,
+                            cha_evrak_tip = CariHareketEvrakTipi.TahsilatMakbuzu,
                             cha_evrakno_seri = header.DocumentSerial,
                             cha_evrakno_sira = orderNo,
                             cha_satir_no = i,
                             cha_tarihi = header.Date.Date,
-                            cha_tip = CariHareketHareketTipi.Giris,
+                            cha_tip = CariHareketHareketTipi.Alacak,
                             cha_cinsi = Enum.Parse<CariHareketHareketCinsi>($"{detail.Type}"),
-                            cha_ticaret_turu = TicaretTuru.Normal,
+                            cha_ticaret_turu = TicaretTuru.ToptanYurtIciTicaret,
                             cha_belge_no = header.CustomDocumentNo.EmptyOrTrim(),
                             cha_belge_tarih = header.CustomDocumentDate.Date == header.Date.Date ? header.Date.Date : header.CustomDocumentDate.Date,
                             cha_aciklama = detail.Description.EmptyOrTrim(),
@@ -103,7 +101,7 @@ namespace Business.Concrete
 
                         CurrentAccountTransaction_V16 currentAccountTransactionCallback = currentAccountTransactionDal.AddCallback(currentAccountTransaction, context) ?? throw new BusinessException("Evrak kaydı gerçekleşmedi.");
 
-                        if (detail.Type is not CollectionPaymentReceiptDetailTypes.Nakit)
+                        if ((CollectionPaymentReceiptDetailTypes)detail.Type is not CollectionPaymentReceiptDetailTypes.Nakit)
                         {
                             paymentRules.PaymentOrderReferenceNoShouldBeUnique(detail.ReferenceNo);
 
@@ -166,13 +164,13 @@ namespace Business.Concrete
                 {
                     AddReceiptCommonMethods(header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, context, appContext);
 
-                    int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.Odeme, header.DocumentSerial, context);
+                    int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.TediyeMakbuzu, header.DocumentSerial, context);
                     DocumentResponseModel result = new(header.DocumentSerial, orderNo);
 
                     for (int i = 0; i < header.Details.Count; i++)
                     {
                         AddCollectionReceiptDetailModel? detail = header.Details[i];
-                        TypeFix(new(true, detail, company, branch), out HesapHizmetCinsleri accountType, out byte safeServiceGroupNo, out SenetCekPozisyonu chequeAndBondPosition, out SenetCekTipi chequeAndBondType, context);
+                        TypeFix(new(false, detail, company, branch), out HesapHizmetCinsleri accountType, out byte safeServiceGroupNo, out SenetCekPozisyonu chequeAndBondPosition, out SenetCekTipi chequeAndBondType, context);
 
                         CurrentAccountTransaction_V16 currentAccountTransaction = new()
                         {
@@ -182,14 +180,14 @@ namespace Business.Concrete
                             cha_lastup_user = user.DorlariaUserNo,
                             cha_firmano = company.OrderNo,
                             cha_subeno = branch.BranchNo,
-                            cha_evrak_tip = CariHareketEvrakTipi.Odeme,
+                            cha_evrak_tip = CariHareketEvrakTipi.TediyeMakbuzu,
                             cha_evrakno_seri = header.DocumentSerial,
                             cha_evrakno_sira = orderNo,
                             cha_satir_no = i,
                             cha_tarihi = header.Date.Date,
-                            cha_tip = CariHareketHareketTipi.Cikis,
+                            cha_tip = CariHareketHareketTipi.Borc,
                             cha_cinsi = Enum.Parse<CariHareketHareketCinsi>($"{detail.Type}"),
-                            cha_ticaret_turu = TicaretTuru.Normal,
+                            cha_ticaret_turu = TicaretTuru.ToptanYurtIciTicaret,
                             cha_belge_no = header.CustomDocumentNo.EmptyOrTrim(),
                             cha_belge_tarih = header.CustomDocumentDate.Date == header.Date.Date ? header.Date.Date : header.CustomDocumentDate.Date,
                             cha_aciklama = detail.Description.EmptyOrTrim(),
@@ -212,7 +210,7 @@ namespace Business.Concrete
 
                         CurrentAccountTransaction_V16 currentAccountTransactionCallback = currentAccountTransactionDal.AddCallback(currentAccountTransaction, context) ?? throw new BusinessException("Evrak kaydı gerçekleşmedi.");
 
-                        if (detail.Type is not CollectionPaymentReceiptDetailTypes.Nakit and not CollectionPaymentReceiptDetailTypes.KrediKarti)
+                        if ((CollectionPaymentReceiptDetailTypes)detail.Type is not CollectionPaymentReceiptDetailTypes.Nakit and not CollectionPaymentReceiptDetailTypes.KrediKarti)
                         {
                             string bankNo = string.Empty;
                             string cSck_banka_adres1 = string.Empty;
@@ -220,7 +218,7 @@ namespace Business.Concrete
                             string Sck_TCMB_Banka_kodu_ = string.Empty;
                             string Sck_TCMB_Sube_kodu = string.Empty;
                             string Sck_TCMB_il_kodu = string.Empty;
-                            if (chequeAndBondType is SenetCekTipi.Karsiliksiz or SenetCekTipi.Ciro)
+                            if (chequeAndBondType is SenetCekTipi.MusteriCeki or SenetCekTipi.KendiCekimiz)
                             {
                                 bankNo = detail.SafeServiceCode.EmptyOrTrim();
 
@@ -232,11 +230,11 @@ namespace Business.Concrete
                                 Sck_TCMB_il_kodu = bank.ban_TCMB_Il_kodu!;
                             }
 
-                            if (detail.Type is CollectionPaymentReceiptDetailTypes.Çek or CollectionPaymentReceiptDetailTypes.Senet)
+                            if ((CollectionPaymentReceiptDetailTypes)detail.Type is CollectionPaymentReceiptDetailTypes.Çek or CollectionPaymentReceiptDetailTypes.Senet)
                             {
                                 PaymentOrder_V16 paymentOrder = paymentOrderDal.Get(x => x.sck_refno == detail.ReferenceNo);
 
-                                paymentOrder.sck_nerede_cari_cins = HesapHizmetCinsleri.Cari;
+                                paymentOrder.sck_nerede_cari_cins = HesapHizmetCinsleri.Carimiz;
                                 paymentOrder.sck_nerede_cari_kodu = header.CurrentAccountCode;
                                 paymentOrder.sck_son_hareket_tarihi = header.Date.Date;
                                 paymentOrder.sck_sonpoz = SenetCekPozisyonu.Odendi;
@@ -307,12 +305,12 @@ namespace Business.Concrete
 
             branch = commonService.GetBranchByNo(header.BranchNo, header.CompanyNo);
 
-            user = userDal.Get(x => x.UserName == header.UserName, context: appContext.Users);
+            user = userDal.Get(x => x.UserName == header.UserName, query: appContext.Users);
             UserRules.UserShouldExistsAndActive(user);
 
-            exchangeRateForUsd = commonService.GetExchangeRate(header.Date.Date, (int)ParaBirimleri.USD, KurHesaplamaSekli.Carpma);
+            exchangeRateForUsd = commonService.GetExchangeRate(header.Date.Date, (int)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
 
-            currentAccount = currentAccountDal.Get(x => x.cari_kod == header.CurrentAccountCode, x => new { x.cari_unvan1, x.cari_unvan2, x.cari_vergidairekodu, x.cari_VergiKimlikNo }, context: context.CurrentAccounts);
+            currentAccount = currentAccountDal.Get(x => x.cari_kod == header.CurrentAccountCode, x => new { x.cari_unvan1, x.cari_unvan2, x.cari_vergidairekodu, x.cari_VergiKimlikNo }, query: context.CurrentAccounts);
             CurrentAccountRules.CurrentAccountShouldExists(currentAccount);
         }
 
@@ -322,7 +320,7 @@ namespace Business.Concrete
         {
             string RefPrefix = $"{DorlariaStatic.DorlariaChequeAndBondPrefixes[type]}-{dto.Company.OrderNo:D3}-{dto.Branch.BranchNo:D3}-{DateTime.Now:yyyy}-";
 
-            string? referanceIncrementLastNumber = paymentOrderDal.GetList(x => x.sck_refno, x => x.sck_tip == default(SenetCekTipi) && string.Compare(x.sck_refno, $"{RefPrefix}zzzzzzzz") < 0 && EF.Functions.Like(x.sck_refno, $"{RefPrefix}________"), x => x.OrderByDescending(o => o.sck_refno), context: context.PaymentOrders).FirstOrDefault();
+            string? referanceIncrementLastNumber = paymentOrderDal.GetList(x => x.sck_refno, x => x.sck_tip == default(SenetCekTipi) && string.Compare(x.sck_refno, $"{RefPrefix}zzzzzzzz") < 0 && EF.Functions.Like(x.sck_refno, $"{RefPrefix}________"), x => x.OrderByDescending(o => o.sck_refno), query: context.PaymentOrders).FirstOrDefault();
 
             if (referanceIncrementLastNumber.IsEmpty())
                 return $"{RefPrefix}00000001";

@@ -1,3 +1,4 @@
+using AutoMapper;
 using Business.Abstract;
 using Business.Rules;
 using DataAccess.Dtos.Price;

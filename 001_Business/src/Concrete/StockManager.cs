@@ -1,19 +1,14 @@
 using AutoMapper;
 using AutoMapper.Execution;
 using Business.Abstract;
-using Business.Constants;
-using Business.DependencyResolves.Autofac.Extentions;
-using Business.RuleExceptions.Stock;
 using Business.Rules;
 using Business.Validators.Stock;
 using DataAccess;
-using DataAccess.Abstract;
 using DataAccess.Aldara.Abstract;
 using DataAccess.Aldara.EF;
 using DataAccess.Dtos.Stock;
 using DataAccess.Dorlaria.Abstract;
 using DataAccess.Dorlaria.EF;
-using DataAccess.Stocks.Abstract;
 using Domain.Aldara.Entities;
 using Domain.Dorlaria.Entities.V16;
 using Microsoft.AspNetCore.Http;
@@ -21,7 +16,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Query;
 using Models.Common;
 using Models.Models.Stock;
-using QUASATEC.Core.Aspects.Autofac.Cache.CacheRemove;
 using QUASATEC.Core.Aspects.Autofac.Logging;
 using QUASATEC.Core.Aspects.Autofac.Security;
 using QUASATEC.Core.Aspects.Autofac.Transaction;
@@ -32,7 +26,6 @@ using QUASATEC.Core.Logging.Serilog.Logger;
 using QUASATEC.Core.Paging;
 using System.Linq.Expressions;
 using System.Security.Claims;
-using PageRequest = Models.Common.PageRequest;
 
 namespace Business.Concrete
 {
@@ -106,11 +99,11 @@ namespace Business.Concrete
             try
             {
                 IPaginate<StockModel> stocks = await _stockDal.GetPageListAsyncAutoMapper<StockModel>(
-                         configuration: _mapper.ConfigurationProvider,
+                         configurationProvider: _mapper.ConfigurationProvider,
                          orderBy: x => x.OrderBy(x => x.sto_kod),
                          page: pageRequest.Page,
                          size: pageRequest.PageSize,
-                         context: context.Stocks
+                         query: context.Stocks
                 );
 
                 EnumerableModel<StockModel> result = _mapper.Map<EnumerableModel<StockModel>>(stocks);
@@ -132,11 +125,11 @@ namespace Business.Concrete
             try
             {
                 IPaginate<StockWithDetailModel> stocks = await _stockDal.GetPageListAsyncAutoMapper<StockWithDetailModel>(
-                         configuration: _mapper.ConfigurationProvider,
+                         configurationProvider: _mapper.ConfigurationProvider,
                          orderBy: x => x.OrderBy(x => x.sto_kod),
                          page: pageRequest.Page,
                          size: pageRequest.PageSize,
-                         context: context.Stocks
+                         query: context.Stocks
                 );
 
                 var result = _mapper.Map<EnumerableModel<StockWithDetailModel>>(stocks);
@@ -159,12 +152,12 @@ namespace Business.Concrete
                 // timestamp seen last time does not repeat items stamped exactly at that moment.
                 // Ordering by sto_kod keeps page boundaries stable between requests.
                 var stocks = _stockDal.GetPageListAutoMapper<StockModel>(
-                        configuration: _mapper.ConfigurationProvider,
+                        configurationProvider: _mapper.ConfigurationProvider,
                         predicate: x => x.sto_lastup_date > lastUpdate,
                         orderBy: x => x.OrderBy(x => x.sto_kod),
                         page: pageRequest.Page,
                         size: pageRequest.PageSize,
-                        context: context.Stocks
+                        query: context.Stocks
                );
 
                 var result = _mapper.Map<EnumerableModel<StockModel>>(stocks);
@@ -181,12 +174,12 @@ namespace Business.Concrete
                 // Same strict "after lastUpdate" filter and sto_kod ordering as
                 // GetStocksByLastUpdate.
                 var stocks = _stockDal.GetPageListAutoMapper<StockWithDetailModel>(
-                        configuration: _mapper.ConfigurationProvider,
+                        configurationProvider: _mapper.ConfigurationProvider,
                         predicate: x => x.sto_lastup_date > lastUpdate,
                         orderBy: x => x.OrderBy(x => x.sto_kod),
                         page: pageRequest.Page,
                         size: pageRequest.PageSize,
-                        context: context.Stocks
+                        query: context.Stocks
                );
 
                 var result = _mapper.Map<EnumerableModel<StockWithDetailModel>>(stocks);
@@ -295,10 +288,10 @@ namespace Business.Concrete
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
                 var barcode = _barcodeDefinitionDal.GetPageListAutoMapper<BarcodeModel>(
-                        configuration: _mapper.ConfigurationProvider,
+                        configurationProvider: _mapper.ConfigurationProvider,
                         page: pageRequest.Page,
                         size: pageRequest.PageSize,
-                        context: context.BarcodeDefinitions
+                        query: context.BarcodeDefinitions
                 );
 
                 var result = _mapper.Map<EnumerableModel<BarcodeModel>>(barcode);
@@ -315,11 +308,11 @@ namespace Business.Concrete
                 // Strictly newer than lastUpdate. No orderBy is passed here, unlike the stock
                 // listings.
                 var barcode = _barcodeDefinitionDal.GetPageListAutoMapper<BarcodeModel>(
-                        configuration: _mapper.ConfigurationProvider,
+                        configurationProvider: _mapper.ConfigurationProvider,
                         predicate: x => x.bar_lastup_date > lastUpdate,
                         page: pageRequest.Page,
                         size: pageRequest.PageSize,
-                        context: context.BarcodeDefinitions
+                        query: context.BarcodeDefinitions
                 );
 
                 var result = _mapper.Map<EnumerableModel<BarcodeModel>>(barcode);

@@ -62,7 +62,7 @@ namespace Business.Concrete
             using var appContext = _appFactory.CreateDbContext();
             // Id 1 is excluded from every lookup and list here, so that account is never returned
             // by these queries.
-            var user = _userDal.Get(x => x.Id == id && x.Id != 1, include: x => x.Include(u => u.UserOperationClaims).ThenInclude(u => u.OperationClaim).Include(u => u.UserScreens).ThenInclude(u => u.Screen), enableTracking: false, dbContext: appContext.Users);
+            var user = _userDal.Get(x => x.Id == id && x.Id != 1, include: x => x.Include(u => u.UserOperationClaims).ThenInclude(u => u.OperationClaim).Include(u => u.UserScreens).ThenInclude(u => u.Screen), enableTracking: false, query: appContext.Users);
             // Throws when the user is missing or inactive, before any mapping happens.
             UserRules.UserShouldExistsAndActive(user);
             AppStatic.ModuleControl(user);
@@ -74,7 +74,7 @@ namespace Business.Concrete
         public UserModel GetUserByUserName(string userName)
         {
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.Get(x => x.UserName == userName && x.Id != 1, include: x => x.Include(u => u.UserOperationClaims).ThenInclude(u => u.OperationClaim).Include(u => u.UserScreens).ThenInclude(u => u.Screen), enableTracking: false, dbContext: appContext.Users);
+            var user = _userDal.Get(x => x.UserName == userName && x.Id != 1, include: x => x.Include(u => u.UserOperationClaims).ThenInclude(u => u.OperationClaim).Include(u => u.UserScreens).ThenInclude(u => u.Screen), enableTracking: false, query: appContext.Users);
             UserRules.UserShouldExistsAndActive(user);
             AppStatic.ModuleControl(user);
             var result = _mapper.Map<UserModel>(user);
@@ -85,7 +85,7 @@ namespace Business.Concrete
         public List<UserListModel> GetUsers()
         {
             using var appContext = _appFactory.CreateDbContext();
-            var users = _userDal.GetList(filter: x => x.Id != 1, include: null, enableTracking: true, dbContext: appContext.Users);
+            var users = _userDal.GetList(predicate: x => x.Id != 1, include: null, enableTracking: true, query: appContext.Users);
             var result = _mapper.Map<List<UserListModel>>(users);
             return result;
         }
@@ -95,7 +95,7 @@ namespace Business.Concrete
         {
             using var appContext = _appFactory.CreateDbContext();
             // Results are ordered by Id so that paging stays stable between requests.
-            var users = await _userDal.GetPageListAsyncByDynamic(_mapper.Map<Dynamic>(dynamic), filter: x => x.Id != 1, orderBy: x => x.Id, pageIndex: pageRequest.Page, pageSize: pageRequest.PageSize, dbContext: appContext.Users);
+            var users = await _userDal.GetPageListAsyncByDynamic(_mapper.Map<Dynamic>(dynamic), predicate: x => x.Id != 1, orderBy: x => x.Id, pageIndex: pageRequest.Page, pageSize: pageRequest.PageSize, query: appContext.Users);
             var result = _mapper.Map<EnumerableModel<UserListModel>>(users);
             return result;
         }
@@ -104,7 +104,7 @@ namespace Business.Concrete
         public List<UserListModel> GetPassiveUsers()
         {
             using var appContext = _appFactory.CreateDbContext();
-            var users = _userDal.GetList(filter: x => x.IsActive == false && x.Id != 1, enableTracking: false, dbContext: appContext.Users);
+            var users = _userDal.GetList(predicate: x => x.IsActive == false && x.Id != 1, enableTracking: false, query: appContext.Users);
             var result = _mapper.Map<List<UserListModel>>(users);
             return result;
         }
@@ -114,14 +114,14 @@ namespace Business.Concrete
         {
             using var appContext = _appFactory.CreateDbContext();
             // The Admin role is never offered for assignment.
-            var operationClaims = _operationClaimDal.GetList(filter: x => x.Name != "Admin", enableTracking: false, dbContext: appContext.OperationClaims);
+            var operationClaims = _operationClaimDal.GetList(predicate: x => x.Name != "Admin", enableTracking: false, query: appContext.OperationClaims);
             var result = _mapper.Map<List<OperationClaimListModel>>(operationClaims);
             return result;
         }
 
         [SecuredOperation("UserAdd")]
         [ValidationAspect(typeof(UserAddValidator))]
-        [SerilogAspect(typeof(FileLogger), ignoredProperties: new string[] { "Password" })]
+        [SerilogAspect(typeof(FileLogger), hidePropertyname: new string[] { "Password" })]
         public UserModel AddUser(UserAddModel userDto)
         {
             // When a private key is configured, the client sends the password RSA-encrypted and it
@@ -160,11 +160,11 @@ namespace Business.Concrete
 
         [SecuredOperation("UserUpdate")]
         [ValidationAspect(typeof(UserUpdateValidator))]
-        [SerilogAspect(typeof(FileLogger), ignoredProperties: new string[] { "Password" })]
+        [SerilogAspect(typeof(FileLogger), hidePropertyname: new string[] { "Password" })]
         public UserModel UpdateUser(UserUpdateModel userDto)
         {
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.Get(x => x.Id == userDto.Id, dbContext: appContext.Users);
+            var user = _userDal.Get(x => x.Id == userDto.Id, query: appContext.Users);
             UserRules.UserShouldExistsAndActive(user);
             // The duplicate check excludes this user's own id, so keeping the same name passes.
             _userRules.UserNameCanNotBeDuplicated(userDto.UserName, userDto.Id);
@@ -177,20 +177,20 @@ namespace Business.Concrete
             user.UserName = userDto.UserName.Trim();
             user.DorlariaCurrentCode = userDto.DorlariaCurrentCode.EmptyOrTrim();
 
-            _userDal.Update(user, dbContext: appContext);
+            _userDal.Update(user, context: appContext);
             var result = _mapper.Map<UserModel>(user);
             return result;
         }
 
         [SecuredOperation("UserPasswordChange")]
         [ValidationAspect(typeof(UserPasswordValidator))]
-        [SerilogAspect(typeof(FileLogger), ignoredProperties: new string[] { "Password" })]
+        [SerilogAspect(typeof(FileLogger), hidePropertyname: new string[] { "Password" })]
         public void PasswordChangeByManager(UserPasswordModel userPasswordDto)
         {
             _userRules.UserShouldExistsAndActiveById(userPasswordDto.Id);
 
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.Get(x => x.Id == userPasswordDto.Id, dbContext: appContext.Users);
+            var user = _userDal.Get(x => x.Id == userPasswordDto.Id, query: appContext.Users);
 
             HashingHelper.CreatePasswordHash(userPasswordDto.Password, out var passwordHash, out var passwordSalt);
             user.PasswordHash = passwordHash;
@@ -198,12 +198,12 @@ namespace Business.Concrete
             // A password set by a manager always forces the user to change it again.
             user.MustPasswordChange = true;
 
-            _userDal.Update(user, dbContext: appContext);
+            _userDal.Update(user, context: appContext);
         }
 
         [SecuredOperation]
         [ValidationAspect(typeof(UserPasswordValidator))]
-        [SerilogAspect(typeof(FileLogger), ignoredProperties: new string[] { "Password" })]
+        [SerilogAspect(typeof(FileLogger), hidePropertyname: new string[] { "Password" })]
         public void PasswordChangeByUser(UserPasswordModel userPasswordDto)
         {
             // The caller's own id comes from the standard name identifier claim; when it is
@@ -212,7 +212,7 @@ namespace Business.Concrete
             _userRules.UserShouldExistsAndActiveById(userId);
 
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.Get(x => x.Id == userId, dbContext: appContext.Users);
+            var user = _userDal.Get(x => x.Id == userId, query: appContext.Users);
 
             HashingHelper.CreatePasswordHash(userPasswordDto.Password, out var passwordHash, out var passwordSalt);
             user.PasswordHash = passwordHash;
@@ -220,7 +220,7 @@ namespace Business.Concrete
             // A password chosen by the user clears the forced-change flag.
             user.MustPasswordChange = false;
 
-            _userDal.Update(user, dbContext: appContext);
+            _userDal.Update(user, context: appContext);
         }
 
         [SecuredOperation("UserAssignClaim")]
@@ -235,13 +235,13 @@ namespace Business.Concrete
             UserRules.AdminCanNotAssignClaim(userClaimDto.Roles);
 
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.Get(filter: x => x.Id == userClaimDto.Id, include: x => x.Include(u => u.UserOperationClaims).ThenInclude(u => u.OperationClaim), dbContext: appContext.Users);
+            var user = _userDal.Get(predicate: x => x.Id == userClaimDto.Id, include: x => x.Include(u => u.UserOperationClaims).ThenInclude(u => u.OperationClaim), query: appContext.Users);
             // Current claims are always removed first, so the request replaces the whole set; a
             // null or empty Roles list strips every claim.
-            _userOperationClaimDal.DeleteRange(user.UserOperationClaims, dbContext: appContext);
+            _userOperationClaimDal.DeleteRange(user.UserOperationClaims, context: appContext);
             if (userClaimDto.Roles != null && userClaimDto.Roles.Any())
             {
-                var operationClaims = _operationClaimDal.GetList(dbContext: appContext.OperationClaims);
+                var operationClaims = _operationClaimDal.GetList(query: appContext.OperationClaims);
                 // Every requested role must exist before any is added, so unknown names fail here
                 // rather than being skipped in AddClaims.
                 UserRules.AssignRolesShouldBeRecordInDatabase(userClaimDto.Roles, operationClaims);
@@ -252,7 +252,7 @@ namespace Business.Concrete
                     AddClaims(operationClaims, list, userClaimDto.Id, role);
                 }
                 foreach (var userOperationClaim in list)
-                    _userOperationClaimDal.Add(userOperationClaim, dbContext: appContext);
+                    _userOperationClaimDal.Add(userOperationClaim, context: appContext);
             }
         }
 
@@ -279,9 +279,9 @@ namespace Business.Concrete
             _userRules.UserShouldExistsAndActiveById(id);
 
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.Get(x => x.Id == id, dbContext: appContext.Users);
+            var user = _userDal.Get(x => x.Id == id, query: appContext.Users);
             user.IsActive = false;
-            _userDal.Update(user, dbContext: appContext);
+            _userDal.Update(user, context: appContext);
         }
 
         [SecuredOperation("UserStatus")]
@@ -292,9 +292,9 @@ namespace Business.Concrete
             _userRules.UserShouldExistsById(id);
 
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.Get(x => x.Id == id, dbContext: appContext.Users);
+            var user = _userDal.Get(x => x.Id == id, query: appContext.Users);
             user.IsActive = true;
-            _userDal.Update(user, dbContext: appContext);
+            _userDal.Update(user, context: appContext);
         }
 
         /// <summary>
@@ -303,7 +303,7 @@ namespace Business.Concrete
         public bool UserStatus(int id)
         {
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.IsExists(x => x.Id == id && x.IsActive, dbContext: appContext.Users);
+            var user = _userDal.IsExists(x => x.Id == id && x.IsActive, query: appContext.Users);
             return user;
         }
 
@@ -311,7 +311,7 @@ namespace Business.Concrete
         public List<ScreenListModel> GetScreens()
         {
             using var appContext = _appFactory.CreateDbContext();
-            var screens = _screenDal.GetList(enableTracking: false, dbContext: appContext.Screens);
+            var screens = _screenDal.GetList(enableTracking: false, query: appContext.Screens);
             var result = _mapper.Map<List<ScreenListModel>>(screens);
             return result;
         }
@@ -325,10 +325,10 @@ namespace Business.Concrete
             _userRules.UserCanNotEditAtAdminUser(request.Id);
 
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.Get(x => x.Id == request.Id, include: x => x.Include(u => u.UserScreens).ThenInclude(u => u.Screen), dbContext: appContext.Users);
+            var user = _userDal.Get(x => x.Id == request.Id, include: x => x.Include(u => u.UserScreens).ThenInclude(u => u.Screen), query: appContext.Users);
             // Existing screen assignments are always cleared, so an empty or null Screens list
             // leaves the user with no screens.
-            _userScreenDal.DeleteRange(user.UserScreens, dbContext: appContext);
+            _userScreenDal.DeleteRange(user.UserScreens, context: appContext);
             if (request.Screens != null && request.Screens.Any())
             {
                 var screens = _screenDal.GetList();
@@ -341,7 +341,7 @@ namespace Business.Concrete
                 // a deselected branch is removed again.
                 ControlScreens(list, screens);
                 foreach (var userScreen in list)
-                    _userScreenDal.Add(userScreen, dbContext: appContext);
+                    _userScreenDal.Add(userScreen, context: appContext);
             }
         }
 
@@ -353,10 +353,10 @@ namespace Business.Concrete
         /// </summary>
         static void AddScreens(IEnumerable<Screen> screens, List<UserScreen> userScreens, int userId, int screenId)
         {
-            var screen = screens.FirstOrDefault(x => x.Id == screenId);
+            var screen = screens.FirstOrDefault(x => (int)x.Id == screenId);
             if (screen == null) return;
             if (screen.ParentId > 0)
-                AddScreens(screens, userScreens, userId, (int)screens.First(x => x.Id == screen.ParentId).Id);
+                AddScreens(screens, userScreens, userId, (int)screens.First(x => (int)x.Id == screen.ParentId).Id);
             if (!userScreens.Any(x => x.ScreenId == screen.Id))
                 userScreens.Add(new UserScreen { UserId = userId, ScreenId = screen.Id });
         }
@@ -374,7 +374,7 @@ namespace Business.Concrete
             List<UserScreen> userScreensRemove = new();
             foreach (var userscreen in userScreens)
             {
-                var childrens = screens.Where(x => x.ParentId == userscreen.ScreenId);
+                var childrens = screens.Where(x => x.ParentId == (int)userscreen.ScreenId);
                 if (!childrens.Any())
                     continue;
                 if (childrens.All(x => !userScreens.Any(y => y.ScreenId == x.Id)))

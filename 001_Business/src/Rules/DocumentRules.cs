@@ -105,7 +105,7 @@ public class DocumentRules(IDorlariaDocumentTypeDal documentTypeDal, IDepotDal d
     {
         using var context = factory.CreateDbContext();
         var depo = depotDal.Get(x => x.dep_no == shippingDepotNo, query: context.Depots);
-        if (depo == null || depo.dep_tipi != Domain.Dorlaria.Constants.DepoTipi.NakliyeDepo15)
+        if (depo == null || depo.dep_tipi != Domain.Dorlaria.Constants.DepoTipi.NakliyeDepo)
           throw new BusinessException("Nakliye depo tipi mikrodan nakliye deposu olarak ayarlanmalıdır.");
     }
     

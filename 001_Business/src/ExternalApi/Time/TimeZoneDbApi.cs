@@ -1,4 +1,3 @@
-using Business.ExternalApi.Time.Models;
 using Newtonsoft.Json;
 
 namespace Business.ExternalApi.Time;

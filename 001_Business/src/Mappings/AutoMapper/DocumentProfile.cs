@@ -1,18 +1,11 @@
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using Business.Services.FieldServices.Business;
-using Business.Services.DorlariaServices.Document.Dto;
-using Business.Services.PicPackageServices.Document.Dto;
-using DataAccess.Sap;
-using Domain.Base.SystemSettingAll;
 using Domain.Aldara.Constants;
 using Domain.Aldara.Entities;
 using Domain.Dorlaria.Constants;
 using Models.Common;
 using Models.Models.Document;
-using QUASATEC.Core.Helpers.Constants;
 using QUASATEC.Core.Interfaces;
-using QUASATEC.Core.Queries;
 
 namespace Business.Mappings.AutoMapper
 {

@@ -1,8 +1,6 @@
 using FluentValidation;
 using Models.Models.Auth;
 using Models.Models.CurrentAccount;
-using Models.Models.Treasury;
-using Models.Models.Update;
 
 namespace Business.Validators.CurrentAccount;
 

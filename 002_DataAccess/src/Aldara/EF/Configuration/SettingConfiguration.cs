@@ -35,15 +35,15 @@ public class SettingConfiguration : IEntityTypeConfiguration<Setting>
         // LastUpdate is a fixed constant because seed data must not change between builds. A clock
         // value would add a spurious update to every new migration.
         builder.HasData(
-            new Setting(SettingId.VeriAlmaSuresiSn, SettingGroupId.Connection, "Veri Alma Süresi (sn)", "60", SettingType.String, 1, DateTime.Parse("2023-04-12T00:00:00.000000")),
-            new Setting(SettingId.VeriGondermeSuresiSn, SettingGroupId.Connection, "Veri Gönderme süresi (sn)", "40", SettingType.String, 2, DateTime.Parse("2023-04-12T00:00:00.0000000")),
-            new Setting(SettingId.StokKartlariParcaliGetirilsin, SettingGroupId.Connection, "Stok Kartları Parçalı Getirilsin", "0", SettingType.Boolean, 3, DateTime.Parse("2023-04-12T00:00:00.0000000")),
-            new Setting(SettingId.DepoNo, SettingGroupId.General, "Depo No", "1", SettingType.String, 1, DateTime.Parse("2023-04-12T00:00:00.0000000")),
-            new Setting(SettingId.EtiketBasimiOkutuluncaYazdir, SettingGroupId.System, "Etiket Basımı Okutulunca Yazdır", "0", SettingType.Boolean, 1, DateTime.Parse("2023-04-12T00:00:00.0000000")),
-            new Setting(SettingId.ToplutEtiketBasimiOkutuluncaEkle, SettingGroupId.System, "Toplu Etiket Basımı Okutulunca Ekle", "1", SettingType.Boolean, 2, DateTime.Parse("2023-04-12T00:00:00.0000000")),
-            new Setting(SettingId.SahaSatisEvrakTipi, SettingGroupId.DocumentType, "Saha Satış Evrak Tipi", "5", SettingType.String, 1, DateTime.Parse("2023-04-12T00:00:00.0000000")),
-            new Setting(SettingId.SahaIadeAlisEvrakTipi, SettingGroupId.DocumentType, "Saha İade Alış Evrak Tipi", "25", SettingType.String, 2, DateTime.Parse("2023-04-12T00:00:00.0000000")),
-            new Setting(SettingId.SiparisFaturalandirmaAlisEvrakTipi, SettingGroupId.DocumentType, "Sipariş Faturalandırma Alış Evrak Tipi", "26", SettingType.String, 3, DateTime.Parse("2023-04-12T00:00:00.0000000"))
+            new Setting(SettingId.DataReceiveTime, SettingGroupId.Connection, "Veri Alma Süresi (sn)", "60", SettingType.Text, 1, DateTime.Parse("2023-04-12T00:00:00.000000")),
+            new Setting(SettingId.DataSendingTime, SettingGroupId.Connection, "Veri Gönderme süresi (sn)", "40", SettingType.Text, 2, DateTime.Parse("2023-04-12T00:00:00.0000000")),
+            new Setting(SettingId.GetStockCardsByPiece, SettingGroupId.Connection, "Stok Kartları Parçalı Getirilsin", "0", SettingType.Boolean, 3, DateTime.Parse("2023-04-12T00:00:00.0000000")),
+            new Setting(SettingId.DepotNo, SettingGroupId.General, "Depo No", "1", SettingType.Text, 1, DateTime.Parse("2023-04-12T00:00:00.0000000")),
+            new Setting(SettingId.PrintLabelWhenBarcodeRead, SettingGroupId.System, "Etiket Basımı Okutulunca Yazdır", "0", SettingType.Boolean, 1, DateTime.Parse("2023-04-12T00:00:00.0000000")),
+            new Setting(SettingId.BulkLabelPrintingAddWhenRead, SettingGroupId.System, "Toplu Etiket Basımı Okutulunca Ekle", "1", SettingType.Boolean, 2, DateTime.Parse("2023-04-12T00:00:00.0000000")),
+            new Setting(SettingId.FieldSalesDocumentType, SettingGroupId.Document, "Saha Satış Evrak Tipi", "5", SettingType.Text, 1, DateTime.Parse("2023-04-12T00:00:00.0000000")),
+            new Setting(SettingId.FieldReturnPurchaseDocumentType, SettingGroupId.Document, "Saha İade Alış Evrak Tipi", "25", SettingType.Text, 2, DateTime.Parse("2023-04-12T00:00:00.0000000")),
+            new Setting(SettingId.OrderInvoicingPurchaseDocumentType, SettingGroupId.Document, "Sipariş Faturalandırma Alış Evrak Tipi", "26", SettingType.Text, 3, DateTime.Parse("2023-04-12T00:00:00.0000000"))
         );
     }
 }

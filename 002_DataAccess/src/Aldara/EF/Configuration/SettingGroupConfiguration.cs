@@ -29,7 +29,7 @@ public class SettingGroupConfiguration : IEntityTypeConfiguration<SettingGroup>
             new SettingGroup(SettingGroupId.General, "Genel", DateTime.Parse("2023-04-12T00:00:00.0000000")),
             new SettingGroup(SettingGroupId.Printer, "Yazıcı", DateTime.Parse("2023-04-12T00:00:00.0000000")),
             new SettingGroup(SettingGroupId.Security, "Güvenlik", DateTime.Parse("2023-04-12T00:00:00.0000000")),
-            new SettingGroup(SettingGroupId.DocumentType, "Doküman", DateTime.Parse("2023-04-12T00:00:00.0000000")),
+            new SettingGroup(SettingGroupId.Document, "Doküman", DateTime.Parse("2023-04-12T00:00:00.0000000")),
             new SettingGroup(SettingGroupId.Price, "Fiyat", DateTime.Parse("2023-04-12T00:00:00.0000000"))
         );
     }

@@ -1,5 +1,3 @@
-using DataAccess.Aldara.EF.Configuration.Default;
-using Domain.Aldara.Attributes;
 using Domain.Aldara.Constants;
 using Domain.Aldara.Entities;
 using Microsoft.EntityFrameworkCore;

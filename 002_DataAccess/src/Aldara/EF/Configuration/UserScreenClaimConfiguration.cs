@@ -1,7 +1,4 @@
-using DataAccess.Aldara.EF.Configuration.Default;
-using Domain.Aldara.Attributes;
 using Domain.Aldara.Constants;
-using Domain.Aldara.Constants.Perm;
 using Domain.Aldara.Entities;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

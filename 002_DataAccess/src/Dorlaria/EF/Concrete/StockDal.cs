@@ -53,8 +53,9 @@ public class StockDal : EfRepositoryBase<Stock_V16, DorlariaDbContext>, IStockDa
         {
             // IDENTITY_INSERT is per session, so both statements and the insert must share one
             // open connection for the setting to apply.
+            context.Database.OpenConnection();
             context.Database.ExecuteSqlRaw("SET IDENTITY_INSERT STOKLAR ON");
-            Add(stock);
+            Add(stock, context);
         }
         catch
         {
@@ -65,6 +66,7 @@ public class StockDal : EfRepositoryBase<Stock_V16, DorlariaDbContext>, IStockDa
             // Always switched off, even after a failure, because only one table per session may
             // have it on.
             context.Database.ExecuteSqlRaw("SET IDENTITY_INSERT STOKLAR OFF");
+            context.Database.CloseConnection();
         }
     }
 }

@@ -1,0 +1,8 @@
+using Domain.Aldara.Entities;
+using QUASATEC.Core.Repositories;
+
+namespace DataAccess.Aldara.Abstract;
+
+public interface IInterDepotShippingReceiptVirtualTableDal : ISyncRepository<InterDepotShippingReceiptVirtualTable>
+{
+}

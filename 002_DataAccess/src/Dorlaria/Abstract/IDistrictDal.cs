@@ -1,0 +1,8 @@
+using Domain.Dorlaria.Entities.V16;
+using QUASATEC.Core.Repositories;
+
+namespace DataAccess.Dorlaria.Abstract;
+
+public interface IDistrictDal : ISyncRepository<District_V16>
+{
+}
