@@ -3,9 +3,11 @@
 using AutoMapper;
 using Business.Abstract;
 using Business.Rules;
+using Business.ExternalApi.Licence;
 using Business.Validators.Auth;
 using DataAccess.Aldara.Abstract;
 using DataAccess.Aldara.EF;
+using DataAccess.Dorlaria.Abstract;
 using Domain.Aldara.Constants;
 using Domain.Aldara.Entities;
 using Microsoft.EntityFrameworkCore;
@@ -31,9 +33,13 @@ public class AuthManager : IAuthService, IBusinessService
     private readonly TokenOptions _tokenOptions;
     private readonly IDbContextFactory<AldaraDbContext> _contextFactory;
     private readonly IMapper _mapper;
+    private readonly ILicenceApi _licenceApi;
+    private readonly ICompanyDal _companyDal;
 
-    public AuthManager(IConfiguration configuration, IDbContextFactory<AldaraDbContext> factory, IUserDal userDal, IRefreshTokenDal refreshTokenDal, ITokenHelper tokenHelper, IMapper mapper)
+    public AuthManager(IConfiguration configuration, IDbContextFactory<AldaraDbContext> factory, IUserDal userDal, IRefreshTokenDal refreshTokenDal, ITokenHelper tokenHelper, IMapper mapper, ILicenceApi licenceApi, ICompanyDal companyDal)
     {
+        _licenceApi = licenceApi;
+        _companyDal = companyDal;
         _contextFactory = factory;
         _mapper = mapper;
         _userDal = userDal;
@@ -60,6 +66,8 @@ public class AuthManager : IAuthService, IBusinessService
 
         // This receives the user before the existence rule runs, so it may be given null for an
         // unknown name.
+        // The licence is asked for with the licensee's tax number: the ERP's company 0.
+        _licenceApi.GetModule(_companyDal.Get(x => x.fir_sirano == 0, enableTracking: false)?.fir_FVergiNo).GetAwaiter().GetResult();
         AppStatic.ModuleControl(user!);
 
         // Existence is checked before the password so the password rule never gets a null user.

@@ -71,8 +71,8 @@ namespace Business.Concrete
                 return new EnumerableModel<IntradayPriceChangeReportModel>
                 {
                     Items = paginationData,
-                    Pages = pageRequest.Page,
-                    Index = pageRequest.PageSize,
+                    Index = pageRequest.Page,
+                    Size = pageRequest.PageSize,
                     Count = intradayPriceChangeReportModels.Count
                 };
 

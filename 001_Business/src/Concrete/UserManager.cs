@@ -173,8 +173,8 @@ namespace Business.Concrete
             user.LastName = userDto.LastName.Trim();
             user.DorlariaDepotNo = userDto.DorlariaDepotNo;
             user.DorlariaUserNo = userDto.DorlariaUserNo;
-            // Unlike AddUser, the name is trimmed but not lower-cased here.
-            user.UserName = userDto.UserName.Trim();
+            // As in AddUser and Login, the name is trimmed and lower-cased.
+            user.UserName = userDto.UserName.Trim().ToLower();
             user.DorlariaCurrentCode = userDto.DorlariaCurrentCode.EmptyOrTrim();
 
             _userDal.Update(user, context: appContext);

@@ -65,7 +65,7 @@ public class PriceProfile : Profile
         CreateMap<LastEntryCostRequestModel, LastEntryCostDto>();
 
         // Map paginated list
-        CreateMap<QUASATEC.Core.Interfaces.IPaginate<SalePriceListDefinitionModel>, EnumerableModel<SalePriceListDefinitionModel>>();
+        CreateMap<QUASATEC.Core.Interfaces.IPaginate<DiscountDefinitionModel>, EnumerableModel<DiscountDefinitionModel>>();
         #endregion
         #region StockCurrentDiscountDefinition
 

@@ -5,10 +5,10 @@ using Models.Models.CurrentAccount;
 namespace Business.Validators.CurrentAccount;
 
 /// <summary>
-/// Validates CurrentAccountAddModel. Rules run independently under the default cascade, so one
+/// Validates CurrentAccountUpdateModel. Rules run independently under the default cascade, so one
 /// property can yield several messages.
 /// </summary>
-internal class CurrentAccountUpdateValidator : AbstractValidator<CurrentAccountAddModel>
+internal class CurrentAccountUpdateValidator : AbstractValidator<CurrentAccountUpdateModel>
 {
     public CurrentAccountUpdateValidator()
     {
