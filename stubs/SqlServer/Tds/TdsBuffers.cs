@@ -96,18 +96,8 @@ internal sealed class TdsWriter
         BinaryPrimitives.WriteUInt16LittleEndian(_buf.AsSpan(pos), (ushort)len);
     }
 
-    /// <summary>Starts of short fields (PLP length headers) that a packet boundary must not cut: SqlClient 6.x
-    /// has trouble skipping a PLP value whose length header is split across two packets.</summary>
-    public List<(int Start, int Length)> Unsplittable { get; } = new();
-
-    public void MarkUnsplittable(int start, int length) => Unsplittable.Add((start, length));
-
     public ReadOnlySpan<byte> Span => _buf.AsSpan(0, Length);
     public byte[] ToArray() => _buf.AsSpan(0, Length).ToArray();
-    public void Clear() { Length = 0; Unsplittable.Clear(); }
-    public void Truncate(int length)
-    {
-        Length = Math.Min(Length, Math.Max(0, length));
-        Unsplittable.RemoveAll(u => u.Start + u.Length > Length);
-    }
+    public void Clear() => Length = 0;
+    public void Truncate(int length) => Length = Math.Min(Length, Math.Max(0, length));
 }

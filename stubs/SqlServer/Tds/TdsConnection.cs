@@ -136,19 +136,9 @@ internal sealed class TdsConnection : IDisposable
         var packet = new byte[max + 8];
         var pos = 0;
         byte id = 1;
-        var marks = w.Unsplittable;
-        var mark = 0;
         do
         {
             var n = Math.Min(max, data.Length - pos);
-            var end = pos + n;
-            if (end < data.Length && Environment.GetEnvironmentVariable("TDS_NOSPLITFIX") == null)
-            {
-                // end the packet early rather than inside a field that must stay whole
-                while (mark < marks.Count && marks[mark].Start + marks[mark].Length <= end) mark++;
-                for (var k = mark; k < marks.Count && marks[k].Start < end; k++)
-                    if (marks[k].Start > pos && marks[k].Start + marks[k].Length > end) { n = marks[k].Start - pos; break; }
-            }
             var last = pos + n >= data.Length;
             packet[0] = type;
             packet[1] = last ? PacketStatus.EndOfMessage : (byte)0;
@@ -161,7 +151,6 @@ internal sealed class TdsConnection : IDisposable
             pos += n;
         } while (pos < data.Length);
         _stream.Flush();
-        if (Environment.GetEnvironmentVariable("TDS_TRACE") != null) Console.Error.WriteLine($"[tds {_spid}] sent {data.Length} bytes in {id - 1} packets");
     }
 
     // ---------------------------------------------------------------- dispatch

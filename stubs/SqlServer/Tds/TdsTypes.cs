@@ -327,8 +327,10 @@ internal static class TdsTypes
                     var longest = 0;
                     foreach (var row in rs.Rows)
                         if (i < row.Length && row[i] != null && row[i] is not DBNull) longest = Math.Max(longest, AsString(row[i]).Length);
-                    p.Plp = c.MaxLength <= 0 || c.MaxLength > 4000 || longest > 4000;
-                    p.MaxBytes = p.Plp ? 0xFFFF : Math.Max(c.MaxLength, longest) * 2;
+                    // PLP only for values that need it: SqlClient 6.1 can fail reading large PLP-heavy results
+                    // over a loopback socket, and nvarchar(4000) reads the same as nvarchar(max) for a client
+                    p.Plp = longest > 4000;
+                    p.MaxBytes = p.Plp ? 0xFFFF : (c.MaxLength is > 0 and <= 4000 ? Math.Max(c.MaxLength, longest) : 4000) * 2;
                     break;
                 }
                 case SqlType.VarBinary:
@@ -336,8 +338,8 @@ internal static class TdsTypes
                     var longest = 0;
                     foreach (var row in rs.Rows)
                         if (i < row.Length && row[i] is byte[] b) longest = Math.Max(longest, b.Length);
-                    p.Plp = c.MaxLength <= 0 || c.MaxLength > 8000 || longest > 8000;
-                    p.MaxBytes = p.Plp ? 0xFFFF : Math.Max(c.MaxLength, longest);
+                    p.Plp = longest > 8000;
+                    p.MaxBytes = p.Plp ? 0xFFFF : (c.MaxLength is > 0 and <= 8000 ? Math.Max(c.MaxLength, longest) : 8000);
                     break;
                 }
             }
@@ -453,17 +455,14 @@ internal static class TdsTypes
             if (bytes == null) { w.UShort(0xFFFF); return; }
             w.UShort((ushort)bytes.Length); w.Bytes(bytes); return;
         }
-        w.MarkUnsplittable(w.Length, 8);
         if (bytes == null) { w.ULong(ulong.MaxValue); return; }
         w.ULong((ulong)bytes.Length);
         var pos = 0;
         while (pos < bytes.Length)
         {
             var n = Math.Min(bytes.Length - pos, 1 << 20);
-            w.MarkUnsplittable(w.Length, 4);
             w.Int(n); w.Bytes(bytes.AsSpan(pos, n)); pos += n;
         }
-        w.MarkUnsplittable(w.Length, 4);
         w.Int(0);
     }
 
