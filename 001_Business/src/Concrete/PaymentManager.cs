@@ -53,7 +53,7 @@ namespace Business.Concrete
                 {
                     AddReceiptCommonMethods(header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, context, appContext);
 
-                    int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.TahsilatMakbuzu, header.DocumentSerial, context);
+                    int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.TahsilatMakbuzu, header.DocumentSerial, context) + 1;
                     DocumentResponseModel result = new(header.DocumentSerial, orderNo);
 
                     for (int i = 0; i < header.Details.Count; i++)
@@ -116,7 +116,7 @@ namespace Business.Concrete
                                 sck_tip = chequeAndBondType,
                                 sck_refno = detail.ReferenceNo,
                                 sck_borclu = $"{currentAccount.cari_unvan1} {currentAccount.cari_unvan2}",
-                                sck_vdaire_no = $"{DorlariaFunctions.TaxOfficeName(currentAccount.cari_vergidairekodu)} {currentAccount.cari_VergiKimlikNo}",
+                                sck_vdaire_no = $"{currentAccount.TaxOfficeName} {currentAccount.cari_VergiKimlikNo}",
                                 sck_vade = detail.DueDate.Date,
                                 sck_tutar = detail.Amount,
                                 sck_sahip_cari_kodu = header.CurrentAccountCode,
@@ -164,7 +164,7 @@ namespace Business.Concrete
                 {
                     AddReceiptCommonMethods(header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, context, appContext);
 
-                    int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.TediyeMakbuzu, header.DocumentSerial, context);
+                    int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.TediyeMakbuzu, header.DocumentSerial, context) + 1;
                     DocumentResponseModel result = new(header.DocumentSerial, orderNo);
 
                     for (int i = 0; i < header.Details.Count; i++)
@@ -310,7 +310,7 @@ namespace Business.Concrete
 
             exchangeRateForUsd = commonService.GetExchangeRate(header.Date.Date, (int)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
 
-            currentAccount = currentAccountDal.Get(x => x.cari_kod == header.CurrentAccountCode, x => new { x.cari_unvan1, x.cari_unvan2, x.cari_vergidairekodu, x.cari_VergiKimlikNo }, query: context.CurrentAccounts);
+            currentAccount = currentAccountDal.Get(x => x.cari_kod == header.CurrentAccountCode, x => new { x.cari_unvan1, x.cari_unvan2, x.cari_vergidairekodu, x.cari_VergiKimlikNo, TaxOfficeName = DorlariaFunctions.TaxOfficeName(x.cari_vergidairekodu) }, query: context.CurrentAccounts);
             CurrentAccountRules.CurrentAccountShouldExists(currentAccount);
         }
 
@@ -320,7 +320,7 @@ namespace Business.Concrete
         {
             string RefPrefix = $"{DorlariaStatic.DorlariaChequeAndBondPrefixes[type]}-{dto.Company.OrderNo:D3}-{dto.Branch.BranchNo:D3}-{DateTime.Now:yyyy}-";
 
-            string? referanceIncrementLastNumber = paymentOrderDal.GetList(x => x.sck_refno, x => x.sck_tip == default(SenetCekTipi) && string.Compare(x.sck_refno, $"{RefPrefix}zzzzzzzz") < 0 && EF.Functions.Like(x.sck_refno, $"{RefPrefix}________"), x => x.OrderByDescending(o => o.sck_refno), query: context.PaymentOrders).FirstOrDefault();
+            string? referanceIncrementLastNumber = paymentOrderDal.GetList(x => x.sck_refno, x => x.sck_tip == type && string.Compare(x.sck_refno, $"{RefPrefix}zzzzzzzz") < 0 && EF.Functions.Like(x.sck_refno, $"{RefPrefix}________"), x => x.OrderByDescending(o => o.sck_refno), query: context.PaymentOrders).FirstOrDefault();
 
             if (referanceIncrementLastNumber.IsEmpty())
                 return $"{RefPrefix}00000001";

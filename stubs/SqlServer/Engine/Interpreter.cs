@@ -13,7 +13,7 @@ internal sealed class IfStmt : Stmt { public List<Tok> Cond; public Stmt Then, E
 internal sealed class DeclareStmt : Stmt { public List<(string Name, SqlTy Type, List<Tok> Init)> Vars = new(); }
 internal sealed class SetVarStmt : Stmt { public string Name; public string Op; public List<Tok> Expr; }
 internal sealed class SetOptionStmt : Stmt { public List<Tok> Tokens; }
-internal sealed class TranStmt : Stmt { public string Kind; }
+internal sealed class TranStmt : Stmt { public string Kind; public string Name; }
 internal sealed class TryStmt : Stmt { public BlockStmt Try, Catch; }
 internal sealed class ExecStmt : Stmt { public List<Tok> Expr; }
 internal sealed class RaiserrorStmt : Stmt { public List<List<Tok>> Args; }
@@ -75,12 +75,13 @@ internal sealed class Parser
             _i++;
             return Until(null);
         }
-        if (x.Is("COMMIT") || x.Is("ROLLBACK"))
+        if (x.Is("COMMIT") || x.Is("ROLLBACK") || (x.Is("SAVE") && (At("TRAN", 1) || At("TRANSACTION", 1))))
         {
             _i++;
             if (At("TRAN") || At("TRANSACTION") || At("WORK")) _i++;
+            int name = _i;
             SkipTranName();
-            return new TranStmt { Kind = x.Text.ToUpperInvariant() };
+            return new TranStmt { Kind = x.Text.ToUpperInvariant(), Name = _i > name ? _t[name].Text.Trim('[', ']') : null };
         }
         if (x.Is("IF"))
         {
@@ -343,6 +344,13 @@ internal sealed class Interpreter
             case TranStmt tr:
                 if (_session == null) throw new SqlErrorException("Invalid use of a side-effecting operator within a function.", 443);
                 if (tr.Kind == "BEGIN") _db.Begin(_session);
+                else if (tr.Kind == "SAVE") // a savepoint (EF Core's SaveChanges inside a transaction) is an SQLite SAVEPOINT
+                {
+                    if (!_db.SqliteTxOpen) throw new SqlErrorException("Cannot use SAVE TRANSACTION within a distributed transaction or without a transaction.", 628);
+                    _db.Exec($"SAVEPOINT \"{tr.Name}\"");
+                    _db.Savepoints.Add(tr.Name);
+                }
+                else if (tr.Kind == "ROLLBACK" && tr.Name != null && _db.Savepoints.Contains(tr.Name)) _db.Exec($"ROLLBACK TO \"{tr.Name}\"");
                 else if (tr.Kind == "COMMIT") _db.Commit(_session);
                 else _db.Rollback(_session);
                 break;

@@ -55,6 +55,7 @@ internal sealed class Database : ICatalogInfo
     // transactions: counted per session; the SQLite transaction is open while any session holds one
     public readonly Dictionary<Session, int> TxCounts = new();
     public bool SqliteTxOpen;
+    public readonly HashSet<string> Savepoints = new(StringComparer.OrdinalIgnoreCase);
 
     Dictionary<string, Dictionary<string, SqlTy>> _columns;
     Dictionary<string, SqlTy> _anyColumn;
@@ -172,7 +173,7 @@ internal sealed class Database : ICatalogInfo
         if (!TxCounts.TryGetValue(s, out var n) || n == 0)
             throw new SqlErrorException("The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.", 3902);
         TxCounts[s] = n - 1;
-        if (TotalTx() == 0 && SqliteTxOpen) { Exec("COMMIT"); SqliteTxOpen = false; }
+        if (TotalTx() == 0 && SqliteTxOpen) { Exec("COMMIT"); SqliteTxOpen = false; Savepoints.Clear(); }
     }
 
     public void Rollback(Session s)
@@ -181,7 +182,7 @@ internal sealed class Database : ICatalogInfo
             throw new SqlErrorException("The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.", 3903);
         // SQLite has one transaction per connection: a rollback undoes the shared transaction as a whole.
         foreach (var k in TxCounts.Keys.ToList()) TxCounts[k] = 0;
-        if (SqliteTxOpen) { Exec("ROLLBACK"); SqliteTxOpen = false; }
+        if (SqliteTxOpen) { Exec("ROLLBACK"); SqliteTxOpen = false; Savepoints.Clear(); }
     }
 }
 

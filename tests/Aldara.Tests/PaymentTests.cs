@@ -1,0 +1,100 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+using Microsoft.Data.SqlClient;
+
+namespace Aldara.Tests;
+
+/// <summary>Collection and payment receipts (PaymentController) on ERP data of company/branch 613.</summary>
+[Collection("app")]
+public sealed class PaymentTests
+{
+    private readonly AppFixture _app;
+    private static readonly string Year = DateTime.Now.ToString("yyyy");
+    private static bool _seeded;
+
+    public PaymentTests(AppFixture app)
+    {
+        _app = app;
+        lock (typeof(PaymentTests))
+        {
+            if (_seeded) return;
+            Insert("FIRMALAR", new() { ["fir_sirano"] = 613, ["fir_unvan"] = "PAY FIRMA", ["fir_unvan2"] = "AS", ["fir_FVergiDaire"] = "PV1" });
+            Insert("SUBELER", new() { ["Sube_bag_firma"] = 613, ["Sube_no"] = 613, ["Sube_adi"] = "PAY SUBE" });
+            Insert("VERGI_DAIRELERI", new() { ["Vgd_orj_kod"] = "PV1", ["Vgd_adi"] = "PAY VD" });
+            Insert("CARI_HESAPLAR", new() { ["cari_kod"] = "PAY-C1", ["cari_unvan1"] = "PAY CARI", ["cari_unvan2"] = "LTD", ["cari_vergidairekodu"] = "PV1", ["cari_VergiKimlikNo"] = "1234567890" });
+            Insert("BANKALAR", new() { ["ban_kod"] = "PAY-B1", ["ban_ismi"] = "PAY BANKA", ["ban_sube"] = "MERKEZ", ["ban_TCMB_Kodu"] = "0062" });
+            Insert("CARI_HESAP_HAREKETLERI", new() { ["cha_evrak_tip"] = 1, ["cha_evrakno_seri"] = "PAYT", ["cha_evrakno_sira"] = 5, ["cha_kod"] = "PAY-C1" });
+            Insert("CARI_HESAP_HAREKETLERI", new() { ["cha_evrak_tip"] = 64, ["cha_evrakno_seri"] = "PAYO", ["cha_evrakno_sira"] = 8, ["cha_kod"] = "PAY-C1" });
+            _seeded = true;
+        }
+    }
+
+    private static object Line(int type, double amount, string code = "", string refNo = null) =>
+        new { Cinsi = type, Vade = DateTime.Today.AddDays(30), KasaHizmetKodu = code, Meblag = amount, Aciklama = "test", ReferansNo = refNo };
+
+    private static object Header(string serial, string current, params object[] lines) =>
+        new { FirmaNo = 613, SubeNo = 613, KullaniciAdi = "admin", Tarih = DateTime.Today, BelgeTarihi = DateTime.Today, BelgeNo = "B1", CariKodu = current, EvrakSeri = serial, Detaylar = lines };
+
+    private async Task<(HttpStatusCode, string)> Post(string job, object header)
+    {
+        var response = await _app.Client(1, "admin", "Admin").PostAsJsonAsync($"/v1/Payment/{job}", header);
+        return (response.StatusCode, await response.Content.ReadAsStringAsync());
+    }
+
+    /// <summary>Inserts an ERP row with the given values and a plain value for every other column, as the ERP's defaults give.</summary>
+    private void Insert(string table, Dictionary<string, object> values)
+    {
+        using var connection = new SqlConnection(_app.ErpConnectionString);
+        connection.Open();
+        var columns = new List<(string Name, string Type)>();
+        using (var read = new SqlCommand($"SELECT COLUMN_NAME, DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = '{table}'", connection).ExecuteReader())
+            while (read.Read()) columns.Add((read.GetString(0), read.GetString(1)));
+        using var insert = new SqlCommand($"INSERT INTO {table} ({string.Join(", ", columns.Select(c => c.Name))}) VALUES ({string.Join(", ", columns.Select((c, i) => "@p" + i))})", connection);
+        for (int i = 0; i < columns.Count; i++)
+            insert.Parameters.AddWithValue("@p" + i, values.TryGetValue(columns[i].Name, out var value) ? value : columns[i].Type switch
+            {
+                "uniqueidentifier" => Guid.NewGuid(),
+                "datetime" or "datetime2" => new DateTime(1899, 12, 30),
+                "nvarchar" or "varchar" or "nchar" or "char" => "",
+                "bit" => false,
+                "float" => 0.0,
+                _ => 0,
+            });
+        insert.ExecuteNonQuery();
+    }
+
+    private long Count(string sql) => Convert.ToInt64(_app.Scalar(sql));
+
+    [Fact]
+    public async Task AddCollectionReceipt_writes_movements_and_payment_orders_numbered_after_the_serial()
+    {
+        var (status, body) = await Post("AddCollectionReceipt", Header("PAYT", "PAY-C1",
+            Line(0, 100, "K1"), Line(1, 200, "K1", "PAY-MC-COLL"), Line(19, 50, "PAY-B1"), Line(19, 60, "PAY-B1")));
+
+        Assert.True(status == HttpStatusCode.OK, body);
+        var answer = JsonDocument.Parse(body).RootElement;
+        Assert.Equal("PAYT", answer.GetProperty("EvrakSeriNo").GetString());
+        Assert.Equal(6, answer.GetProperty("EvrakSiraNo").GetInt32());
+        Assert.Equal(4, Count("SELECT COUNT(*) FROM CARI_HESAP_HAREKETLERI WHERE cha_evrak_tip = 1 AND cha_evrakno_seri = 'PAYT' AND cha_evrakno_sira = 6 AND cha_tip = 1"));
+        Assert.Equal("PAY VD 1234567890", _app.Scalar("SELECT sck_vdaire_no FROM ODEME_EMIRLERI WHERE sck_refno = 'PAY-MC-COLL'"));
+        Assert.Equal(2, Count($"SELECT COUNT(*) FROM ODEME_EMIRLERI WHERE sck_tip = 6 AND sck_ilk_evrak_seri = 'PAYT' AND sck_refno IN ('MK-613-613-{Year}-00000001', 'MK-613-613-{Year}-00000002')"));
+    }
+
+    [Fact]
+    public async Task AddPaymentReceipt_writes_movements_gives_own_cheques_and_pays_with_a_customer_cheque()
+    {
+        Insert("ODEME_EMIRLERI", new() { ["sck_tip"] = 0, ["sck_refno"] = "PAY-MC-OLD", ["sck_tutar"] = 70 });
+
+        var (status, body) = await Post("AddPaymentReceipt", Header("PAYO", "PAY-C1",
+            Line(0, 100, "K1"), Line(3, 300, "PAY-B1"), Line(1, 70, "PAY-B1", "PAY-MC-OLD")));
+
+        Assert.True(status == HttpStatusCode.OK, body);
+        var answer = JsonDocument.Parse(body).RootElement;
+        Assert.Equal("PAYO", answer.GetProperty("EvrakSeriNo").GetString());
+        Assert.Equal(9, answer.GetProperty("EvrakSiraNo").GetInt32());
+        Assert.Equal(3, Count("SELECT COUNT(*) FROM CARI_HESAP_HAREKETLERI WHERE cha_evrak_tip = 64 AND cha_evrakno_seri = 'PAYO' AND cha_evrakno_sira = 9 AND cha_tip = 0"));
+        Assert.Equal("PAY BANKA", _app.Scalar($"SELECT sck_banka_adres1 FROM ODEME_EMIRLERI WHERE sck_tip = 2 AND sck_refno = 'FC-613-613-{Year}-00000001' AND sck_nerede_cari_kodu = 'PAY-C1'"));
+        Assert.Equal("PAY-C1", _app.Scalar("SELECT sck_nerede_cari_kodu FROM ODEME_EMIRLERI WHERE sck_refno = 'PAY-MC-OLD' AND sck_sonpoz = 10"));
+    }
+}
