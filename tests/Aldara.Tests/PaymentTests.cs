@@ -97,4 +97,37 @@ public sealed class PaymentTests
         Assert.Equal("PAY BANKA", _app.Scalar($"SELECT sck_banka_adres1 FROM ODEME_EMIRLERI WHERE sck_tip = 2 AND sck_refno = 'FC-613-613-{Year}-00000001' AND sck_nerede_cari_kodu = 'PAY-C1'"));
         Assert.Equal("PAY-C1", _app.Scalar("SELECT sck_nerede_cari_kodu FROM ODEME_EMIRLERI WHERE sck_refno = 'PAY-MC-OLD' AND sck_sonpoz = 10"));
     }
+
+    [Fact]
+    public async Task Each_receipt_of_a_serial_takes_the_next_number()
+    {
+        var (_, first) = await Post("AddCollectionReceipt", Header("PAYN", "PAY-C1", Line(0, 10, "K1")));
+        var (status, second) = await Post("AddCollectionReceipt", Header("PAYN", "PAY-C1", Line(0, 20, "K1")));
+
+        Assert.True(status == HttpStatusCode.OK, second);
+        Assert.Equal(1, JsonDocument.Parse(first).RootElement.GetProperty("EvrakSiraNo").GetInt32());
+        Assert.Equal(2, JsonDocument.Parse(second).RootElement.GetProperty("EvrakSiraNo").GetInt32());
+    }
+
+    [Fact]
+    public async Task A_receipt_with_a_harmless_mistake_answers_the_rule_and_writes_nothing()
+    {
+        Insert("ODEME_EMIRLERI", new() { ["sck_tip"] = 0, ["sck_refno"] = "PAY-MC-DUP", ["sck_tutar"] = 10 });
+        var cases = new (string Job, object Header, string Message)[]
+        {
+            ("AddCollectionReceipt", Header("PAYE", "PAY-NONE", Line(0, 10, "K1")), "Cari hesap bulunamadı."),
+            ("AddCollectionReceipt", Header("PAYE", "PAY-C1", Line(0, 10, "K1"), Line(1, 10, "K1")), "Müşteri çeki referans numarası girilmesi zorunludur."),
+            ("AddCollectionReceipt", Header("PAYE", "PAY-C1", Line(0, 10, "K1"), Line(2, 10, "K1", "PAY-MC-DUP")), "Ödeme emri, çek, senet kodu zaten mevcut."),
+            ("AddPaymentReceipt", Header("PAYE", "PAY-C1", Line(0, 10, "K1"), Line(7, 10, "K1")), "Geçersiz değer"),
+            ("AddPaymentReceipt", Header("PAYE", "PAY-C1", Line(0, 10, "K1"), Line(2, 10, "K1", "PAY-MS-NONE")), "Ödeme emri, çek, senet bulunamadı."),
+        };
+
+        foreach (var (job, header, message) in cases)
+        {
+            var (status, body) = await Post(job, header);
+            Assert.True(status == HttpStatusCode.BadRequest, body);
+            Assert.Contains(message, body);
+        }
+        Assert.Equal(0, Count("SELECT COUNT(*) FROM CARI_HESAP_HAREKETLERI WHERE cha_evrakno_seri = 'PAYE'"));
+    }
 }

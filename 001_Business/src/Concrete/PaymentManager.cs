@@ -233,6 +233,7 @@ namespace Business.Concrete
                             if ((CollectionPaymentReceiptDetailTypes)detail.Type is CollectionPaymentReceiptDetailTypes.Çek or CollectionPaymentReceiptDetailTypes.Senet)
                             {
                                 PaymentOrder_V16 paymentOrder = paymentOrderDal.Get(x => x.sck_refno == detail.ReferenceNo);
+                                PaymentRules.PaymentOrderShouldExists(paymentOrder);
 
                                 paymentOrder.sck_nerede_cari_cins = HesapHizmetCinsleri.Carimiz;
                                 paymentOrder.sck_nerede_cari_kodu = header.CurrentAccountCode;
@@ -311,7 +312,7 @@ namespace Business.Concrete
             exchangeRateForUsd = commonService.GetExchangeRate(header.Date.Date, (int)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
 
             currentAccount = currentAccountDal.Get(x => x.cari_kod == header.CurrentAccountCode, x => new { x.cari_unvan1, x.cari_unvan2, x.cari_vergidairekodu, x.cari_VergiKimlikNo, TaxOfficeName = DorlariaFunctions.TaxOfficeName(x.cari_vergidairekodu) }, query: context.CurrentAccounts);
-            CurrentAccountRules.CurrentAccountShouldExists(currentAccount);
+            CurrentAccountRules.CurrentAccountShouldExists((object)currentAccount);
         }
 
         private record PaymentTypeDto
