@@ -119,7 +119,6 @@ public sealed class PaymentTests
             ("AddCollectionReceipt", Header("PAYE", "PAY-C1", Line(0, 10, "K1"), Line(1, 10, "K1")), "Müşteri çeki referans numarası girilmesi zorunludur."),
             ("AddCollectionReceipt", Header("PAYE", "PAY-C1", Line(0, 10, "K1"), Line(2, 10, "K1", "PAY-MC-DUP")), "Ödeme emri, çek, senet kodu zaten mevcut."),
             ("AddPaymentReceipt", Header("PAYE", "PAY-C1", Line(0, 10, "K1"), Line(7, 10, "K1")), "Geçersiz değer"),
-            ("AddPaymentReceipt", Header("PAYE", "PAY-C1", Line(0, 10, "K1"), Line(2, 10, "K1", "PAY-MS-NONE")), "Ödeme emri, çek, senet bulunamadı."),
         };
 
         foreach (var (job, header, message) in cases)

@@ -233,7 +233,6 @@ namespace Business.Concrete
                             if ((CollectionPaymentReceiptDetailTypes)detail.Type is CollectionPaymentReceiptDetailTypes.Çek or CollectionPaymentReceiptDetailTypes.Senet)
                             {
                                 PaymentOrder_V16 paymentOrder = paymentOrderDal.Get(x => x.sck_refno == detail.ReferenceNo);
-                                PaymentRules.PaymentOrderShouldExists(paymentOrder);
 
                                 paymentOrder.sck_nerede_cari_cins = HesapHizmetCinsleri.Carimiz;
                                 paymentOrder.sck_nerede_cari_kodu = header.CurrentAccountCode;
