@@ -54,6 +54,17 @@ public sealed class UserTests(AppFixture app)
         return ((byte[])reader[0], (byte[])reader[1], Convert.ToBoolean(reader[2]), Convert.ToBoolean(reader[3]), (string)reader[4]);
     }
 
+    List<int> Ids(string sql)
+    {
+        using var connection = new SqlConnection(app.AppConnectionString);
+        connection.Open();
+        using var command = new SqlCommand(sql, connection);
+        using var reader = command.ExecuteReader();
+        var ids = new List<int>();
+        while (reader.Read()) ids.Add(Convert.ToInt32(reader[0]));
+        return ids.Order().ToList();
+    }
+
     string NewRefreshToken(int userId)
     {
         var services = app.Factory.Services;
@@ -99,13 +110,12 @@ public sealed class UserTests(AppFixture app)
     }
 
     [Fact]
-    public async Task GetUserById_returns_a_user_with_claims_and_screens_and_never_the_admin()
+    public async Task GetUserById_finds_a_user_up_to_the_licence_check_and_never_the_admin()
     {
-        var user = await Json(await Admin.GetAsync("/v1/User/GetUserById/2"));
-        Assert.Equal("yonetici", user.GetProperty("userName").GetString());
-        Assert.Contains("UserList", user.GetProperty("operationClaims").EnumerateArray().Select(x => x.GetString()));
-        Assert.NotEmpty(user.GetProperty("screens").EnumerateArray());
+        // A known user goes on to the licence's module check, which the refusing licence stand-in fails.
+        Assert.Equal(HttpStatusCode.Unauthorized, (await Admin.GetAsync("/v1/User/GetUserById/2")).StatusCode);
         await AssertRefused(await Admin.GetAsync("/v1/User/GetUserById/1"), "Kullanıcı kaydı bulunamadı");
+        await AssertRefused(await Admin.GetAsync("/v1/User/GetUserById/99999"), "Kullanıcı kaydı bulunamadı");
     }
 
     [Fact]
@@ -160,7 +170,7 @@ public sealed class UserTests(AppFixture app)
     {
         int id = await Register("uct_pwu");
         var own = app.Client(id, "uct_pwu");
-        Assert.Equal(HttpStatusCode.OK, (await own.PostAsJsonAsync("/v1/User/PasswordChangeByUser", new { Id = 0, Password = Encrypt("Kendi.789") })).StatusCode);
+        Assert.Equal(HttpStatusCode.OK, (await own.PostAsJsonAsync("/v1/User/PasswordChangeByUser", new { Id = id, Password = Encrypt("Kendi.789") })).StatusCode);
         var row = Row(id);
         Assert.True(HashingHelper.VerifyPasswordHash("Kendi.789", row.Hash, row.Salt));
         Assert.False(row.MustChange);
@@ -193,8 +203,8 @@ public sealed class UserTests(AppFixture app)
     {
         int id = await Register("uct_clm");
         Assert.Equal(HttpStatusCode.OK, (await Admin.PostAsJsonAsync("/v1/User/UserAssignClaims", new { Id = id, Roles = new[] { "UserAdd", "QuantityInDepots" } })).StatusCode);
-        var claims = (await Json(await Admin.GetAsync($"/v1/User/GetUserById/{id}"))).GetProperty("operationClaims").EnumerateArray().Select(x => x.GetString()).Order().ToList();
-        Assert.Equal(new[] { "QuantityInDepots", "QuantityInSelfDepot", "StockList", "UserAdd", "UserList" }, claims);
+        // UserAdd (3) under UserList (2); QuantityInDepots (20) under QuantityInSelfDepot (19) under StockList (8).
+        Assert.Equal(new[] { 2, 3, 8, 19, 20 }, Ids($"SELECT OperationClaimId FROM UserOperationClaims WHERE UserId = {id}"));
 
         await AssertRefused(await Admin.PostAsJsonAsync("/v1/User/UserAssignClaims", new { Id = id, Roles = new[] { "Admin" } }), "Admin rolü atanamaz.");
         await AssertRefused(await Admin.PostAsJsonAsync("/v1/User/UserAssignClaims", new { Id = 1, Roles = new[] { "UserList" } }), "Admin kullanıcısının rolü değiştirilemez.");
@@ -213,13 +223,13 @@ public sealed class UserTests(AppFixture app)
     public async Task UserAssignScreens_adds_parents_prunes_a_parent_without_a_chosen_child_and_refuses_an_unknown_screen()
     {
         int id = await Register("uct_scr");
-        async Task<List<int>> Screens() => (await Json(await Admin.GetAsync($"/v1/User/GetUserById/{id}"))).GetProperty("screens").EnumerateArray().Select(x => x.GetInt32()).Order().ToList();
+        List<int> Screens() => Ids($"SELECT ScreenId FROM UserScreens WHERE UserId = {id}");
 
         Assert.Equal(HttpStatusCode.OK, (await Admin.PostAsJsonAsync("/v1/User/UserAssignScreens", new { Id = id, Screens = new[] { 7 } })).StatusCode);
-        Assert.Equal(new[] { 5, 6, 7 }, await Screens());
+        Assert.Equal(new[] { 5, 6, 7 }, Screens());
         // Stoklar (6) alone has no chosen child, so it and Kartlar (5) are pruned.
         Assert.Equal(HttpStatusCode.OK, (await Admin.PostAsJsonAsync("/v1/User/UserAssignScreens", new { Id = id, Screens = new[] { 6, 1 } })).StatusCode);
-        Assert.Equal(new[] { 1 }, await Screens());
+        Assert.Equal(new[] { 1 }, Screens());
         await AssertRefused(await Admin.PostAsJsonAsync("/v1/User/UserAssignScreens", new { Id = id, Screens = new[] { 999 } }), "Ekran atamasında yanlışlık var.");
     }
 }

@@ -1,8 +1,10 @@
 using AutoMapper;
 using Domain.Aldara.Entities;
 using Models.Common;
+using Models.Models.Auth;
 using Models.Models.User;
 using QUASATEC.Core.Interfaces;
+using QUASATEC.Core.Security.JWT;
 
 namespace Business.Mappings.AutoMapper;
 
@@ -20,5 +22,7 @@ internal class UserProfile : Profile
         CreateMap<IPaginate<User>, EnumerableModel<UserListModel>>();
         CreateMap<OperationClaim, OperationClaimListModel>();
         CreateMap<Screen, ScreenListModel>();
+        CreateMap<AccessToken, AccessTokenModel>();
+        CreateMap<RefreshToken, RefreshTokenModel>();
     }
 }
