@@ -131,7 +131,7 @@ public class CommonProfile : Profile
         // first and then maps the resulting page to EnumerableModel.
         CreateProjection<ResponsibilityCenter_V16, ResponsibilityCenterModel>()
             .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.som_kod))
-            .ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.som_iptal))
+            .ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.som_isim))
             .ForMember(dest => dest.LastUpdate, opt => opt.MapFrom(src => src.som_lastup_date))
             .ForMember(dest => dest.UniqueId, opt => opt.MapFrom(src => $"{src.som_kod}"));
         
