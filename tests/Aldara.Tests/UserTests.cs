@@ -33,6 +33,12 @@ public sealed class UserTests(AppFixture app)
         Assert.Contains(message, await response.Content.ReadAsStringAsync());
     }
 
+    static async Task AssertUnauthorized(HttpResponseMessage response, string message)
+    {
+        Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+        Assert.Contains(message, await response.Content.ReadAsStringAsync());
+    }
+
     HttpClient Admin => app.Client(1, "admin", "Admin");
 
     async Task<int> Register(string userName)
@@ -94,7 +100,7 @@ public sealed class UserTests(AppFixture app)
         Assert.Equal(next, app.Scalar($"SELECT ReplacedByToken FROM RefreshTokens WHERE Token = '{old}'", app.AppConnectionString));
 
         // The old token again: refused, and the token that replaced it is revoked too.
-        Assert.NotEqual(HttpStatusCode.OK, (await client.PostAsync($"/v1/Auth/RefreshToken?refreshToken={Uri.EscapeDataString(old)}", null)).StatusCode);
+        await AssertUnauthorized(await client.PostAsync($"/v1/Auth/RefreshToken?refreshToken={Uri.EscapeDataString(old)}", null), "Oturum sonlandırıldı.");
         Assert.NotEqual(DBNull.Value, app.Scalar($"SELECT Revoked FROM RefreshTokens WHERE Token = '{next}'", app.AppConnectionString));
     }
 
@@ -105,8 +111,8 @@ public sealed class UserTests(AppFixture app)
         var client = app.Factory.CreateClient();
         Assert.Equal(HttpStatusCode.OK, (await client.PostAsync($"/v1/Auth/RevokeToken?refreshToken={Uri.EscapeDataString(token)}", null)).StatusCode);
         Assert.Equal("Çıkış yapılarak iptal edildi.", app.Scalar($"SELECT ReasonRevoked FROM RefreshTokens WHERE Token = '{token}'", app.AppConnectionString));
-        Assert.NotEqual(HttpStatusCode.OK, (await client.PostAsync($"/v1/Auth/RefreshToken?refreshToken={Uri.EscapeDataString(token)}", null)).StatusCode);
-        Assert.NotEqual(HttpStatusCode.OK, (await client.PostAsync("/v1/Auth/RevokeToken?refreshToken=unknown-token", null)).StatusCode);
+        await AssertUnauthorized(await client.PostAsync($"/v1/Auth/RefreshToken?refreshToken={Uri.EscapeDataString(token)}", null), "Oturum sonlandırıldı.");
+        await AssertUnauthorized(await client.PostAsync("/v1/Auth/RevokeToken?refreshToken=unknown-token", null), "Oturum bulunamadı.");
     }
 
     [Fact]
