@@ -67,7 +67,7 @@ namespace Business.Mappings.AutoMapper
             // empty string, and " AB " becomes "AB". CreateDate and LastUpdate both take local
             // DateTime.Now, evaluated when the mapping runs, so a new record starts with equal
             // stamps.
-            CreateProjection<AddDocumentTypeModel, DorlariaDocumentType>()
+            CreateMap<AddDocumentTypeModel, DorlariaDocumentType>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Id))
                 .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.Name.Trim()))
                 .ForMember(dest => dest.ShortName, opt => opt.MapFrom(src => string.IsNullOrWhiteSpace(src.ShortName) ? string.Empty : src.ShortName.Trim()))
@@ -76,7 +76,7 @@ namespace Business.Mappings.AutoMapper
                 .ForMember(dest => dest.HeaderDocumentType, opt => opt.MapFrom(src => src.HeaderDocumentType))
                 .ForMember(dest => dest.HeaderType, opt => opt.MapFrom(src => src.HeaderType))
                 .ForMember(dest => dest.HeaderKind, opt => opt.MapFrom(src => src.HeaderKind))
-                .ForMember(dest => dest.OpenClose, opt => opt.MapFrom(src => src.OpenClose))
+                .ForMember(dest => dest.OpenClose, opt => opt.MapFrom(src => src.OpenClose ? CariCinsi.AcikHesap : CariCinsi.KasadanKapanacak))
                 .ForMember(dest => dest.TradeType, opt => opt.MapFrom(src => src.TradeType))
                 .ForMember(dest => dest.IsReturn, opt => opt.MapFrom(src => src.IsReturn))
                 .ForMember(dest => dest.DetailDocumentType, opt => opt.MapFrom(src => src.DetailDocumentType))
@@ -104,7 +104,7 @@ namespace Business.Mappings.AutoMapper
             // Maps the edit form to a stored record with the same trimming rules as the add map.
             // Only LastUpdate is stamped. CreateDate has no member rule here, so this map never
             // sets it from the form or the clock.
-            CreateProjection<UpdateDocumentTypeModel, DorlariaDocumentType>()
+            CreateMap<UpdateDocumentTypeModel, DorlariaDocumentType>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Id))
                 .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.Name.Trim()))
                 .ForMember(dest => dest.ShortName, opt => opt.MapFrom(src => string.IsNullOrWhiteSpace(src.ShortName) ? string.Empty : src.ShortName.Trim()))
@@ -113,7 +113,7 @@ namespace Business.Mappings.AutoMapper
                 .ForMember(dest => dest.HeaderDocumentType, opt => opt.MapFrom(src => src.HeaderDocumentType))
                 .ForMember(dest => dest.HeaderType, opt => opt.MapFrom(src => src.HeaderType))
                 .ForMember(dest => dest.HeaderKind, opt => opt.MapFrom(src => src.HeaderKind))
-                .ForMember(dest => dest.OpenClose, opt => opt.MapFrom(src => src.OpenClose))
+                .ForMember(dest => dest.OpenClose, opt => opt.MapFrom(src => src.OpenClose ? CariCinsi.AcikHesap : CariCinsi.KasadanKapanacak))
                 .ForMember(dest => dest.TradeType, opt => opt.MapFrom(src => src.TradeType))
                 .ForMember(dest => dest.IsReturn, opt => opt.MapFrom(src => src.IsReturn))
                 .ForMember(dest => dest.DetailDocumentType, opt => opt.MapFrom(src => src.DetailDocumentType))
