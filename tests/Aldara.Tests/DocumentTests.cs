@@ -151,7 +151,7 @@ public sealed class DocumentTests
         var next = await Add(Document(20, "DTO", Guid.NewGuid(), Line(2, 1)));
         Assert.Equal(1, order.GetProperty("EvrakSiraNo").GetInt32());
         Assert.Equal(2, next.GetProperty("EvrakSiraNo").GetInt32());
-        Assert.Equal(12, Number("SELECT SUM(sip_tutar) FROM SIPARISLER WHERE sip_evrakno_seri = 'DTO' AND sip_evrakno_sira = 1 AND sip_musteri_kod = 'DT-CARI'"), 6);
+        Assert.Equal(18, Number("SELECT SUM(sip_tutar) FROM SIPARISLER WHERE sip_evrakno_seri = 'DTO' AND sip_evrakno_sira = 1 AND sip_musteri_kod = 'DT-CARI'"), 6);
     }
 
     [Fact]

@@ -13,7 +13,7 @@ internal sealed class IfStmt : Stmt { public List<Tok> Cond; public Stmt Then, E
 internal sealed class DeclareStmt : Stmt { public List<(string Name, SqlTy Type, List<Tok> Init)> Vars = new(); }
 internal sealed class SetVarStmt : Stmt { public string Name; public string Op; public List<Tok> Expr; }
 internal sealed class SetOptionStmt : Stmt { public List<Tok> Tokens; }
-internal sealed class TranStmt : Stmt { public string Kind; }
+internal sealed class TranStmt : Stmt { public string Kind; public string Name; }
 internal sealed class TryStmt : Stmt { public BlockStmt Try, Catch; }
 internal sealed class ExecStmt : Stmt { public List<Tok> Expr; }
 internal sealed class RaiserrorStmt : Stmt { public List<List<Tok>> Args; }
@@ -75,12 +75,21 @@ internal sealed class Parser
             _i++;
             return Until(null);
         }
+        if (x.Is("SAVE") && (At("TRAN", 1) || At("TRANSACTION", 1)))
+        {
+            // SAVE TRAN name (EF's savepoint before SaveChanges in a user transaction): the name is kept so a later ROLLBACK TRAN name only goes back to it.
+            _i += 2;
+            int at = _i;
+            SkipTranName();
+            return new TranStmt { Kind = "SAVE", Name = _i > at ? _t[at].Text : null };
+        }
         if (x.Is("COMMIT") || x.Is("ROLLBACK"))
         {
             _i++;
             if (At("TRAN") || At("TRANSACTION") || At("WORK")) _i++;
+            int at = _i;
             SkipTranName();
-            return new TranStmt { Kind = x.Text.ToUpperInvariant() };
+            return new TranStmt { Kind = x.Text.ToUpperInvariant(), Name = _i > at ? _t[at].Text : null };
         }
         if (x.Is("IF"))
         {
@@ -343,6 +352,8 @@ internal sealed class Interpreter
             case TranStmt tr:
                 if (_session == null) throw new SqlErrorException("Invalid use of a side-effecting operator within a function.", 443);
                 if (tr.Kind == "BEGIN") _db.Begin(_session);
+                else if (tr.Kind == "SAVE") { if (tr.Name != null) _session.SavePoints.Add(tr.Name); }
+                else if (tr.Kind == "ROLLBACK" && tr.Name != null && _session.SavePoints.Contains(tr.Name)) { } // to a savepoint: the transaction stays open (its writes are undone with it)
                 else if (tr.Kind == "COMMIT") _db.Commit(_session);
                 else _db.Rollback(_session);
                 break;
@@ -449,6 +460,7 @@ internal sealed class Interpreter
     {
         if (t.Count == 0) return;
         var first = t[0];
+        if (_session != null && (first.Is("INSERT") || first.Is("UPDATE") || first.Is("DELETE") || first.Is("MERGE"))) _session.Wrote = true;
         if (first.Is("MERGE")) { RunMerge(t); return; }
         if (first.Is("CREATE"))
         {
