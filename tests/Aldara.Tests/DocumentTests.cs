@@ -111,6 +111,33 @@ public sealed class DocumentTests
     }
 
     [Fact]
+    public async Task Prices_with_tax_are_brought_to_untaxed_amounts_and_document_rates_fill_the_line_slots_left_at_zero()
+    {
+        var line1 = Line(2, 60, 17);
+        var line2 = Line(1, 22, 18, 0, 5, 0, 0, 0, 0);
+        string body = JsonSerializer.Serialize(Document(3, "DTP", Guid.NewGuid(), line1, line2))
+            .Replace("\"Detaylar\"", "\"Iskontolar\":[10,0,0,0,0,0],\"Masraflar\":[5,0,0,0],\"Detaylar\"");
+        var response = await client.PostAsync("/v1/Document/AddDocument", new StringContent(body, System.Text.Encoding.UTF8, "application/json"));
+        Assert.True(response.StatusCode == HttpStatusCode.OK, await response.Content.ReadAsStringAsync());
+
+        // Line 1: 120 with 20% tax is 100, document discount 10% = 10, expense 5% of 90 = 4.5, tax 20% of 94.5 = 18.9.
+        // Line 2: 22 with 10% tax is 20, discount 10% = 2 then its own 5% of 18 = 0.9, expense 5% of 17.1 = 0.86 (0.855), tax 10% of 17.96 = 1.8 (1.796).
+        Assert.Equal(100, Number("SELECT sth_tutar FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'DTP' AND sth_miktar = 2"), 6);
+        Assert.Equal(18.9, Number("SELECT sth_vergi FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'DTP' AND sth_miktar = 2"), 6);
+        Assert.Equal(0.9, Number("SELECT sth_iskonto2 FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'DTP' AND sth_miktar = 1"), 6);
+        Assert.Equal(0.86, Number("SELECT sth_masraf1 FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'DTP' AND sth_miktar = 1"), 6);
+        Assert.Equal(1.8, Number("SELECT sth_vergi FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'DTP' AND sth_miktar = 1"), 6);
+        Assert.Equal(120 - 12.9 + 5.36 + 20.7, Number("SELECT cha_meblag FROM CARI_HESAP_HAREKETLERI WHERE cha_evrakno_seri = 'DTP'"), 6);
+    }
+
+    [Fact]
+    public async Task A_half_cent_is_rounded_away_from_zero()
+    {
+        await Add(Document(9, "DTR", Guid.NewGuid(), Line(1, 5.015, 0), Line(2, 0.5025, 0)));
+        Assert.Equal(2, Number("SELECT COUNT(*) FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'DTR' AND sth_tutar IN (5.02, 1.01)"));
+    }
+
+    [Fact]
     public async Task A_stock_movement_is_numbered_after_the_previous_one_and_a_resent_document_is_not_saved_twice()
     {
         var guid = Guid.NewGuid();

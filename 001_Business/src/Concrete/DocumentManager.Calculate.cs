@@ -109,5 +109,6 @@ public sealed partial class DocumentManager
         return result;
     }
 
-    private static double Round(double value) => Math.Round(value, 2, MidpointRounding.AwayFromZero);
+    // Rounded as decimal: a double such as 5.015 is held as 5.01499..., which rounds down a half cent.
+    private static double Round(double value) => (double)Math.Round((decimal)value, 2, MidpointRounding.AwayFromZero);
 }
