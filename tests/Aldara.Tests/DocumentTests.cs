@@ -182,11 +182,13 @@ public sealed class DocumentTests
     }
 
     [Fact]
-    public async Task A_label_print_slip_writes_one_row_per_line()
+    public async Task A_label_print_slip_writes_one_row_per_line_and_is_not_saved_again_when_resent()
     {
         await EnsureType(DocumentType(41, "Etiket Basım Evrağı", 1));
-        var result = await Add(Document(41, "DTE", Guid.NewGuid(), Line(1, 0), Line(1, 0)));
+        var guid = Guid.NewGuid();
+        var result = await Add(Document(41, "DTE", guid, Line(1, 0), Line(1, 0)));
         Assert.Equal(1, result.GetProperty("EvrakSiraNo").GetInt32());
+        Assert.Equal(1, (await Add(Document(41, "DTE", guid, Line(1, 0), Line(1, 0)))).GetProperty("EvrakSiraNo").GetInt32());
         Assert.Equal(2, Number("SELECT COUNT(*) FROM ETIKETBAS WHERE Etkb_evrakno_seri = 'DTE' AND Etkb_StokKodu = 'DT-STOK' AND Etkb_Barkodu = 'DT-BARKOD'"));
     }
 

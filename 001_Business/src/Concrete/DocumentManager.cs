@@ -207,12 +207,7 @@ public sealed partial class DocumentManager : IDocumentService
                 CreateUndefinedStocks(dto, context);
                 Calculate(dto);
 
-                if (documentTypeId == DorlariaDocumentTypes.EtiketBasimEvragi)
-                {
-                    return AddEtiketBasimFisi(dto, context);
-                }
-
-                DocumentResponseModel responseModel = documentType.TableType switch
+                DocumentResponseModel responseModel = documentTypeId == DorlariaDocumentTypes.EtiketBasimEvragi ? AddEtiketBasimFisi(dto, context) : documentType.TableType switch
                 {
                     TabloTipi.StokHareket => AddStockTransaction(dto, Guid.Empty, context, aldaraDb),
                     TabloTipi.CariHareket => AddCurrentAccountTransaction(dto, context),

@@ -460,7 +460,6 @@ internal sealed class Interpreter
     {
         if (t.Count == 0) return;
         var first = t[0];
-        if (_session != null && (first.Is("INSERT") || first.Is("UPDATE") || first.Is("DELETE") || first.Is("MERGE"))) _session.Wrote = true;
         if (first.Is("MERGE")) { RunMerge(t); return; }
         if (first.Is("CREATE"))
         {

@@ -164,8 +164,7 @@ internal sealed class Database : ICatalogInfo
     public void Begin(Session s)
     {
         if (!SqliteTxOpen) { Exec("BEGIN"); SqliteTxOpen = true; }
-        if (!TxCounts.TryGetValue(s, out var n) || n == 0) s.Wrote = false;
-        TxCounts[s] = n + 1;
+        TxCounts[s] = (TxCounts.TryGetValue(s, out var n) ? n : 0) + 1;
     }
 
     public void Commit(Session s)
@@ -180,8 +179,6 @@ internal sealed class Database : ICatalogInfo
     {
         if (!TxCounts.TryGetValue(s, out var n) || n == 0)
             throw new SqlErrorException("The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.", 3903);
-        // A session that wrote nothing has nothing to undo: the work other sessions committed in the shared transaction stays.
-        if (!s.Wrote) { TxCounts[s] = 0; if (TotalTx() == 0 && SqliteTxOpen) { Exec("COMMIT"); SqliteTxOpen = false; } return; }
         // SQLite has one transaction per connection: a rollback undoes the shared transaction as a whole.
         foreach (var k in TxCounts.Keys.ToList()) TxCounts[k] = 0;
         if (SqliteTxOpen) { Exec("ROLLBACK"); SqliteTxOpen = false; }
@@ -204,7 +201,6 @@ internal sealed class Session : ISqlSession
     readonly Database _db;
     internal bool NoCount;
     internal readonly HashSet<string> SavePoints = new(StringComparer.OrdinalIgnoreCase);
-    internal bool Wrote; // a write since this session's transaction began
     bool _disposed;
 
     public Session(Database db) { _db = db; }
