@@ -353,7 +353,7 @@ internal sealed class Interpreter
                 if (_session == null) throw new SqlErrorException("Invalid use of a side-effecting operator within a function.", 443);
                 if (tr.Kind == "BEGIN") _db.Begin(_session);
                 else if (tr.Kind == "SAVE") { if (tr.Name != null) _session.SavePoints.Add(tr.Name); }
-                else if (tr.Kind == "ROLLBACK" && tr.Name != null && _session.SavePoints.Contains(tr.Name)) { } // to a savepoint: the transaction stays open (its writes are undone with it)
+                else if (tr.Kind == "ROLLBACK" && tr.Name != null && _session.SavePoints.Contains(tr.Name)) { } // to a savepoint: the transaction stays open; writes made since the savepoint are not undone by the stand-in
                 else if (tr.Kind == "COMMIT") _db.Commit(_session);
                 else _db.Rollback(_session);
                 break;
