@@ -13,7 +13,7 @@ internal sealed class IfStmt : Stmt { public List<Tok> Cond; public Stmt Then, E
 internal sealed class DeclareStmt : Stmt { public List<(string Name, SqlTy Type, List<Tok> Init)> Vars = new(); }
 internal sealed class SetVarStmt : Stmt { public string Name; public string Op; public List<Tok> Expr; }
 internal sealed class SetOptionStmt : Stmt { public List<Tok> Tokens; }
-internal sealed class TranStmt : Stmt { public string Kind; }
+internal sealed class TranStmt : Stmt { public string Kind; public string Name; }
 internal sealed class TryStmt : Stmt { public BlockStmt Try, Catch; }
 internal sealed class ExecStmt : Stmt { public List<Tok> Expr; }
 internal sealed class RaiserrorStmt : Stmt { public List<List<Tok>> Args; }
@@ -27,7 +27,7 @@ internal sealed class Parser
     static readonly HashSet<string> StartWords = new(StringComparer.OrdinalIgnoreCase)
     {
         "SELECT", "INSERT", "UPDATE", "DELETE", "MERGE", "DECLARE", "SET", "IF", "BEGIN", "END", "ELSE", "COMMIT", "ROLLBACK", "EXEC", "EXECUTE",
-        "RAISERROR", "RETURN", "PRINT", "WHILE", "CREATE", "DROP", "ALTER", "TRUNCATE", "GOTO", "BREAK", "CONTINUE", "THROW", "USE"
+        "RAISERROR", "RETURN", "PRINT", "WHILE", "CREATE", "DROP", "ALTER", "TRUNCATE", "GOTO", "BREAK", "CONTINUE", "THROW", "USE", "SAVE"
     };
     readonly List<Tok> _t;
     int _i;
@@ -79,8 +79,17 @@ internal sealed class Parser
         {
             _i++;
             if (At("TRAN") || At("TRANSACTION") || At("WORK")) _i++;
+            int name = _i;
             SkipTranName();
-            return new TranStmt { Kind = x.Text.ToUpperInvariant() };
+            return new TranStmt { Kind = x.Text.ToUpperInvariant(), Name = _i > name ? _t[name].Text : null };
+        }
+        // SAVE TRAN name (EF's savepoint inside a transaction); ROLLBACK TRAN name then returns to it
+        if (x.Is("SAVE") && (At("TRAN", 1) || At("TRANSACTION", 1)))
+        {
+            _i += 2;
+            int name = _i;
+            SkipTranName();
+            return new TranStmt { Kind = "SAVE", Name = _i > name ? _t[name].Text : "" };
         }
         if (x.Is("IF"))
         {
@@ -343,6 +352,8 @@ internal sealed class Interpreter
             case TranStmt tr:
                 if (_session == null) throw new SqlErrorException("Invalid use of a side-effecting operator within a function.", 443);
                 if (tr.Kind == "BEGIN") _db.Begin(_session);
+                else if (tr.Kind == "SAVE") _db.Save(_session, tr.Name);
+                else if (tr.Kind == "ROLLBACK" && _db.RollbackToSavepoint(tr.Name)) { }
                 else if (tr.Kind == "COMMIT") _db.Commit(_session);
                 else _db.Rollback(_session);
                 break;

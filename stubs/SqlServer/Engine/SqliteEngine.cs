@@ -167,12 +167,30 @@ internal sealed class Database : ICatalogInfo
         TxCounts[s] = (TxCounts.TryGetValue(s, out var n) ? n : 0) + 1;
     }
 
+    // savepoints made with SAVE TRAN inside the open transaction (SQLite SAVEPOINT / ROLLBACK TO)
+    readonly HashSet<string> SavePoints = new(StringComparer.OrdinalIgnoreCase);
+
+    public void Save(Session s, string name)
+    {
+        if (!TxCounts.TryGetValue(s, out var n) || n == 0)
+            throw new SqlErrorException("Cannot use SAVE TRANSACTION within a distributed transaction or without a transaction.", 628);
+        Exec($"SAVEPOINT \"{name.Replace("\"", "\"\"")}\"");
+        SavePoints.Add(name);
+    }
+
+    public bool RollbackToSavepoint(string name)
+    {
+        if (name == null || !SqliteTxOpen || !SavePoints.Contains(name)) return false;
+        Exec($"ROLLBACK TO \"{name.Replace("\"", "\"\"")}\"");
+        return true;
+    }
+
     public void Commit(Session s)
     {
         if (!TxCounts.TryGetValue(s, out var n) || n == 0)
             throw new SqlErrorException("The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.", 3902);
         TxCounts[s] = n - 1;
-        if (TotalTx() == 0 && SqliteTxOpen) { Exec("COMMIT"); SqliteTxOpen = false; }
+        if (TotalTx() == 0 && SqliteTxOpen) { Exec("COMMIT"); SqliteTxOpen = false; SavePoints.Clear(); }
     }
 
     public void Rollback(Session s)
@@ -181,7 +199,7 @@ internal sealed class Database : ICatalogInfo
             throw new SqlErrorException("The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.", 3903);
         // SQLite has one transaction per connection: a rollback undoes the shared transaction as a whole.
         foreach (var k in TxCounts.Keys.ToList()) TxCounts[k] = 0;
-        if (SqliteTxOpen) { Exec("ROLLBACK"); SqliteTxOpen = false; }
+        if (SqliteTxOpen) { Exec("ROLLBACK"); SqliteTxOpen = false; SavePoints.Clear(); }
     }
 }
 
