@@ -76,6 +76,15 @@ public sealed class OrderTests(AppFixture app)
     }
 
     [Fact]
+    public async Task Order_lists_need_the_OrderList_claim_and_answer_an_unknown_customer_with_an_empty_page()
+    {
+        var unknown = (await Get(app.Client(2, "yonetici", "OrderList"), $"/v1/Order/GetOrderHeadersByCurrentCode?DepotNo={DepotNo}&CurrentCode=ORD-NONE&Page=0&PageSize=10"));
+        Assert.Equal(0, unknown.GetProperty("items").GetArrayLength());
+        var refused = await app.Client(2, "yonetici", "StockList").GetAsync($"/v1/Order/GetOrderHeadersByCurrentCode?DepotNo={DepotNo}&CurrentCode=ORD-C1");
+        Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
+    }
+
+    [Fact]
     public async Task CloseOrder_closes_a_delivered_line_and_refuses_an_open_or_unknown_one()
     {
         SeedCompany(app, CompanyNo);
