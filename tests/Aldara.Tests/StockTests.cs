@@ -22,12 +22,17 @@ INSERT INTO DEPOLAR (dep_Guid, dep_no, dep_adi) VALUES (NEWID(), 61, N'STKT Depo
 INSERT INTO STOKLAR (sto_Guid, sto_kod, sto_isim, sto_birim1_ad, sto_birim1_katsayi, sto_birim2_ad, sto_birim2_katsayi, sto_perakende_vergi, sto_toptan_vergi, sto_reyon_kodu, sto_lastup_date)
 VALUES (NEWID(), N'STKT-A', N'Stok Test A', N'ADET', 1, N'KOLI', -12, 2, 3, N'R1', '2024-03-01'),
        (NEWID(), N'STKT-B', N'Stok Test B', N'KG', 1, N'', 0, 2, 3, N'R2', '2020-01-01');
+UPDATE STOKLAR SET sto_kisa_ismi = N'', sto_yabanci_isim = N'', sto_birim3_ad = N'', sto_birim4_ad = N'', sto_sat_cari_kod = N'', sto_mensei = N'', sto_kategori_kodu = N'', sto_urun_sorkod = N'', sto_altgrup_kod = N'', sto_anagrup_kod = N'', sto_uretici_kodu = N'', sto_sektor_kodu = N'', sto_muhgrup_kodu = N'', sto_ambalaj_kodu = N'', sto_marka_kodu = N'', sto_model_kodu = N'', sto_renk_kodu = N'', sto_beden_kodu = N'', sto_sezon_kodu = N'', sto_hammadde_kodu = N'', sto_prim_kodu = N'', sto_kalkon_kodu = N'', sto_paket_kodu = N'', sto_pozisyonbayrak_kodu = N'',
+    sto_birim3_katsayi = 0, sto_birim4_katsayi = 0, sto_satis_dursun = 0, sto_malkabul_dursun = 0, sto_detay_takip = 0, sto_pasif_fl = 0, sto_min_stok = 0, sto_max_stok = 0, sto_create_date = '2020-01-01' WHERE sto_kod LIKE N'STKT-%';
 INSERT INTO STOK_HAREKETLERI (sth_Guid, sth_stok_kod, sth_tarih, sth_tip, sth_miktar, sth_giris_depo_no, sth_cikis_depo_no)
 VALUES (NEWID(), N'STKT-A', '2024-01-10', 0, 30, 1, 0),
        (NEWID(), N'STKT-A', '2024-01-12', 1, 6, 0, 1),
        (NEWID(), N'STKT-A', '2024-01-13', 2, 4, 61, 1);
-INSERT INTO BARKOD_TANIMLARI (bar_Guid, bar_kodu, bar_stokkodu, bar_birimpntr, bar_lastup_date)
-VALUES (NEWID(), N'STKT-BAR1', N'STKT-A', 1, '2024-03-01'), (NEWID(), N'STKT-BAR2', N'STKT-B', 1, '2020-01-01');");
+INSERT INTO BARKOD_TANIMLARI (bar_Guid, bar_DBCno, bar_SpecRECno, bar_iptal, bar_fileid, bar_hidden, bar_kilitli, bar_degisti, bar_checksum, bar_create_user, bar_create_date, bar_lastup_user,
+    bar_special1, bar_special2, bar_special3, bar_partikodu, bar_lotno, bar_serino_veya_bagkodu, bar_barkodtipi, bar_icerigi, bar_master, bar_bedenpntr, bar_renkpntr, bar_baglantitipi,
+    bar_har_uid, bar_asortitanimkodu, bar_kodu, bar_stokkodu, bar_birimpntr, bar_lastup_date)
+SELECT NEWID(), 0, 0, 0, 0, 0, 0, 0, 0, 1, '2020-01-01', 1, N'', N'', N'', N'', 0, N'', 0, 0, 0, 0, 0, 0, '00000000-0000-0000-0000-000000000000', N'', k, s, 1, d
+FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELECT N'STKT-BAR2', N'STKT-B', '2020-01-01') x;");
         }
     }
 

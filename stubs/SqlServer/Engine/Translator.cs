@@ -730,6 +730,18 @@ internal sealed class Translator
 
     string Emit(int s, int e)
     {
+        // SQLite has no '^' (XOR): a ^ b becomes ((a | b) - (a & b)) over the operands either side
+        for (int i = s + 1; i < e; i++)
+        {
+            if (_t[i].Kind == TokKind.LParen) { i = Lexer.MatchParen(_t, i); continue; }
+            if (_t[i].Kind != TokKind.Op || _t[i].Text != "^") continue;
+            int ls = OperandStart(i - 1, s), re = OperandEnd(i + 1, e);
+            string l = Emit(ls, i), r = Emit(i + 1, re);
+            var xor = new StringBuilder(Emit(s, ls));
+            Append(xor, "(((" + l + ") | (" + r + ")) - ((" + l + ") & (" + r + ")))");
+            Append(xor, Emit(re, e));
+            return xor.ToString();
+        }
         var sb = new StringBuilder();
         for (int i = s; i < e; i++)
         {
@@ -743,6 +755,10 @@ internal sealed class Translator
                     piece = x.Text.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? "X'" + (x.Text.Length % 2 == 1 ? "0" : "") + x.Text.Substring(2) + "'" : x.Text;
                     break;
                 case TokKind.Variable: piece = VariableRef(x.Text); break;
+                case TokKind.Op when x.Text == "~" && Infer(i + 1, OperandEnd(i + 1, e))?.Type == SqlType.Bit:
+                    // ~ on a bit is NOT (SQLite's ~ would give -1/-2)
+                    piece = "(1 - " + Emit(i + 1, OperandEnd(i + 1, e)) + ")"; i = OperandEnd(i + 1, e) - 1;
+                    break;
                 case TokKind.Op:
                     piece = x.Text == "+" && PlusIsConcat(i) ? "||" : x.Text == "!<" ? ">=" : x.Text == "!>" ? "<=" : x.Text;
                     break;
@@ -760,6 +776,24 @@ internal sealed class Translator
             Append(sb, piece);
         }
         return sb.ToString();
+    }
+
+    /// <summary>End (exclusive) of the operand at <paramref name="i"/>: a function call, a parenthesised group or a (dotted) name or literal.</summary>
+    int OperandEnd(int i, int e)
+    {
+        if (i + 1 < e && _t[i].Kind == TokKind.Word && _t[i + 1].Kind == TokKind.LParen) return Lexer.MatchParen(_t, i + 1) + 1;
+        if (i < e && _t[i].Kind == TokKind.LParen) return Lexer.MatchParen(_t, i) + 1;
+        int j = i + 1;
+        while (j + 1 < e && _t[j].Kind == TokKind.Dot) j += 2;
+        return j;
+    }
+
+    /// <summary>Start of the operand ending at <paramref name="i"/>, the mirror of <see cref="OperandEnd"/>.</summary>
+    int OperandStart(int i, int s)
+    {
+        if (_t[i].Kind == TokKind.RParen) { i = MatchOpenBack(i); return i > s && _t[i - 1].Kind == TokKind.Word && !IsBoundary(_t[i - 1]) ? i - 1 : i; }
+        while (i - 2 >= s && _t[i - 1].Kind == TokKind.Dot) i -= 2;
+        return i;
     }
 
     static void Append(StringBuilder sb, string piece)
