@@ -69,22 +69,37 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     }
 
     [Fact]
-    public async Task GetStocks_and_GetStocksWithDetail_page_every_stock()
+    public async Task GetStocks_pages_every_stock()
     {
-        Assert.Contains("STKT-B", Codes(await Get("/v1/Stock/GetStocks?PageSize=1000")));
+        Assert.Contains(Codes(await Get("/v1/Stock/GetStocks?PageSize=1000")), x => x == "STKT-B");
+    }
+
+    [Fact]
+    public async Task GetStocksWithDetail_pages_every_stock_with_its_detail_codes()
+    {
         var detail = await Get("/v1/Stock/GetStocksWithDetail?PageSize=1000");
         Assert.Contains(detail.GetProperty("items").EnumerateArray(), x => x.GetProperty("StokKodu").GetString() == "STKT-A" && x.GetProperty("ReyonKodu").GetString() == "R1");
     }
 
     [Fact]
-    public async Task The_by_last_update_listings_return_only_rows_changed_after_the_date()
+    public async Task GetStocksByLastUpdate_returns_only_stocks_changed_after_the_date()
     {
         var stocks = Codes(await Get("/v1/Stock/GetStocksByLastUpdate?PageSize=1000&lastUpdate=2023-01-01")).ToList();
         Assert.Contains("STKT-A", stocks);
         Assert.DoesNotContain("STKT-B", stocks);
+    }
+
+    [Fact]
+    public async Task GetStocksWithDetailByLastUpdate_returns_only_stocks_changed_after_the_date()
+    {
         var detail = Codes(await Get("/v1/Stock/GetStocksWithDetailByLastUpdate?PageSize=1000&lastUpdate=2023-01-01")).ToList();
         Assert.Contains("STKT-A", detail);
         Assert.DoesNotContain("STKT-B", detail);
+    }
+
+    [Fact]
+    public async Task GetBarcodesByLastUpdate_returns_only_barcodes_changed_after_the_date()
+    {
         var barcodes = Codes(await Get("/v1/Stock/GetBarcodesByLastUpdate?PageSize=1000&lastUpdate=2023-01-01"), "Barkod").ToList();
         Assert.Contains("STKT-BAR1", barcodes);
         Assert.DoesNotContain("STKT-BAR2", barcodes);
