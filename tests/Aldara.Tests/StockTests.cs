@@ -62,10 +62,11 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     }
 
     [Fact]
-    public async Task GetStockWithDetailByCode_returns_the_detail_codes()
+    public async Task GetStockWithDetailByCode_returns_the_detail_codes_and_refuses_an_unknown_code()
     {
         var stock = await Get("/v1/Stock/GetStockWithDetailByCode?code=STKT-A");
         Assert.Equal("R1", stock.GetProperty("ReyonKodu").GetString());
+        Assert.Contains("Stok bulunamadı.", (await Get("/v1/Stock/GetStockWithDetailByCode?code=STKT-NONE", HttpStatusCode.BadRequest)).ToString());
     }
 
     [Fact]
