@@ -28,6 +28,8 @@ public sealed class CommonTests
 
     void Seed()
     {
+        foreach (var (code, name) in new[] { ("UCT-STK", "UCT Stok"), ("UCT-STK0", "UCT Stok Şartsız") })
+            app.Insert("STOKLAR", new() { ["sto_kod"] = code, ["sto_isim"] = name });
         // Per table one row changed long ago (2020) and one changed lately (2030).
         app.Sql("""
             INSERT INTO FIRMALAR (fir_Guid, fir_sirano, fir_unvan, fir_FVergiDaire, fir_FVergiNo, fir_baslangic_tarihi, fir_efatura_baslangic, fir_earsiv_baslangic, fir_isletmetipi, fir_lastup_date) VALUES (NEWID(), 71, N'UCT Firma Bir', N'UCT01', N'1110000071', '2020-01-01', '1899-12-30', '1899-12-30', 0, '2020-01-01'), (NEWID(), 72, N'UCT Firma İki', N'UCT02', N'1110000072', '2020-01-01', '1899-12-30', '1899-12-30', 0, '2030-01-01');
@@ -36,11 +38,10 @@ public sealed class CommonTests
             INSERT INTO DEPOLAR (dep_Guid, dep_no, dep_adi, dep_tipi, dep_EksiyeDusurenStkHar, dep_KilitTarihi, dep_lastup_date) VALUES (NEWID(), 7101, N'UCT Depo Bir', 0, 0, '1899-12-30', '2020-01-01'), (NEWID(), 7102, N'UCT Depo İki', 1, 0, '1899-12-30', '2030-01-01');
             INSERT INTO KASALAR (kas_Guid, kas_kod, kas_isim, kas_lastup_date) VALUES (NEWID(), N'UCTK1', N'UCT Kasa Bir', '2020-01-01'), (NEWID(), N'UCTK2', N'UCT Kasa İki', '2030-01-01');
             INSERT INTO MASRAF_HESAPLARI (his_Guid, his_kod, his_isim, his_KDV, his_dovcinsi, his_lastup_date) VALUES (NEWID(), N'UCTM1', N'UCT Masraf Bir', 2, 0, '2020-01-01'), (NEWID(), N'UCTM2', N'UCT Masraf İki', 2, 0, '2030-01-01');
-            INSERT INTO ODEME_PLANLARI (odp_Guid, odp_no, odp_adi, odp_lastup_date) VALUES (NEWID(), 7101, N'UCT Plan Bir', '2020-01-01'), (NEWID(), 7102, N'UCT Plan İki', '2030-01-01');
+            INSERT INTO ODEME_PLANLARI (odp_Guid, odp_no, odp_adi, odp_lastup_date) VALUES (NEWID(), 7111, N'UCT Plan Bir', '2020-01-01'), (NEWID(), 7112, N'UCT Plan İki', '2030-01-01');
             INSERT INTO SORUMLULUK_MERKEZLERI (som_Guid, som_kod, som_isim, som_lastup_date) VALUES (NEWID(), N'UCTS1', N'UCT Merkez Bir', '2020-01-01'), (NEWID(), N'UCTS2', N'UCT Merkez İki', '2030-01-01');
             INSERT INTO CARI_PERSONEL_TANIMLARI (cari_per_Guid, cari_per_kod, cari_per_adi, cari_per_soyadi, cari_per_tip, cari_per_doviz_cinsi, cari_per_lastup_date) VALUES (NEWID(), N'UCTP1', N'UctAd', N'Bir', 0, 0, '2020-01-01'), (NEWID(), N'UCTP2', N'UctAd', N'İki', 0, 0, '2030-01-01');
             INSERT INTO PROJELER (pro_Guid, pro_kodu, pro_adi, pro_durumu, pro_planlanan_sure, pro_planlanan_bastarih, pro_planlanan_bittarih, pro_gerceklesen_bastarih, pro_gerceklesen_bittarih, pro_lastup_date) VALUES (NEWID(), N'UCTJ1', N'UCT Proje Bir', 0, 30, '2024-01-01', '2024-01-31', '2024-01-02', '2024-02-01', '2020-01-01'), (NEWID(), N'UCTJ2', N'UCT Proje İki', 0, 10, '2024-03-01', '2024-03-11', '2024-03-01', '2024-03-11', '2030-01-01');
-            INSERT INTO STOKLAR (sto_Guid, sto_kod, sto_isim) VALUES (NEWID(), N'UCT-STK', N'UCT Stok'), (NEWID(), N'UCT-STK0', N'UCT Stok Şartsız');
             INSERT INTO SATINALMA_SARTLARI (sas_Guid, sas_stok_kod, sas_basla_tarih, sas_bitis_tarih, sas_brut_fiyat) VALUES (NEWID(), N'UCT-STK', '2024-01-01', '2024-02-01', 10), (NEWID(), N'UCT-STK', '2024-03-01', '2024-06-01', 12.5);
             """);
         app.Sql("""
@@ -146,7 +147,7 @@ public sealed class CommonTests
 
     [Fact]
     public async Task Payment_plans_by_no_list_and_since() =>
-        await KeyListSince("/v1/Common/GetPaymentPlanByNo?paymnetPlanNo=7101", "GetPaymentPlans", "GetPaymentPlansByLastUpdate", "UCT Plan Bir", "UCT Plan İki", "/v1/Common/GetPaymentPlanByNo?paymnetPlanNo=7199", "Ödeme planı bulunamadı.");
+        await KeyListSince("/v1/Common/GetPaymentPlanByNo?paymnetPlanNo=7111", "GetPaymentPlans", "GetPaymentPlansByLastUpdate", "UCT Plan Bir", "UCT Plan İki", "/v1/Common/GetPaymentPlanByNo?paymnetPlanNo=7199", "Ödeme planı bulunamadı.");
 
     [Fact]
     public async Task Responsibility_centers_by_code_list_and_since() =>
@@ -179,16 +180,16 @@ public sealed class CommonTests
     [Fact]
     public async Task GetTaxById_and_GetTaxes_read_the_ratio_through_the_ERP_function()
     {
-        app.Sql("INSERT INTO STANDIN_VERGI_ORANLARI (vergi_pntr, vergi_yuzde) SELECT 17, 17.5 WHERE NOT EXISTS (SELECT 1 FROM STANDIN_VERGI_ORANLARI WHERE vergi_pntr = 17)");
-        double ratio = Convert.ToDouble(app.Scalar("SELECT vergi_yuzde FROM STANDIN_VERGI_ORANLARI WHERE vergi_pntr = 17"));
+        app.Sql("INSERT INTO STANDIN_VERGI_ORANLARI (vergi_pntr, vergi_yuzde) SELECT 19, 17.5 WHERE NOT EXISTS (SELECT 1 FROM STANDIN_VERGI_ORANLARI WHERE vergi_pntr = 19)");
+        double ratio = Convert.ToDouble(app.Scalar("SELECT vergi_yuzde FROM STANDIN_VERGI_ORANLARI WHERE vergi_pntr = 19"));
 
-        var tax = JsonDocument.Parse(await Ok("/v1/Common/GetTaxById?id=17")).RootElement;
+        var tax = JsonDocument.Parse(await Ok("/v1/Common/GetTaxById?id=19")).RootElement;
         Assert.Equal(ratio, tax.GetProperty("VergiYuzdesi").GetDouble());
-        Assert.Equal($"17|{ratio}", tax.GetProperty("UniqueId").GetString());
+        Assert.Equal($"19|{ratio}", tax.GetProperty("UniqueId").GetString());
 
         var taxes = JsonDocument.Parse(await Ok("/v1/Common/GetTaxes")).RootElement.EnumerateArray().ToList();
         Assert.Equal(Enumerable.Range(1, 20), taxes.Select(x => x.GetProperty("VergiID").GetInt32()));
-        Assert.Equal(ratio, taxes[16].GetProperty("VergiYuzdesi").GetDouble());
+        Assert.Equal(ratio, taxes[18].GetProperty("VergiYuzdesi").GetDouble());
 
         Assert.Equal(HttpStatusCode.BadRequest, (await client.GetAsync("/v1/Common/GetTaxById?id=300")).StatusCode);
     }

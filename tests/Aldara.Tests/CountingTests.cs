@@ -1,8 +1,8 @@
 using System.Net;
 using System.Net.Http.Json;
-using System.Text.Json;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using static Aldara.Tests.AppFixture;
 
 namespace Aldara.Tests;
 
@@ -20,13 +20,6 @@ public sealed class CountingTests(AppFixture app)
             DepoNo = depotNo, KullaniciAdi = userName, Tarih = Day, MobileUuid = mobileUuid,
             Detaylar = lines.Select((l, i) => new { StokKodu = l.Stock, Miktar = l.Quantity, Barkod = "", BirimPntr = 1, Sira = i, DorlariaGuid = Guid.NewGuid() })
         });
-
-    private static async Task<JsonElement> Body(HttpResponseMessage response)
-    {
-        string body = await response.Content.ReadAsStringAsync();
-        Assert.True(response.IsSuccessStatusCode, body);
-        return JsonDocument.Parse(body).RootElement;
-    }
 
     [Fact]
     public async Task AddCountResult_numbers_counts_per_day_and_depot_and_answers_a_resent_count_with_its_number()

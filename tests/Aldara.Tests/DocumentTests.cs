@@ -4,7 +4,7 @@ using System.Text.Json;
 
 namespace Aldara.Tests;
 
-/// <summary>DocumentController: document types and AddDocument for each table type (serial "DT*", company/branch 71, tax pointers 17/18).</summary>
+/// <summary>DocumentController: document types and AddDocument for each table type (serial "DT*", company/branch 73, tax pointers 17/18).</summary>
 [Collection("app")]
 public sealed class DocumentTests
 {
@@ -16,8 +16,8 @@ public sealed class DocumentTests
     {
         this.app = app;
         client = app.Client(1, "admin", "Admin");
-        app.Sql("IF NOT EXISTS (SELECT 1 FROM FIRMALAR WHERE fir_sirano = 71) INSERT INTO FIRMALAR (fir_Guid, fir_sirano, fir_unvan, fir_efatura_baslangic, fir_earsiv_baslangic, fir_baslangic_tarihi, fir_isletmetipi, fir_lastup_date) VALUES (NEWID(), 71, 'DT FIRMA', '1899-12-30', '1899-12-30', '2024-01-01', 0, '2024-01-01')");
-        app.Sql("IF NOT EXISTS (SELECT 1 FROM SUBELER WHERE Sube_no = 71) INSERT INTO SUBELER (Sube_Guid, Sube_bag_firma, Sube_no, Sube_adi, Sube_lastup_date) VALUES (NEWID(), 71, 71, 'DT SUBE', '2024-01-01')");
+        app.Sql("IF NOT EXISTS (SELECT 1 FROM FIRMALAR WHERE fir_sirano = 73) INSERT INTO FIRMALAR (fir_Guid, fir_sirano, fir_unvan, fir_efatura_baslangic, fir_earsiv_baslangic, fir_baslangic_tarihi, fir_isletmetipi, fir_lastup_date) VALUES (NEWID(), 73, 'DT FIRMA', '1899-12-30', '1899-12-30', '2024-01-01', 0, '2024-01-01')");
+        app.Sql("IF NOT EXISTS (SELECT 1 FROM SUBELER WHERE Sube_no = 73) INSERT INTO SUBELER (Sube_Guid, Sube_bag_firma, Sube_no, Sube_adi, Sube_lastup_date) VALUES (NEWID(), 73, 73, 'DT SUBE', '2024-01-01')");
         app.Sql("IF NOT EXISTS (SELECT 1 FROM CARI_HESAPLAR WHERE cari_kod = 'DT-CARI') INSERT INTO CARI_HESAPLAR (cari_Guid, cari_kod, cari_unvan1, cari_efatura_fl, cari_fatura_adres_no) VALUES (NEWID(), 'DT-CARI', 'DT CARI', 0, 1)");
         app.Sql("IF NOT EXISTS (SELECT 1 FROM STANDIN_VERGI_ORANLARI WHERE vergi_pntr = 17) INSERT INTO STANDIN_VERGI_ORANLARI VALUES (17, 20)");
         app.Sql("IF NOT EXISTS (SELECT 1 FROM STANDIN_VERGI_ORANLARI WHERE vergi_pntr = 18) INSERT INTO STANDIN_VERGI_ORANLARI VALUES (18, 10)");
@@ -32,7 +32,7 @@ public sealed class DocumentTests
 
     private static object Document(int type, string serial, Guid guid, params object[] lines) => new
     {
-        DorlariaGuid = guid, EvrakTipId = type, KullaniciAdi = "admin", FirmaNo = 71, SubeNo = 71, CariKodu = "DT-CARI",
+        DorlariaGuid = guid, EvrakTipId = type, KullaniciAdi = "admin", FirmaNo = 73, SubeNo = 73, CariKodu = "DT-CARI",
         Tarih = Date, BelgeTarihi = Date, SevkTarihi = Date, EvrakNoSeri = serial, GirisDepoNo = 1, CikisDepoNo = 2, Detaylar = lines
     };
 
@@ -159,7 +159,7 @@ public sealed class DocumentTests
         await EnsureType(DocumentType(46, "DT Cari Hareket", 2, 63, 0, 6));
         var voucher = new
         {
-            DorlariaGuid = Guid.NewGuid(), EvrakTipId = 46, KullaniciAdi = "admin", FirmaNo = 71, SubeNo = 71, CariKodu = "DT-CARI",
+            DorlariaGuid = Guid.NewGuid(), EvrakTipId = 46, KullaniciAdi = "admin", FirmaNo = 73, SubeNo = 73, CariKodu = "DT-CARI",
             Tarih = Date, BelgeTarihi = Date, SevkTarihi = Date, EvrakNoSeri = "DTC", Tutar = 250.0, AraToplam = 250.0
         };
         var result = await Add(voucher);

@@ -1,12 +1,12 @@
 using System.Net;
 using System.Net.Http.Json;
-using System.Text.Json;
 using Business;
 using DataAccess.Dorlaria.EF;
 using Domain.Dorlaria.Constants;
 using Domain.Dorlaria.Entities.V16;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using static Aldara.Tests.AppFixture;
 
 namespace Aldara.Tests;
 
@@ -14,7 +14,7 @@ namespace Aldara.Tests;
 [Collection("app")]
 public sealed class InterDepotTests(AppFixture app)
 {
-    private const int CompanyNo = 32, OutDepot = 61, InDepot = 62, TransitDepot = 63, TargetDepot = 64;
+    private const int CompanyNo = 32, OutDepot = 65, InDepot = 66, TransitDepot = 67, TargetDepot = 68;
 
     private void Seed()
     {
@@ -26,17 +26,10 @@ public sealed class InterDepotTests(AppFixture app)
         db.SaveChanges();
         foreach (var (code, cost) in new[] { ("IDS-S1", 25), ("IDS-S2", 4) })
         {
-            app.Sql($"INSERT INTO STOKLAR (sto_Guid, sto_kod, sto_isim) VALUES ('{Guid.NewGuid()}', '{code}', 'URUN {code}')");
+            app.Insert("STOKLAR", new() { ["sto_kod"] = code, ["sto_isim"] = "URUN " + code });
             app.Sql($"INSERT INTO SATINALMA_SARTLARI (sas_Guid, sas_evrtipi, sas_stok_kod, sas_basla_tarih, sas_bitis_tarih, sas_depo_no, sas_brut_fiyat) " +
                     $"VALUES ('{Guid.NewGuid()}', 0, '{code}', '2024-01-01', '2024-01-01', 0, {cost})");
         }
-    }
-
-    private async Task<JsonElement> Send(HttpResponseMessage response)
-    {
-        string body = await response.Content.ReadAsStringAsync();
-        Assert.True(response.IsSuccessStatusCode, body);
-        return JsonDocument.Parse(body).RootElement;
     }
 
     private Task<HttpResponseMessage> AddDocument(HttpClient client, int typeId, string serial, int inDepot, int shippingDepot, params (string Stock, double Quantity, double UnitPrice)[] lines) =>
@@ -60,7 +53,7 @@ public sealed class InterDepotTests(AppFixture app)
         AppOptions.DepolarArasiSevkiyatKontrol = true;
         try
         {
-            await Send(await AddDocument(client, 17, "IDT", InDepot, 0, ("IDS-S1", 2, 0), ("IDS-S2", 5, 0)));
+            await Body(await AddDocument(client, 17, "IDT", InDepot, 0, ("IDS-S1", 2, 0), ("IDS-S2", 5, 0)));
         }
         finally
         {
@@ -68,15 +61,15 @@ public sealed class InterDepotTests(AppFixture app)
         }
         Assert.Equal(0, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'IDT'")));
 
-        var headers = await Send(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptVirtualTable?DepotNo={InDepot}"));
+        var headers = await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptVirtualTable?DepotNo={InDepot}"));
         var details = headers.EnumerateArray().Single().GetProperty("Detaylar").EnumerateArray().ToList();
         Assert.Equal(new[] { 20.0, 50.0 }, details.Select(x => x.GetProperty("Tutar").GetDouble()).Order()); // last entry cost x quantity
 
         string ids = string.Join("&", details.Select(x => "id=" + x.GetProperty("DorlariaGuid").GetString()));
-        var sent = await Send(await client.PostAsync("/v1/Document/SenderInterDepotShippingReceipt?" + ids, null));
+        var sent = await Body(await client.PostAsync("/v1/Document/SenderInterDepotShippingReceipt?" + ids, null));
         Assert.Equal(1, sent.GetProperty("EvrakSiraNo").GetInt32());
         Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'IDT' AND sth_evrakno_sira = 1 AND sth_nakliyedurumu = 0")));
-        Assert.Empty((await Send(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptVirtualTable?DepotNo={InDepot}"))).EnumerateArray());
+        Assert.Empty((await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptVirtualTable?DepotNo={InDepot}"))).EnumerateArray());
 
         Assert.False((await client.PostAsync("/v1/Document/SenderInterDepotShippingReceipt?" + ids, null)).IsSuccessStatusCode);
         Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'IDT'")));
@@ -90,17 +83,17 @@ public sealed class InterDepotTests(AppFixture app)
     {
         Seed();
         var client = app.Client(1, "admin", "Admin");
-        await Send(await AddDocument(client, 36, "IDN", TransitDepot, TargetDepot, ("IDS-S1", 2, 25), ("IDS-S2", 4, 5)));
+        await Body(await AddDocument(client, 36, "IDN", TransitDepot, TargetDepot, ("IDS-S1", 2, 25), ("IDS-S2", 4, 5)));
 
-        var byOut = (await Send(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptsByOutDepotNo?DepotNo={OutDepot}&Page=0&PageSize=10"))).GetProperty("items");
+        var byOut = (await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptsByOutDepotNo?DepotNo={OutDepot}&Page=0&PageSize=10"))).GetProperty("items");
         var line = byOut.EnumerateArray().Single(x => x.GetProperty("StokKodu").GetString() == "IDS-S1");
         Assert.Equal(25, line.GetProperty("BirimFiyat").GetDouble());
         Assert.Equal(50, line.GetProperty("Tutar").GetDouble());
-        var byIn = (await Send(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptsByInDepotNo?DepotNo={TargetDepot}&Page=0&PageSize=10"))).GetProperty("items");
+        var byIn = (await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptsByInDepotNo?DepotNo={TargetDepot}&Page=0&PageSize=10"))).GetProperty("items");
         Assert.Equal(2, byIn.GetArrayLength());
 
         string id = line.GetProperty("DorlariaGuid").GetString();
-        await Send(await client.GetAsync($"/v1/Document/ConfirmationInterDepotShippingReceipt?id={id}&userName=admin"));
+        await Body(await client.GetAsync($"/v1/Document/ConfirmationInterDepotShippingReceipt?id={id}&userName=admin"));
         Assert.Equal(TargetDepot, Convert.ToInt32(app.Scalar($"SELECT sth_giris_depo_no FROM STOK_HAREKETLERI WHERE sth_Guid = '{id}' AND sth_nakliyedurumu = 1")));
 
         var again = await client.GetAsync($"/v1/Document/ConfirmationInterDepotShippingReceipt?id={id}&userName=admin");

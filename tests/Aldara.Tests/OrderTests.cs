@@ -5,6 +5,7 @@ using DataAccess.Dorlaria.EF;
 using Domain.Dorlaria.Entities.V16;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using static Aldara.Tests.AppFixture;
 
 namespace Aldara.Tests;
 
@@ -22,7 +23,7 @@ public sealed class OrderTests(AppFixture app)
         db.Companies.Add(new Company_V16 { fir_Guid = Guid.NewGuid(), fir_sirano = companyNo, fir_unvan = "FIRMA " + companyNo });
         db.Branches.Add(new Branch_V16 { Sube_Guid = Guid.NewGuid(), Sube_bag_firma = companyNo, Sube_no = 0, Sube_adi = "MERKEZ" });
         db.SaveChanges();
-        app.Sql("IF NOT EXISTS (SELECT 1 FROM STANDIN_VERGI_ORANLARI WHERE vergi_pntr = 13) INSERT INTO STANDIN_VERGI_ORANLARI (vergi_pntr, vergi_yuzde) VALUES (13, 18)");
+        app.Sql("IF NOT EXISTS (SELECT 1 FROM STANDIN_VERGI_ORANLARI WHERE vergi_pntr = 14) INSERT INTO STANDIN_VERGI_ORANLARI (vergi_pntr, vergi_yuzde) VALUES (14, 18)");
     }
 
     private async Task<JsonElement> AddOrder(HttpClient client, string serial, string customer, params (string Stock, double Quantity, double Amount)[] lines)
@@ -35,21 +36,13 @@ public sealed class OrderTests(AppFixture app)
             Detaylar = lines.Select((l, i) => new
             {
                 DorlariaGuid = Guid.NewGuid(), SiraNo = i, StokKodu = l.Stock, Miktar = l.Quantity, BirimPntr = 1,
-                BirimFiyat = l.Amount / l.Quantity, Tutar = l.Amount, VergiPntr = 13
+                BirimFiyat = l.Amount / l.Quantity, Tutar = l.Amount, VergiPntr = 14
             })
         });
-        string body = await response.Content.ReadAsStringAsync();
-        Assert.True(response.IsSuccessStatusCode, body);
-        return JsonDocument.Parse(body).RootElement;
+        return await Body(response);
     }
 
-    private static async Task<JsonElement> Get(HttpClient client, string url)
-    {
-        var response = await client.GetAsync(url);
-        string body = await response.Content.ReadAsStringAsync();
-        Assert.True(response.IsSuccessStatusCode, body);
-        return JsonDocument.Parse(body).RootElement;
-    }
+    private static async Task<JsonElement> Get(HttpClient client, string url) => await Body(await client.GetAsync(url));
 
     [Fact]
     public async Task Order_jobs_list_headers_and_lines_of_an_added_order_with_amounts_and_remaining_quantities()

@@ -1,7 +1,6 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
-using Microsoft.Data.SqlClient;
 
 namespace Aldara.Tests;
 
@@ -19,13 +18,13 @@ public sealed class PaymentTests
         lock (typeof(PaymentTests))
         {
             if (_seeded) return;
-            Insert("FIRMALAR", new() { ["fir_sirano"] = 613, ["fir_unvan"] = "PAY FIRMA", ["fir_unvan2"] = "AS", ["fir_FVergiDaire"] = "PV1" });
-            Insert("SUBELER", new() { ["Sube_bag_firma"] = 613, ["Sube_no"] = 613, ["Sube_adi"] = "PAY SUBE" });
-            Insert("VERGI_DAIRELERI", new() { ["Vgd_orj_kod"] = "PV1", ["Vgd_adi"] = "PAY VD" });
-            Insert("CARI_HESAPLAR", new() { ["cari_kod"] = "PAY-C1", ["cari_unvan1"] = "PAY CARI", ["cari_unvan2"] = "LTD", ["cari_vergidairekodu"] = "PV1", ["cari_VergiKimlikNo"] = "1234567890" });
-            Insert("BANKALAR", new() { ["ban_kod"] = "PAY-B1", ["ban_ismi"] = "PAY BANKA", ["ban_sube"] = "MERKEZ", ["ban_TCMB_Kodu"] = "0062" });
-            Insert("CARI_HESAP_HAREKETLERI", new() { ["cha_evrak_tip"] = 1, ["cha_evrakno_seri"] = "PAYT", ["cha_evrakno_sira"] = 5, ["cha_kod"] = "PAY-C1" });
-            Insert("CARI_HESAP_HAREKETLERI", new() { ["cha_evrak_tip"] = 64, ["cha_evrakno_seri"] = "PAYO", ["cha_evrakno_sira"] = 8, ["cha_kod"] = "PAY-C1" });
+            app.Insert("FIRMALAR", new() { ["fir_sirano"] = 613, ["fir_unvan"] = "PAY FIRMA", ["fir_unvan2"] = "AS", ["fir_FVergiDaire"] = "PV1" });
+            app.Insert("SUBELER", new() { ["Sube_bag_firma"] = 613, ["Sube_no"] = 613, ["Sube_adi"] = "PAY SUBE" });
+            app.Insert("VERGI_DAIRELERI", new() { ["Vgd_orj_kod"] = "PV1", ["Vgd_adi"] = "PAY VD" });
+            app.Insert("CARI_HESAPLAR", new() { ["cari_kod"] = "PAY-C1", ["cari_unvan1"] = "PAY CARI", ["cari_unvan2"] = "LTD", ["cari_vergidairekodu"] = "PV1", ["cari_VergiKimlikNo"] = "1234567890" });
+            app.Insert("BANKALAR", new() { ["ban_kod"] = "PAY-B1", ["ban_ismi"] = "PAY BANKA", ["ban_sube"] = "MERKEZ", ["ban_TCMB_Kodu"] = "0062" });
+            app.Insert("CARI_HESAP_HAREKETLERI", new() { ["cha_evrak_tip"] = 1, ["cha_evrakno_seri"] = "PAYT", ["cha_evrakno_sira"] = 5, ["cha_kod"] = "PAY-C1" });
+            app.Insert("CARI_HESAP_HAREKETLERI", new() { ["cha_evrak_tip"] = 64, ["cha_evrakno_seri"] = "PAYO", ["cha_evrakno_sira"] = 8, ["cha_kod"] = "PAY-C1" });
             _seeded = true;
         }
     }
@@ -40,28 +39,6 @@ public sealed class PaymentTests
     {
         var response = await _app.Client(1, "admin", "Admin").PostAsJsonAsync($"/v1/Payment/{job}", header);
         return (response.StatusCode, await response.Content.ReadAsStringAsync());
-    }
-
-    /// <summary>Inserts an ERP row with the given values and a plain value for every other column, as the ERP's defaults give.</summary>
-    private void Insert(string table, Dictionary<string, object> values)
-    {
-        using var connection = new SqlConnection(_app.ErpConnectionString);
-        connection.Open();
-        var columns = new List<(string Name, string Type)>();
-        using (var read = new SqlCommand($"SELECT COLUMN_NAME, DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = '{table}'", connection).ExecuteReader())
-            while (read.Read()) columns.Add((read.GetString(0), read.GetString(1)));
-        using var insert = new SqlCommand($"INSERT INTO {table} ({string.Join(", ", columns.Select(c => c.Name))}) VALUES ({string.Join(", ", columns.Select((c, i) => "@p" + i))})", connection);
-        for (int i = 0; i < columns.Count; i++)
-            insert.Parameters.AddWithValue("@p" + i, values.TryGetValue(columns[i].Name, out var value) ? value : columns[i].Type switch
-            {
-                "uniqueidentifier" => Guid.NewGuid(),
-                "datetime" or "datetime2" => new DateTime(1899, 12, 30),
-                "nvarchar" or "varchar" or "nchar" or "char" => "",
-                "bit" => false,
-                "float" => 0.0,
-                _ => 0,
-            });
-        insert.ExecuteNonQuery();
     }
 
     private long Count(string sql) => Convert.ToInt64(_app.Scalar(sql));
@@ -84,7 +61,7 @@ public sealed class PaymentTests
     [Fact]
     public async Task AddPaymentReceipt_writes_movements_gives_own_cheques_and_pays_with_a_customer_cheque()
     {
-        Insert("ODEME_EMIRLERI", new() { ["sck_tip"] = 0, ["sck_refno"] = "PAY-MC-OLD", ["sck_tutar"] = 70 });
+        _app.Insert("ODEME_EMIRLERI", new() { ["sck_tip"] = 0, ["sck_refno"] = "PAY-MC-OLD", ["sck_tutar"] = 70 });
 
         var (status, body) = await Post("AddPaymentReceipt", Header("PAYO", "PAY-C1",
             Line(0, 100, "K1"), Line(3, 300, "PAY-B1"), Line(1, 70, "PAY-B1", "PAY-MC-OLD")));
@@ -112,7 +89,7 @@ public sealed class PaymentTests
     [Fact]
     public async Task A_receipt_with_a_harmless_mistake_answers_the_rule_and_writes_nothing()
     {
-        Insert("ODEME_EMIRLERI", new() { ["sck_tip"] = 0, ["sck_refno"] = "PAY-MC-DUP", ["sck_tutar"] = 10 });
+        _app.Insert("ODEME_EMIRLERI", new() { ["sck_tip"] = 0, ["sck_refno"] = "PAY-MC-DUP", ["sck_tutar"] = 10 });
         var cases = new (string Job, object Header, string Message)[]
         {
             ("AddCollectionReceipt", Header("PAYE", "PAY-NONE", Line(0, 10, "K1")), "Cari hesap bulunamadı."),

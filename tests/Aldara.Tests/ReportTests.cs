@@ -18,9 +18,9 @@ public sealed class ReportTests
         lock (typeof(ReportTests))
         {
             if (_seeded) return;
+            foreach (var (code, name) in new[] { ("RPT-S1", "Rapor Bir"), ("RPT-S2", "Rapor İki") })
+                app.Insert("STOKLAR", new() { ["sto_kod"] = code, ["sto_isim"] = name, ["sto_create_date"] = new DateTime(2032, 1, 1), ["sto_lastup_date"] = new DateTime(2032, 1, 1) });
             app.Sql(@"
-INSERT INTO STOKLAR (sto_Guid, sto_kod, sto_isim, sto_create_date, sto_lastup_date, sto_satis_dursun, sto_malkabul_dursun, sto_detay_takip)
-VALUES (NEWID(), N'RPT-S1', N'Rapor Bir', '2032-01-01', '2032-01-01', 0, 0, 0), (NEWID(), N'RPT-S2', N'Rapor İki', '2032-01-01', '2032-01-01', 0, 0, 0);
 INSERT INTO STOK_FIYAT_DEGISIKLIKLERI (fid_Guid, fid_stok_kod, fid_tarih, fid_eskifiy_tutar, fid_yenifiy_tutar, fid_evrak_seri_no, fid_evrak_satir_no)
 VALUES (NEWID(), N'RPT-S1', '2032-03-03', 10, 12, N'RPT', 1), (NEWID(), N'RPT-S1', '2032-03-05', 12, 15, N'RPT', 2),
        (NEWID(), N'RPT-S2', '2032-03-04', 20, 18, N'RPT', 3), (NEWID(), N'RPT-S2', '2032-04-04', 18, 25, N'RPT', 4);

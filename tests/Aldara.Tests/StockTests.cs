@@ -16,9 +16,9 @@ public sealed class StockTests
         lock (typeof(StockTests))
         {
             if (Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM STOKLAR WHERE sto_kod = N'STKT-A'")) > 0) return;
+            app.Insert("DEPOLAR", new() { ["dep_no"] = 1, ["dep_adi"] = "Merkez" });
+            app.Insert("DEPOLAR", new() { ["dep_no"] = 61, ["dep_adi"] = "STKT Depo" });
             app.Sql(@"
-IF NOT EXISTS (SELECT 1 FROM DEPOLAR WHERE dep_no = 1) INSERT INTO DEPOLAR (dep_Guid, dep_no, dep_adi) VALUES (NEWID(), 1, N'Merkez');
-INSERT INTO DEPOLAR (dep_Guid, dep_no, dep_adi) VALUES (NEWID(), 61, N'STKT Depo');
 INSERT INTO STOKLAR (sto_Guid, sto_kod, sto_isim, sto_birim1_ad, sto_birim1_katsayi, sto_birim2_ad, sto_birim2_katsayi, sto_perakende_vergi, sto_toptan_vergi, sto_reyon_kodu, sto_lastup_date)
 VALUES (NEWID(), N'STKT-A', N'Stok Test A', N'ADET', 1, N'KOLI', -12, 2, 3, N'R1', '2024-03-01'),
        (NEWID(), N'STKT-B', N'Stok Test B', N'KG', 1, N'', 0, 2, 3, N'R2', '2020-01-01');
@@ -37,21 +37,13 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
         }
     }
 
-    private async Task<JsonElement> Get(string url, HttpStatusCode expected = HttpStatusCode.OK)
-    {
-        var response = await app.Client(1, "admin", "Admin").GetAsync(url);
-        var body = await response.Content.ReadAsStringAsync();
-        Assert.True(expected == response.StatusCode, body);
-        return JsonDocument.Parse(body).RootElement;
-    }
-
     private static IEnumerable<string> Codes(JsonElement page, string name = "StokKodu") =>
         page.GetProperty("items").EnumerateArray().Select(x => x.GetProperty(name).GetString());
 
     [Fact]
     public async Task GetStockByCode_returns_the_stock_and_an_unknown_code_is_refused()
     {
-        var stock = await Get("/v1/Stock/GetStockByCode?code=STKT-A");
+        var stock = await app.Get("/v1/Stock/GetStockByCode?code=STKT-A");
         Assert.Equal("Stok Test A", stock.GetProperty("StokIsmi").GetString());
         Assert.Equal(-12, stock.GetProperty("Birim2Katsayi").GetDouble());
         Assert.True(stock.GetProperty("SatisDursun").GetBoolean());
@@ -64,28 +56,28 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     [Fact]
     public async Task GetStockWithDetailByCode_returns_the_detail_codes_and_refuses_an_unknown_code()
     {
-        var stock = await Get("/v1/Stock/GetStockWithDetailByCode?code=STKT-A");
+        var stock = await app.Get("/v1/Stock/GetStockWithDetailByCode?code=STKT-A");
         Assert.Equal("R1", stock.GetProperty("ReyonKodu").GetString());
-        Assert.Contains("Stok bulunamadı.", (await Get("/v1/Stock/GetStockWithDetailByCode?code=STKT-NONE", HttpStatusCode.BadRequest)).ToString());
+        Assert.Contains("Stok bulunamadı.", (await app.Get("/v1/Stock/GetStockWithDetailByCode?code=STKT-NONE", HttpStatusCode.BadRequest)).ToString());
     }
 
     [Fact]
     public async Task GetStocks_pages_every_stock()
     {
-        Assert.Contains(Codes(await Get("/v1/Stock/GetStocks?PageSize=1000")), x => x == "STKT-B");
+        Assert.Contains(Codes(await app.Get("/v1/Stock/GetStocks?PageSize=1000")), x => x == "STKT-B");
     }
 
     [Fact]
     public async Task GetStocksWithDetail_pages_every_stock_with_its_detail_codes()
     {
-        var detail = await Get("/v1/Stock/GetStocksWithDetail?PageSize=1000");
+        var detail = await app.Get("/v1/Stock/GetStocksWithDetail?PageSize=1000");
         Assert.Contains(detail.GetProperty("items").EnumerateArray(), x => x.GetProperty("StokKodu").GetString() == "STKT-A" && x.GetProperty("ReyonKodu").GetString() == "R1");
     }
 
     [Fact]
     public async Task GetStocksByLastUpdate_returns_only_stocks_changed_after_the_date()
     {
-        var stocks = Codes(await Get("/v1/Stock/GetStocksByLastUpdate?PageSize=1000&lastUpdate=2023-01-01")).ToList();
+        var stocks = Codes(await app.Get("/v1/Stock/GetStocksByLastUpdate?PageSize=1000&lastUpdate=2023-01-01")).ToList();
         Assert.Contains("STKT-A", stocks);
         Assert.DoesNotContain("STKT-B", stocks);
     }
@@ -93,7 +85,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     [Fact]
     public async Task GetStocksWithDetailByLastUpdate_returns_only_stocks_changed_after_the_date()
     {
-        var detail = Codes(await Get("/v1/Stock/GetStocksWithDetailByLastUpdate?PageSize=1000&lastUpdate=2023-01-01")).ToList();
+        var detail = Codes(await app.Get("/v1/Stock/GetStocksWithDetailByLastUpdate?PageSize=1000&lastUpdate=2023-01-01")).ToList();
         Assert.Contains("STKT-A", detail);
         Assert.DoesNotContain("STKT-B", detail);
     }
@@ -101,7 +93,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     [Fact]
     public async Task GetBarcodesByLastUpdate_returns_only_barcodes_changed_after_the_date()
     {
-        var barcodes = Codes(await Get("/v1/Stock/GetBarcodesByLastUpdate?PageSize=1000&lastUpdate=2023-01-01"), "Barkod").ToList();
+        var barcodes = Codes(await app.Get("/v1/Stock/GetBarcodesByLastUpdate?PageSize=1000&lastUpdate=2023-01-01"), "Barkod").ToList();
         Assert.Contains("STKT-BAR1", barcodes);
         Assert.DoesNotContain("STKT-BAR2", barcodes);
     }
@@ -109,7 +101,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     [Fact]
     public async Task GetQuantityInSelfDepot_reads_the_callers_depot_from_the_movements()
     {
-        var quantity = await Get("/v1/Stock/GetQuantityInSelfDepot?stockCode=STKT-A");
+        var quantity = await app.Get("/v1/Stock/GetQuantityInSelfDepot?stockCode=STKT-A");
         Assert.Equal(1, quantity.GetProperty("DepoNo").GetInt32());
         Assert.Equal(20, quantity.GetProperty("Miktar").GetDouble());
         Assert.Equal("ADET", quantity.GetProperty("Birim").GetString());
@@ -118,7 +110,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     [Fact]
     public async Task GetQuantityInDepots_lists_each_depot()
     {
-        var rows = (await Get("/v1/Stock/GetQuantityInDepots?stockCode=STKT-A")).EnumerateArray().ToList();
+        var rows = (await app.Get("/v1/Stock/GetQuantityInDepots?stockCode=STKT-A")).EnumerateArray().ToList();
         Assert.Contains(rows, x => x.GetProperty("DepoNo").GetInt32() == 1 && x.GetProperty("Miktar").GetDouble() == 20);
         Assert.Contains(rows, x => x.GetProperty("DepoNo").GetInt32() == 61 && x.GetProperty("Miktar").GetDouble() == 4);
     }
@@ -126,7 +118,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     [Fact]
     public async Task GetQuantityInDepotsWithUnits_converts_to_each_unit()
     {
-        var rows = (await Get("/v1/Stock/GetQuantityInDepotsWithUnits?stockCode=STKT-A")).EnumerateArray().ToList();
+        var rows = (await app.Get("/v1/Stock/GetQuantityInDepotsWithUnits?stockCode=STKT-A")).EnumerateArray().ToList();
         Assert.Contains(rows, x => x.GetProperty("DepoNo").GetInt32() == 61 && x.GetProperty("BirimPntr").GetByte() == 1 && x.GetProperty("Miktar").GetDouble() == 4);
         Assert.Contains(rows, x => x.GetProperty("DepoNo").GetInt32() == 1 && x.GetProperty("Birim").GetString() == "KOLI" && Math.Abs(x.GetProperty("Miktar").GetDouble() - 1.667) < 0.001);
     }
@@ -134,7 +126,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     [Fact]
     public async Task GetBarcodeByCode_returns_the_barcode_and_an_unknown_one_is_refused()
     {
-        Assert.Equal("STKT-A", (await Get("/v1/Stock/GetBarcodeByCode?code=STKT-BAR1")).GetProperty("StokKodu").GetString());
+        Assert.Equal("STKT-A", (await app.Get("/v1/Stock/GetBarcodeByCode?code=STKT-BAR1")).GetProperty("StokKodu").GetString());
         var missing = await app.Client(1, "admin", "Admin").GetAsync("/v1/Stock/GetBarcodeByCode?code=STKT-NOBAR");
         Assert.Contains("Barkod bulunamadı.", await missing.Content.ReadAsStringAsync());
     }
@@ -142,7 +134,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     [Fact]
     public async Task GetBarcodes_pages_every_barcode()
     {
-        var barcodes = Codes(await Get("/v1/Stock/GetBarcodes?PageSize=1000"), "Barkod").ToList();
+        var barcodes = Codes(await app.Get("/v1/Stock/GetBarcodes?PageSize=1000"), "Barkod").ToList();
         Assert.Contains("STKT-BAR1", barcodes);
         Assert.Contains("STKT-BAR2", barcodes);
     }
@@ -180,7 +172,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     [Fact]
     public async Task GetWarehouseBalance_sums_carry_over_entries_and_exits_of_a_depot()
     {
-        var rows = (await Get("/v1/Stock/GetWarehouseBalance?DepotNo=1&StockCode=STKT-A&StartDate=2024-01-11&EndDate=2024-01-31")).EnumerateArray().ToList();
+        var rows = (await app.Get("/v1/Stock/GetWarehouseBalance?DepotNo=1&StockCode=STKT-A&StartDate=2024-01-11&EndDate=2024-01-31")).EnumerateArray().ToList();
         var row = Assert.Single(rows, x => x.GetProperty("stockCode").GetString() == "STKT-A");
         Assert.Equal(30, row.GetProperty("transfer").GetDouble());
         Assert.Equal(0, row.GetProperty("input").GetDouble());
