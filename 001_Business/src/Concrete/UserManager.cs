@@ -128,7 +128,7 @@ namespace Business.Concrete
             // is decrypted before validation rules on trimming and hashing apply. A null password
             // is decrypted as an empty string.
             if (!string.IsNullOrWhiteSpace(_passwordKey))
-                userDto.Password = (userDto.Password ?? string.Empty).DecryptRsa(_passwordKey);
+                userDto.Password = CryptographyTools.DecryptRsa(userDto.Password ?? string.Empty, _passwordKey);
             // User names are stored trimmed and lower-cased, and the duplicate check runs on that
             // normalized form.
             userDto.UserName = userDto.UserName.Trim().ToLower();

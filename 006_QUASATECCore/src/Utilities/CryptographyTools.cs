@@ -19,7 +19,7 @@ public static class CryptographyTools
         return Convert.ToBase64String(rsa.Encrypt(data, RSAEncryptionPadding.OaepSHA256));
     }
 
-    public static string DecryptRsa(this string encrypted, string privateKey)
+    public static string DecryptRsa(string encrypted, string privateKey)
     {
         using var rsa = RSA.Create();
         rsa.ImportPkcs8PrivateKey(Convert.FromBase64String(privateKey), out _);
