@@ -46,14 +46,14 @@ public sealed class InterDepotTests(AppFixture app)
         });
 
     [Fact]
-    public async Task A_transfer_with_the_inter_depot_control_waits_in_the_virtual_table_until_it_is_sent()
+    public async Task A_transfer_with_the_inter_depot_control_waits_in_the_virtual_table_until_it_is_sent_then_confirmed()
     {
         Seed();
         var client = app.Client(1, "admin", "Admin");
         AppOptions.DepolarArasiSevkiyatKontrol = true;
         try
         {
-            await Body(await AddDocument(client, 17, "IDT", InDepot, 0, ("IDS-S1", 2, 0), ("IDS-S2", 5, 0)));
+            await Body(await AddDocument(client, 17, "IDT", TransitDepot, InDepot, ("IDS-S1", 2, 0), ("IDS-S2", 5, 0)));
         }
         finally
         {
@@ -61,15 +61,19 @@ public sealed class InterDepotTests(AppFixture app)
         }
         Assert.Equal(0, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'IDT'")));
 
-        var headers = await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptVirtualTable?DepotNo={InDepot}"));
+        var headers = await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptVirtualTable?DepotNo={TransitDepot}"));
         var details = headers.EnumerateArray().Single().GetProperty("Detaylar").EnumerateArray().ToList();
         Assert.Equal(new[] { 20.0, 50.0 }, details.Select(x => x.GetProperty("Tutar").GetDouble()).Order()); // last entry cost x quantity
+        Assert.All(details, x => Assert.Equal(OutDepot, x.GetProperty("SenderDepotNo").GetInt32()));
 
         string ids = string.Join("&", details.Select(x => "id=" + x.GetProperty("DorlariaGuid").GetString()));
         var sent = await Body(await client.PostAsync("/v1/Document/SenderInterDepotShippingReceipt?" + ids, null));
         Assert.Equal(1, sent.GetProperty("EvrakSiraNo").GetInt32());
-        Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'IDT' AND sth_evrakno_sira = 1 AND sth_nakliyedurumu = 0")));
-        Assert.Empty((await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptVirtualTable?DepotNo={InDepot}"))).EnumerateArray());
+        Assert.Equal(2, Convert.ToInt32(app.Scalar($"SELECT COUNT(*) FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'IDT' AND sth_evrakno_sira = 1 AND sth_evraktip = 17 AND sth_nakliyedeposu = {InDepot} AND sth_nakliyedurumu = 0")));
+        Assert.Empty((await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptVirtualTable?DepotNo={TransitDepot}"))).EnumerateArray());
+        string first = details[0].GetProperty("DorlariaGuid").GetString();
+        await Body(await client.GetAsync($"/v1/Document/ConfirmationInterDepotShippingReceipt?id={first}&userName=admin"));
+        Assert.Equal(InDepot, Convert.ToInt32(app.Scalar($"SELECT sth_giris_depo_no FROM STOK_HAREKETLERI WHERE sth_Guid = '{first}' AND sth_nakliyedurumu = 1")));
 
         Assert.False((await client.PostAsync("/v1/Document/SenderInterDepotShippingReceipt?" + ids, null)).IsSuccessStatusCode);
         Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM STOK_HAREKETLERI WHERE sth_evrakno_seri = 'IDT'")));
@@ -86,7 +90,7 @@ public sealed class InterDepotTests(AppFixture app)
         await Body(await AddDocument(client, 36, "IDN", TransitDepot, TargetDepot, ("IDS-S1", 2, 25), ("IDS-S2", 4, 5)));
 
         var byOut = (await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptsByOutDepotNo?DepotNo={OutDepot}&Page=0&PageSize=10"))).GetProperty("items");
-        var line = byOut.EnumerateArray().Single(x => x.GetProperty("StokKodu").GetString() == "IDS-S1");
+        var line = byOut.EnumerateArray().Single(x => x.GetProperty("StokKodu").GetString() == "IDS-S1" && x.GetProperty("EvrakNoSeri").GetString() == "IDN");
         Assert.Equal(25, line.GetProperty("BirimFiyat").GetDouble());
         Assert.Equal(50, line.GetProperty("Tutar").GetDouble());
         var byIn = (await Body(await client.GetAsync($"/v1/Document/GetInterDepotShippingReceiptsByInDepotNo?DepotNo={TargetDepot}&Page=0&PageSize=10"))).GetProperty("items");

@@ -898,7 +898,7 @@ public sealed partial class DocumentManager : IDocumentService
                     DocumentNumberSerial = st.sth_evrakno_seri,
                     DocumentNumberOrder = st.sth_evrakno_sira,
 
-                    SenderDepotNo = st.sth_giris_depo_no,
+                    SenderDepotNo = st.sth_cikis_depo_no,
                     ShippingStatus = (byte)st.sth_nakliyedurumu,
                 })
                 .ToList(),
@@ -951,7 +951,7 @@ public sealed partial class DocumentManager : IDocumentService
                     sth_tip = interDepotRecord.sth_tip,
                     sth_cins = interDepotRecord.sth_cins,
                     sth_normal_iade = interDepotRecord.sth_normal_iade,
-                    sth_evraktip = interDepotRecord.sth_evraktip,
+                    sth_evraktip = StokHareketEvrakTipi.HareketFor,
                     sth_evrakno_seri = evrakNoSeri,
                     sth_evrakno_sira = nextSortNo,
                     sth_satirno = localIndex,
@@ -1157,6 +1157,7 @@ public sealed partial class DocumentManager : IDocumentService
                     sth_fat_uid = dorlariaId,
                     sth_giris_depo_no = dto.Header.InDepotNo,
                     sth_cikis_depo_no = dto.Header.OutDepotNo,
+                    sth_nakliyedeposu = dto.Header.ShippingDepotNo,
                     sth_malkbl_sevk_tarihi =
                         dto.Header.ShippingDate == DorlariaStatic.MinDate
                             ? dto.Header.Date.Date
