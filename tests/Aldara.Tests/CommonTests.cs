@@ -36,7 +36,7 @@ public sealed class CommonTests
             INSERT INTO SUBELER (Sube_Guid, Sube_bag_firma, Sube_no, Sube_adi, Sube_lastup_date) VALUES (NEWID(), 71, 1, N'UCT Şube Bir', '2020-01-01'), (NEWID(), 71, 2, N'UCT Şube İki', '2030-01-01');
             INSERT INTO BANKALAR (ban_Guid, ban_kod, ban_ismi, ban_lastup_date) VALUES (NEWID(), N'UCTB1', N'UCT Banka Bir', '2020-01-01'), (NEWID(), N'UCTB2', N'UCT Banka İki', '2030-01-01');
             INSERT INTO DEPOLAR (dep_Guid, dep_no, dep_adi, dep_tipi, dep_EksiyeDusurenStkHar, dep_KilitTarihi, dep_lastup_date) VALUES (NEWID(), 7101, N'UCT Depo Bir', 0, 0, '1899-12-30', '2020-01-01'), (NEWID(), 7102, N'UCT Depo İki', 1, 0, '1899-12-30', '2030-01-01');
-            INSERT INTO KASALAR (kas_Guid, kas_kod, kas_isim, kas_lastup_date) VALUES (NEWID(), N'UCTK1', N'UCT Kasa Bir', '2020-01-01'), (NEWID(), N'UCTK2', N'UCT Kasa İki', '2030-01-01');
+            INSERT INTO KASALAR (kas_Guid, kas_kod, kas_isim, kas_tip, kas_lastup_date) VALUES (NEWID(), N'UCTK1', N'UCT Kasa Bir', 3, '2020-01-01'), (NEWID(), N'UCTK2', N'UCT Kasa İki', 0, '2030-01-01');
             INSERT INTO MASRAF_HESAPLARI (his_Guid, his_kod, his_isim, his_KDV, his_dovcinsi, his_lastup_date) VALUES (NEWID(), N'UCTM1', N'UCT Masraf Bir', 2, 0, '2020-01-01'), (NEWID(), N'UCTM2', N'UCT Masraf İki', 2, 0, '2030-01-01');
             INSERT INTO ODEME_PLANLARI (odp_Guid, odp_no, odp_adi, odp_lastup_date) VALUES (NEWID(), 7111, N'UCT Plan Bir', '2020-01-01'), (NEWID(), 7112, N'UCT Plan İki', '2030-01-01');
             INSERT INTO SORUMLULUK_MERKEZLERI (som_Guid, som_kod, som_isim, som_lastup_date) VALUES (NEWID(), N'UCTS1', N'UCT Merkez Bir', '2020-01-01'), (NEWID(), N'UCTS2', N'UCT Merkez İki', '2030-01-01');
@@ -138,8 +138,11 @@ public sealed class CommonTests
         await KeyListSince("/v1/Common/GetDepotByCode?depotNo=7101", "GetDepots", "GetDepotsByLastUpdate", "UCT Depo Bir", "UCT Depo İki", "/v1/Common/GetDepotByCode?depotNo=7199", "Depo bulunamadı.");
 
     [Fact]
-    public async Task Safes_by_code_list_and_since() =>
+    public async Task Safes_by_code_list_and_since_with_their_type()
+    {
         await KeyListSince("/v1/Common/GetSafeByCode?code=UCTK1", "GetSafes", "GetSafesByLastUpdate", "UCT Kasa Bir", "UCT Kasa İki", "/v1/Common/GetSafeByCode?code=UCTK9", "Kasa bulunamadı.");
+        Assert.Contains("\"KasaTipi\":3", await Ok("/v1/Common/GetSafeByCode?code=UCTK1"));
+    }
 
     [Fact]
     public async Task Expense_accounts_by_code_list_and_since() =>

@@ -44,6 +44,8 @@ public sealed class CountingTests(AppFixture app)
         var empty = await Count(43, Run + 430001, "admin");
         Assert.Equal(HttpStatusCode.BadRequest, empty.StatusCode);
         Assert.Contains("Sayım detayı girilmesi zorunludur.", await empty.Content.ReadAsStringAsync());
+        var missing = await app.Client(1, "admin", "Admin").PostAsJsonAsync("/v1/Counting/AddCountResult", new { DepoNo = 43, KullaniciAdi = "admin", Tarih = Day, MobileUuid = Run + 430003 });
+        Assert.Contains("Sayım detayı girilmesi zorunludur.", await missing.Content.ReadAsStringAsync());
         Assert.Equal(HttpStatusCode.BadRequest, (await Count(43, Run + 430002, "nobody", ("CNT-S1", 1))).StatusCode);
     }
 

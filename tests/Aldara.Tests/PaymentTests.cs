@@ -64,7 +64,7 @@ public sealed class PaymentTests
         _app.Insert("ODEME_EMIRLERI", new() { ["sck_tip"] = 0, ["sck_refno"] = "PAY-MC-OLD", ["sck_tutar"] = 70 });
 
         var (status, body) = await Post("AddPaymentReceipt", Header("PAYO", "PAY-C1",
-            Line(0, 100, "K1"), Line(3, 300, "PAY-B1"), Line(1, 70, "PAY-B1", "PAY-MC-OLD")));
+            Line(0, 100, "K1"), Line(3, 300, "PAY-B1"), Line(1, 70, "K1", "PAY-MC-OLD")));
 
         Assert.True(status == HttpStatusCode.OK, body);
         var answer = JsonDocument.Parse(body).RootElement;

@@ -178,5 +178,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
         Assert.Equal(0, row.GetProperty("input").GetDouble());
         Assert.Equal(6, row.GetProperty("output").GetDouble());
         Assert.Equal(24, row.GetProperty("remainder").GetDouble());
+        var refused = await app.Client(1, "admin", "Admin").GetAsync("/v1/Stock/GetWarehouseBalance?DepotNo=1&StartDate=1700-01-01&EndDate=2024-01-31");
+        Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
     }
 }

@@ -132,6 +132,8 @@ public sealed class UserTests(AppFixture app)
         Assert.Equal("yonetici", Assert.Single(page.GetProperty("items").EnumerateArray()).GetProperty("userName").GetString());
         var all = await Json(await Admin.PostAsJsonAsync("/v1/User/GetDynamicUsers?Page=0&PageSize=50", new { }));
         Assert.DoesNotContain("admin", all.GetProperty("items").EnumerateArray().Select(x => x.GetProperty("userName").GetString()));
+        await AssertRefused(await Admin.PostAsJsonAsync("/v1/User/GetDynamicUsers?Page=0&PageSize=5",
+            new { Filter = new { Field = "Nope", Operator = "eq", Value = "x" } }), "Geçersiz alan adı: Nope");
     }
 
     [Fact]

@@ -218,7 +218,7 @@ namespace Business.Concrete
                             string Sck_TCMB_Banka_kodu_ = string.Empty;
                             string Sck_TCMB_Sube_kodu = string.Empty;
                             string Sck_TCMB_il_kodu = string.Empty;
-                            if (chequeAndBondType is SenetCekTipi.MusteriCeki or SenetCekTipi.KendiCekimiz)
+                            if (chequeAndBondType is SenetCekTipi.KendiCekimiz)
                             {
                                 bankNo = detail.SafeServiceCode.EmptyOrTrim();
 

@@ -11,13 +11,11 @@ namespace Business.Rules
         }
 
         /// <summary>
-        /// Only an empty list is rejected; a null model or a null Details list makes the
-        /// conditional expression evaluate to null, the comparison fails and no exception is
-        /// thrown.
+        /// A missing or empty Details list is rejected; a null model passes.
         /// </summary>
         public static void DetailsShouldBe(CountingHeaderAddModel model)
         {
-            if (model?.Details.Count == 0)
+            if (model != null && (model.Details?.Count ?? 0) == 0)
                 throw new BusinessException("Sayım detayı girilmesi zorunludur.");
         }
 

@@ -105,6 +105,7 @@ public class CommonProfile : Profile
         CreateProjection<Safe_V16, SafeModel>()
             .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.kas_kod))
             .ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.kas_isim))
+            .ForMember(dest => dest.SafeType, opt => opt.MapFrom(src => (int)src.kas_tip))
             .ForMember(dest => dest.LastUpdate, opt => opt.MapFrom(src => src.kas_lastup_date))
             .ForMember(dest => dest.UniqueId, opt => opt.MapFrom(src => $"{src.kas_kod}"));
         

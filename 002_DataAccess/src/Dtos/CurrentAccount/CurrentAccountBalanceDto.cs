@@ -7,12 +7,12 @@ namespace DataAccess.Dtos.CurrentAccount;
 /// </summary>
 public class CurrentAccountBalanceDto : IDto
 {
-    public double AnaDovizBorc { get; set; }
-    public double AnaDovizAlacak { get; set; }
+    public double? AnaDovizBorc { get; set; }
+    public double? AnaDovizAlacak { get; set; }
 
-    public double AltDovizBorc { get; set; }
-    public double AltDovizAlacak { get; set; }
+    public double? AltDovizBorc { get; set; }
+    public double? AltDovizAlacak { get; set; }
 
-    public double OrjDovizBorc { get; set; }
-    public double OrjDovizAlacak { get; set; }
+    public double? OrjDovizBorc { get; set; }
+    public double? OrjDovizAlacak { get; set; }
 }

@@ -5,6 +5,7 @@ using DataAccess.Aldara.Abstract;
 using Domain.Aldara.Entities;
 using Microsoft.EntityFrameworkCore;
 using QUASATEC.Core.Dynamic;
+using QUASATEC.Core.Exceptions.CustomExceptions;
 using QUASATEC.Core.Interfaces;
 using QUASATEC.Core.Paging;
 using QUASATEC.Core.Repositories;
@@ -83,7 +84,7 @@ public class UserDal : EfRepositoryBase<User, AldaraDbContext>, IUserDal
 
 		string logic = string.IsNullOrWhiteSpace(filter.Logic) ? "and" : filter.Logic.Trim().ToLowerInvariant();
 		if (logic is not ("and" or "or"))
-			throw new ArgumentException($"Geçersiz filtre bağlacı: {filter.Logic}");
+			throw new BusinessException($"Geçersiz filtre bağlacı: {filter.Logic}");
 
 		return parts.Aggregate((left, right) => logic == "or" ? Expression.OrElse(left, right) : Expression.AndAlso(left, right));
 	}
@@ -108,7 +109,7 @@ public class UserDal : EfRepositoryBase<User, AldaraDbContext>, IUserDal
 			case "doesnotcontain":
 			{
 				if (type != typeof(string))
-					throw new ArgumentException($"'{filter.Operator}' filtresi yalnızca metin alanlarında kullanılabilir: {filter.Field}");
+					throw new BusinessException($"'{filter.Operator}' filtresi yalnızca metin alanlarında kullanılabilir: {filter.Field}");
 				string methodName = op switch
 				{
 					"startswith" => nameof(string.StartsWith),
@@ -150,7 +151,7 @@ public class UserDal : EfRepositoryBase<User, AldaraDbContext>, IUserDal
 			"lte" => Expression.LessThanOrEqual(member, value),
 			"gt" => Expression.GreaterThan(member, value),
 			"gte" => Expression.GreaterThanOrEqual(member, value),
-			_ => throw new ArgumentException($"Geçersiz filtre operatörü: {filter.Operator}")
+			_ => throw new BusinessException($"Geçersiz filtre operatörü: {filter.Operator}")
 		};
 	}
 
@@ -164,11 +165,11 @@ public class UserDal : EfRepositoryBase<User, AldaraDbContext>, IUserDal
 		foreach (string name in field.Split('.', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
 		{
 			PropertyInfo property = member.Type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)
-				?? throw new ArgumentException($"Geçersiz alan adı: {field}");
+				?? throw new BusinessException($"Geçersiz alan adı: {field}");
 			member = Expression.Property(member, property);
 		}
 
-		if (member == instance) throw new ArgumentException($"Geçersiz alan adı: {field}");
+		if (member == instance) throw new BusinessException($"Geçersiz alan adı: {field}");
 		return member;
 	}
 
@@ -177,7 +178,7 @@ public class UserDal : EfRepositoryBase<User, AldaraDbContext>, IUserDal
 		if (value == null)
 		{
 			if (!type.IsValueType || Nullable.GetUnderlyingType(type) != null) return null;
-			throw new ArgumentException($"'{field}' alanı için değer girilmelidir.");
+			throw new BusinessException($"'{field}' alanı için değer girilmelidir.");
 		}
 
 		try
@@ -191,7 +192,7 @@ public class UserDal : EfRepositoryBase<User, AldaraDbContext>, IUserDal
 		}
 		catch (Exception e) when (e is FormatException or InvalidCastException or OverflowException or ArgumentException)
 		{
-			throw new ArgumentException($"'{field}' alanı için geçersiz değer: {value}");
+			throw new BusinessException($"'{field}' alanı için geçersiz değer: {value}");
 		}
 	}
 
@@ -199,7 +200,7 @@ public class UserDal : EfRepositoryBase<User, AldaraDbContext>, IUserDal
 	{
 		string dir = string.IsNullOrWhiteSpace(sort.Dir) ? "asc" : sort.Dir.Trim().ToLowerInvariant();
 		if (dir is not ("asc" or "desc"))
-			throw new ArgumentException($"Geçersiz sıralama yönü: {sort.Dir}");
+			throw new BusinessException($"Geçersiz sıralama yönü: {sort.Dir}");
 
 		ParameterExpression parameter = Expression.Parameter(typeof(User), "x");
 		Expression member = GetMember(parameter, sort.Field);

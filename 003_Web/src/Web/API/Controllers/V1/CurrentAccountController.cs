@@ -131,8 +131,8 @@ namespace Web.API.Controllers.V1
             catch (Exception ex)
             {
                 // Any failure, including a missing connection string or a failed Open, is returned
-                // to the caller as a 400 carrying the exception object.
-                return BadRequest(ex);
+                // to the caller as a 400 carrying the exception's message.
+                return BadRequest(ex.Message);
             }
         }
     }

@@ -201,7 +201,7 @@ namespace Web.API.Controllers.V1
             }
             catch (Exception ex)
             {
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
