@@ -17,7 +17,7 @@ public sealed class StartTests(AppFixture app)
         var configuration = app.Factory.Services.GetRequiredService<IConfiguration>();
         var publicKey = PublicKey(configuration["FrontEndPasswordPrivateKey"]);
         var response = await app.Factory.CreateClient().PostAsJsonAsync("/v1/Auth/Login",
-            new { UserName = "Admin ", Password = CryptographyTools.EncryptRsa("Aldara2023!", publicKey) });
+            new { UserName = "Admin ", Password = CryptographyTools.EncryptRsa("Aldara2023!", publicKey), AuthenticatorCode = 123456 });
         Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
         Assert.Contains(LicenceServer.RefusalMessage, await response.Content.ReadAsStringAsync());
     }

@@ -24,7 +24,7 @@ VALUES (NEWID(), N'STKT-A', N'Stok Test A', N'ADET', 1, N'KOLI', -12, 2, 3, N'R1
        (NEWID(), N'STKT-B', N'Stok Test B', N'KG', 1, N'', 0, 2, 3, N'R2', '2020-01-01');
 UPDATE STOKLAR SET sto_kisa_ismi = N'', sto_yabanci_isim = N'', sto_birim3_ad = N'', sto_birim4_ad = N'', sto_sat_cari_kod = N'', sto_mensei = N'', sto_kategori_kodu = N'', sto_urun_sorkod = N'', sto_altgrup_kod = N'', sto_anagrup_kod = N'', sto_uretici_kodu = N'', sto_sektor_kodu = N'', sto_muhgrup_kodu = N'', sto_ambalaj_kodu = N'', sto_marka_kodu = N'', sto_model_kodu = N'', sto_renk_kodu = N'', sto_beden_kodu = N'', sto_sezon_kodu = N'', sto_hammadde_kodu = N'', sto_prim_kodu = N'', sto_kalkon_kodu = N'', sto_paket_kodu = N'', sto_pozisyonbayrak_kodu = N'',
     sto_birim3_katsayi = 0, sto_birim4_katsayi = 0, sto_satis_dursun = 0, sto_malkabul_dursun = 0, sto_detay_takip = 0, sto_pasif_fl = 0, sto_min_stok = 0, sto_max_stok = 0, sto_create_date = '2020-01-01' WHERE sto_kod LIKE N'STKT-%';
-UPDATE STOKLAR SET sto_satis_dursun = 1 WHERE sto_kod = N'STKT-A';
+UPDATE STOKLAR SET sto_satis_dursun = 1, sto_altgrup_kod = N'AG1' WHERE sto_kod = N'STKT-A';
 INSERT INTO STOK_HAREKETLERI (sth_Guid, sth_stok_kod, sth_tarih, sth_tip, sth_miktar, sth_giris_depo_no, sth_cikis_depo_no)
 VALUES (NEWID(), N'STKT-A', '2024-01-10', 0, 30, 1, 0),
        (NEWID(), N'STKT-A', '2024-01-12', 1, 6, 0, 1),
@@ -58,6 +58,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
     {
         var stock = await app.Get("/v1/Stock/GetStockWithDetailByCode?code=STKT-A");
         Assert.Equal("R1", stock.GetProperty("ReyonKodu").GetString());
+        Assert.Equal("AG1", stock.GetProperty("AltGrupKodu").GetString());
         Assert.Contains("Stok bulunamadı.", (await app.Get("/v1/Stock/GetStockWithDetailByCode?code=STKT-NONE", HttpStatusCode.BadRequest)).ToString());
     }
 

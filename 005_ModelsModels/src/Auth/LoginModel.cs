@@ -11,7 +11,7 @@ public sealed class LoginModel : IRequestModel
     public string UserName { get; set; } = string.Empty;
     public string Password { get; set; } = string.Empty;
     /// <summary>
-    /// A byte, so only codes from 0 to 255 fit.
+    /// An int, so a six-digit authenticator code fits.
     /// </summary>
-    public byte AuthenticatorCode { get; set; } = 0;
+    public int AuthenticatorCode { get; set; } = 0;
 }

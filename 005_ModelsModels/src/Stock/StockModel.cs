@@ -190,7 +190,7 @@ public sealed class StockWithDetailModel : StockModel
     /// <summary>
     /// Alt grup kodu.
     /// </summary>
-    [JsonPropertyName("Alt Grup Kodu")]
+    [JsonPropertyName("AltGrupKodu")]
     public string
         SubGroupCode
     { get; set; }

@@ -79,7 +79,7 @@ BEGIN
         BEGIN
            	SELECT TOP 1 @SonAlisTarihi=SH_ALIS.sth_tarih,
                  					@SonAlisFiyati=(CASE WHEN @VergiDahil=1 THEN ISNULL(SH_ALIS.sth_tutar-SH_ALIS.sth_iskonto1-SH_ALIS.sth_iskonto2-SH_ALIS.sth_iskonto3-SH_ALIS.sth_iskonto4-SH_ALIS.sth_iskonto5-SH_ALIS.sth_iskonto6+SH_ALIS.sth_vergi,0)
-                 										ELSE ISNULL(SH_ALIS.sth_tutar-SH_ALIS.sth_iskonto1-SH_ALIS.sth_iskonto2-SH_ALIS.sth_iskonto3-SH_ALIS.sth_iskonto4-SH_ALIS.sth_iskonto5-SH_ALIS.sth_iskonto6,0) END)/SH_ALIS.sth_miktar
+                 										ELSE ISNULL(SH_ALIS.sth_tutar-SH_ALIS.sth_iskonto1-SH_ALIS.sth_iskonto2-SH_ALIS.sth_iskonto3-SH_ALIS.sth_iskonto4-SH_ALIS.sth_iskonto5-SH_ALIS.sth_iskonto6,0) END)/NULLIF(SH_ALIS.sth_miktar,0)
            	FROM dbo.STOK_HAREKETLERI SH_ALIS
            	WHERE SH_ALIS.sth_stok_kod=@StokKodu AND SH_ALIS.sth_tarih<=@Tarih AND SH_ALIS.sth_tip=0 AND SH_ALIS.sth_cins IN (0,1,13,16,11,10,3,7,8) AND
                  			SH_ALIS.sth_normal_iade=0 AND SH_ALIS.sth_evraktip IN (3,13,12,6,7) AND (@FaturaBagli=0 OR sth_fat_uid<>''00000000-0000-0000-0000-000000000000'') AND
@@ -105,7 +105,7 @@ BEGIN
 
            	SELECT TOP 1 @SonAlisTarihi=SH_ALIS.sth_tarih,
                  				 @SonAlisFiyati=(CASE WHEN @VergiDahil=1 THEN ISNULL(SH_ALIS.sth_tutar-SH_ALIS.sth_iskonto1-SH_ALIS.sth_iskonto2-SH_ALIS.sth_iskonto3-SH_ALIS.sth_iskonto4-SH_ALIS.sth_iskonto5-SH_ALIS.sth_iskonto6+SH_ALIS.sth_vergi,0)
-                 									  ELSE ISNULL(SH_ALIS.sth_tutar-SH_ALIS.sth_iskonto1-SH_ALIS.sth_iskonto2-SH_ALIS.sth_iskonto3-SH_ALIS.sth_iskonto4-SH_ALIS.sth_iskonto5-SH_ALIS.sth_iskonto6,0) END)/SH_ALIS.sth_miktar
+                 									  ELSE ISNULL(SH_ALIS.sth_tutar-SH_ALIS.sth_iskonto1-SH_ALIS.sth_iskonto2-SH_ALIS.sth_iskonto3-SH_ALIS.sth_iskonto4-SH_ALIS.sth_iskonto5-SH_ALIS.sth_iskonto6,0) END)/NULLIF(SH_ALIS.sth_miktar,0)
            	FROM dbo.STOK_HAREKETLERI SH_ALIS
            	WHERE SH_ALIS.sth_stok_kod=@StokKodu AND SH_ALIS.sth_tarih<=@Tarih AND SH_ALIS.sth_tip=0 AND SH_ALIS.sth_cins IN (0,1,13,16,11,10,3,7,8) AND
               		  SH_ALIS.sth_normal_iade=0 AND SH_ALIS.sth_evraktip IN (3,13,12,6,7) AND (@FaturaBagli=0 OR sth_fat_uid<>''00000000-0000-0000-0000-000000000000'')

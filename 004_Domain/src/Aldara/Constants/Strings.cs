@@ -229,11 +229,7 @@ namespace Domain.Aldara.Constants
         public const string ExpenseAccountNotFound = "Masraf hesabı bulunamadı.";
         public const string PaymentPlanNotFound = "Ödeme planı bulunamadı.";
         public const string ResponsibilityCenterNotFound = "Sorumluluk merkezi bulunamadı.";
-        /// <summary>
-        /// This has the same text as CityNotFound. A missing country and a missing city show the
-        /// same message.
-        /// </summary>
-        public const string CountryNotFound = "Şehir bulunamadı.";
+        public const string CountryNotFound = "Ülke bulunamadı.";
         public const string CityNotFound = "Şehir bulunamadı.";
         public const string DistrictNotFound = "İlçe bulunamadı.";
         public const string TaxOfficeNotFound = "Vergi dairesi bulunamadı.";

@@ -86,9 +86,9 @@ public static class DorlariaStatic
                 // V16 kontrolü (örn: DorlariaDB_V16_2024 -> V16, DorlariaDB_V15_2023 -> V15)
                 var versionStr = catalog.Substring(catalog.IndexOf("_V") + 2, 2);
                 // The two characters after "_V" are taken as the version. For "Db_V15_2023" that
-                // is "15", which parses only if the enum defines it, otherwise V16 is used. A name
+                // is "15", which is kept only if the enum defines it, otherwise V16 is used. A name
                 // ending right after "_V" throws from Substring and falls to the catch.
-                Version = Enum.TryParse<DorlariaVersions>(versionStr, out var parsed) ? parsed : DorlariaVersions.V16;
+                Version = Enum.TryParse<DorlariaVersions>(versionStr, out var parsed) && Enum.IsDefined(parsed) ? parsed : DorlariaVersions.V16;
             }
             else
             {

@@ -29,7 +29,7 @@ public class CommonDal : ICommonDal
             double? ratio = dbContext.Database.SqlQueryRaw<double?>("SELECT dbo.fn_VergiYuzde({0})", taxPntr).AsEnumerable().FirstOrDefault();
             return ratio.GetValueOrDefault();
         }
-        catch { return default; }
+        catch { throw; }
     }
 
     public double GetPurchaseConditionPrice(string StockCode, DorlariaDbContext? customContext = null)
@@ -44,7 +44,7 @@ public class CommonDal : ICommonDal
 
             return new double?(price).GetValueOrDefault();
         }
-        catch { return default; }
+        catch { throw; }
     }
 
     public double GetExchangeRate(DateTime date, byte currenyNo, KurHesaplamaSekli price, DorlariaDbContext? customContext = null)
@@ -57,7 +57,7 @@ public class CommonDal : ICommonDal
 
             return rate.GetValueOrDefault();
         }
-        catch { return default; }
+        catch { throw; }
     }
 
     /// <summary>

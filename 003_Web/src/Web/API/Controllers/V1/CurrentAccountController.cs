@@ -101,10 +101,8 @@ namespace Web.API.Controllers.V1
         {
             try
             {
-                // A fresh builder is created on each call only to reach configuration, so the
-                // connection string is read per request from the standard configuration sources.
-                var builder = WebApplication.CreateBuilder();
-                string? connectionString = builder.Configuration.GetConnectionString("DorlariaConnectionString");
+                // The connection string is read from the app's own configuration.
+                string? connectionString = HttpContext.RequestServices.GetRequiredService<IConfiguration>().GetConnectionString("DorlariaConnectionString");
                 var result = new List<GetPaymentPlansResponseModel>();
                 using (SqlConnection connection = new SqlConnection(connectionString))
                 {
