@@ -125,9 +125,7 @@ namespace Web.API.Controllers.V1
         {
             try
                 {
-                var builder = WebApplication.CreateBuilder();
-
-                var connectionString = builder.Configuration.GetConnectionString("DorlariaConnectionString");
+                var connectionString = HttpContext.RequestServices.GetRequiredService<IConfiguration>().GetConnectionString("DorlariaConnectionString");
 
                 var response = new List<GetWarehouseBalanceResponseModel>();
 
