@@ -67,6 +67,7 @@ namespace Business.Concrete
             return result;
         }
 
+        [SecuredOperation(new string[] { "CurrentAccountList", "ByPass" })]
         public EnumerableModel<CurrentAccountModel> GetCurrentAccountsByLastUpdate(PageRequest pageRequest, DateTime lastUpdate)
         {
             using var context = _factory.CreateDbContext();
@@ -117,6 +118,7 @@ namespace Business.Concrete
             return "Cari hesap güncellendi.";
         }
 
+        [SecuredOperation(new string[] { "CurrentAccountList", "ByPass" })]
         [ValidationAspect(typeof(CurrentAccountUpdateValidator))]
         [SerilogAspect(typeof(FileLogger))]
         public CurrentAccountBalanceModel GetCustomerBalance(string code, HesapHizmetCinsleri currentKind = HesapHizmetCinsleri.Carimiz)
