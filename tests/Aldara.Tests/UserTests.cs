@@ -171,6 +171,9 @@ public sealed class UserTests(AppFixture app)
         Assert.True(HashingHelper.VerifyPasswordHash("Yeni.456", row.Hash, row.Salt));
         Assert.True(row.MustChange);
         await AssertRefused(await Admin.PostAsJsonAsync("/v1/User/PasswordChangeByManager", new { Id = 99999, Password = Encrypt("Yeni.456") }), "Kullanıcı kaydı bulunamadı");
+        var manager = app.Client(2, "yonetici", "UserPasswordChange");
+        await AssertRefused(await manager.PostAsJsonAsync("/v1/User/PasswordChangeByManager", new { Id = 1, Password = Encrypt("Yeni.456") }), "Admin kullanıcısının");
+        Assert.False(HashingHelper.VerifyPasswordHash("Yeni.456", Row(1).Hash, Row(1).Salt));
     }
 
     [Fact]

@@ -188,6 +188,7 @@ namespace Business.Concrete
         public void PasswordChangeByManager(UserPasswordModel userPasswordDto)
         {
             _userRules.UserShouldExistsAndActiveById(userPasswordDto.Id);
+            _userRules.UserCanNotEditAtAdminUser(userPasswordDto.Id);
 
             using var appContext = _appFactory.CreateDbContext();
             var user = _userDal.Get(x => x.Id == userPasswordDto.Id, query: appContext.Users);

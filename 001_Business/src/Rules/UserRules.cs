@@ -63,7 +63,7 @@ public class UserRules(IUserDal userDal, IDbContextFactory<AldaraDbContext> fact
 
     /// <summary>
     /// The admin account, and any user holding the Admin role, cannot have its roles or screens
-    /// changed.
+    /// changed, nor its password set by a manager.
     /// </summary>
     internal void UserCanNotEditAtAdminUser(int id)
     {
