@@ -92,7 +92,7 @@ namespace Business.Concrete
             // always come back in a fixed order.
             string query = @"
             declare @CariKoduS nvarchar(50)=@CariKodu;
-            declare @DevirTarihiS datetime ='';
+            declare @DevirTarihiS datetime =@DevirTarihi;
             declare @BaslangicTarihiS datetime =@BaslangicTarihi;
             declare @BitisTarihiS datetime=@BitisTarihi;
         SELECT [msg_S_0089] AS HareketTarihi,
