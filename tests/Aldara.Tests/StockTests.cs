@@ -33,7 +33,8 @@ INSERT INTO BARKOD_TANIMLARI (bar_Guid, bar_DBCno, bar_SpecRECno, bar_iptal, bar
     bar_special1, bar_special2, bar_special3, bar_partikodu, bar_lotno, bar_serino_veya_bagkodu, bar_barkodtipi, bar_icerigi, bar_master, bar_bedenpntr, bar_renkpntr, bar_baglantitipi,
     bar_har_uid, bar_asortitanimkodu, bar_kodu, bar_stokkodu, bar_birimpntr, bar_lastup_date)
 SELECT NEWID(), 0, 0, 0, 0, 0, 0, 0, 0, 1, '2020-01-01', 1, N'', N'', N'', N'', 0, N'', 0, 0, 0, 0, 0, 0, '00000000-0000-0000-0000-000000000000', N'', k, s, 1, d
-FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELECT N'STKT-BAR2', N'STKT-B', '2020-01-01') x;");
+FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELECT N'STKT-BAR2', N'STKT-B', '2020-01-01'
+    UNION ALL SELECT N'STKT-BARY', N'STKT-B', '2041-01-01' UNION ALL SELECT N'STKT-BARX', N'STKT-B', '2041-01-01') x;");
         }
     }
 
@@ -48,6 +49,7 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
         Assert.Equal(-12, stock.GetProperty("Birim2Katsayi").GetDouble());
         Assert.True(stock.GetProperty("SatisDursun").GetBoolean());
         Assert.False(stock.GetProperty("MalKabulDursun").GetBoolean());
+        Assert.True(stock.GetProperty("AktifPasif").GetBoolean());
         var missing = await app.Client(1, "admin", "Admin").GetAsync("/v1/Stock/GetStockByCode?code=STKT-NONE");
         Assert.Equal(HttpStatusCode.BadRequest, missing.StatusCode);
         Assert.Contains("Stok bulunamadı.", await missing.Content.ReadAsStringAsync());
@@ -96,6 +98,8 @@ FROM (SELECT N'STKT-BAR1' AS k, N'STKT-A' AS s, '2024-03-01' AS d UNION ALL SELE
         var barcodes = Codes(await app.Get("/v1/Stock/GetBarcodesByLastUpdate?PageSize=1000&lastUpdate=2023-01-01"), "Barkod").ToList();
         Assert.Contains("STKT-BAR1", barcodes);
         Assert.DoesNotContain("STKT-BAR2", barcodes);
+        var pages = new[] { 0, 1 }.Select(async i => Codes(await app.Get($"/v1/Stock/GetBarcodesByLastUpdate?Page={i}&PageSize=1&lastUpdate=2040-12-31"), "Barkod").Single());
+        Assert.Equal(new[] { "STKT-BARX", "STKT-BARY" }, await Task.WhenAll(pages));
     }
 
     [Fact]

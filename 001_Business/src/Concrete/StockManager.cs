@@ -289,6 +289,7 @@ namespace Business.Concrete
             {
                 var barcode = _barcodeDefinitionDal.GetPageListAutoMapper<BarcodeModel>(
                         configurationProvider: _mapper.ConfigurationProvider,
+                        orderBy: x => x.OrderBy(x => x.bar_kodu),
                         page: pageRequest.Page,
                         size: pageRequest.PageSize,
                         query: context.BarcodeDefinitions
@@ -305,11 +306,12 @@ namespace Business.Concrete
         {
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
-                // Strictly newer than lastUpdate. No orderBy is passed here, unlike the stock
-                // listings.
+                // Strictly newer than lastUpdate. Ordering by bar_kodu keeps page boundaries
+                // stable between requests, as in the stock listings.
                 var barcode = _barcodeDefinitionDal.GetPageListAutoMapper<BarcodeModel>(
                         configurationProvider: _mapper.ConfigurationProvider,
                         predicate: x => x.bar_lastup_date > lastUpdate,
+                        orderBy: x => x.OrderBy(x => x.bar_kodu),
                         page: pageRequest.Page,
                         size: pageRequest.PageSize,
                         query: context.BarcodeDefinitions

@@ -52,7 +52,7 @@ internal class StockProfile : Profile
             .ForMember(dest => dest.IsDomesticProduct, opt => opt.MapFrom(src => string.Equals(src.sto_mensei, "TÜRKİYE", StringComparison.OrdinalIgnoreCase)))
             .ForMember(dest => dest.Origin, opt => opt.MapFrom(src => src.sto_mensei))
             .ForMember(dest => dest.CreateDate, opt => opt.MapFrom(src => src.sto_create_date))
-            .ForMember(dest => dest.IsActive, opt => opt.MapFrom(src => src.sto_pasif_fl))
+            .ForMember(dest => dest.IsActive, opt => opt.MapFrom(src => !src.sto_pasif_fl))
             .ForMember(dest => dest.WillBeTriggered, opt => opt.MapFrom(src => false))
             .ForMember(dest => dest.UniqueId, opt => opt.MapFrom(src => $"{src.sto_kod}"));
 
