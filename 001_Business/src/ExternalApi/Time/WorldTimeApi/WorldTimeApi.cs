@@ -11,7 +11,7 @@ public sealed class WorldTimeApi : ITimeApi, IExternalApi
 
     public async Task<DateTime> GetTime()
     {
-        string apiUrl = "http://worldtimeapi.org/api/ip";
+        string apiUrl = "http://worldtimeapi.org/api/timezone/Europe/Istanbul";
         HttpResponseMessage response = await _httpClient.GetAsync(apiUrl);
         response.EnsureSuccessStatusCode();
 
