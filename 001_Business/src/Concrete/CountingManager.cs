@@ -164,11 +164,10 @@ namespace Business.Concrete
                                 countResultDal.Add(entity, context);
                             }
 
-                            _mobileUuidService.AddMobileUuid(new MobileUuidInfo { MobileUuid = header.MobileUuid, DocumentSortNo = documentNo });
-
                             CountingResponseModel st = new CountingResponseModel { DocumentNo = documentNo };
 
                             transaction.Commit();
+                            _mobileUuidService.AddMobileUuid(new MobileUuidInfo { MobileUuid = header.MobileUuid, DocumentSortNo = documentNo });
 
                             st.DetailRowCount = countResultDal.CountOfRecord(x => x.sym_tarihi == header.Date.Date && x.sym_depono == header.DepotNo && x.sym_evrakno == documentNo, false, context.CountResults);
 

@@ -217,6 +217,7 @@ public sealed partial class DocumentManager : IDocumentService
                     _ => throw new NotSupportedException()
                 };
 
+                transaction.Commit();
                 _mobileUuidService.AddMobileUuid(new MobileUuidInfo
                 {
                     MobileUuid = header.MobileUuid,
@@ -224,7 +225,6 @@ public sealed partial class DocumentManager : IDocumentService
                     DocumentSortNo = header.DocumentSortNo,
                     DorlariaGuid = header.MicroGuid
                 });
-                transaction.Commit();
 
                 if (dto.DocumentType.Id == DorlariaDocumentTypes.InterDepotOrderReceipt ||
                     dto.DocumentType.Id == DorlariaDocumentTypes.ProductionOrder)
@@ -1059,7 +1059,7 @@ public sealed partial class DocumentManager : IDocumentService
                 throw new BusinessException("Transfer ve Nakliye fisinde depolar ayni olamaz");
         }
 
-        if (AppOptions.DepolarArasiSevkiyatKontrol)
+        if (AppOptions.DepolarArasiSevkiyatKontrol && dto.DocumentType.Id == DorlariaDocumentTypes.InterDepotTransferReceipt)
         {
             InterDepotShippingReceiptVirtualTableHeader interDepotShippingReceiptVirtualTableHeader = new()
             {
