@@ -118,7 +118,7 @@ namespace Business.Concrete
             return "Cari hesap güncellendi.";
         }
 
-        [SecuredOperation(new string[] { "CurrentAccountList", "ByPass" })]
+        [SecuredOperation(new string[] { "CurrentAccountBalance", "ByPass" })]
         [ValidationAspect(typeof(CurrentAccountUpdateValidator))]
         [SerilogAspect(typeof(FileLogger))]
         public CurrentAccountBalanceModel GetCustomerBalance(string code, HesapHizmetCinsleri currentKind = HesapHizmetCinsleri.Carimiz)
