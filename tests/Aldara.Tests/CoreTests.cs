@@ -40,6 +40,13 @@ public sealed class CoreTests(AppFixture app)
         Assert.Equal(["CORET5"], last.Items.Select(x => x.Code));
         var all = safeDal.GetPageListAutoMapper<SafeModel>(mapper.ConfigurationProvider, x => x.kas_kod.StartsWith("CORET"), size: 0);
         Assert.Equal((5, 5), (all.Size, all.Items.Count));
+
+        // Counted from 1: the last page keeps its number, and a single page is page 1.
+        var fromOne = safeDal.GetPageListAutoMapper<SafeModel>(mapper.ConfigurationProvider, x => x.kas_kod.StartsWith("CORET"), q => q.OrderBy(x => x.kas_kod), page: 9, size: 2, from: 1);
+        Assert.Equal((3, true, false), (fromOne.Index, fromOne.HasPrevious, fromOne.HasNext));
+        Assert.Equal(["CORET5"], fromOne.Items.Select(x => x.Code));
+        var single = await safeDal.GetPageListAsyncAutoMapper<SafeModel>(mapper.ConfigurationProvider, x => x.kas_kod.StartsWith("CORET"), page: 1, size: 10, from: 1);
+        Assert.Equal((1, 5, false), (single.Index, single.Items.Count, single.HasNext));
     }
 
     [Fact]

@@ -31,7 +31,7 @@ namespace QUASATEC.Core.Paging
             int pages = PaginateUtils<T>.PagesCalculation(count, size);
 
             // Geçerli sayfa indeksini düzelt (sayfa sayısını geçmesin)
-            index = PaginateUtils<T>.FixIndex(index, pages);
+            index = PaginateUtils<T>.FixIndex(index, pages, from);
 
             // Sayfa için gerekli kayıtları çek
             var items = size == 0

@@ -43,7 +43,7 @@ namespace QUASATEC.Core.Paging
                 Size = size == 0 ? count : size; // 0 ise sınırsız olarak tüm kayıtları gösterir.
                 Count = count;
                 Pages = PaginateUtils<T>.PagesCalculation(Count, Size);
-                Index = PaginateUtils<T>.FixIndex(index, Pages);
+                Index = PaginateUtils<T>.FixIndex(index, Pages, From);
                 Items = PaginateUtils<T>.GetItemsForEnumerable(items, Index, Size, From);
             }
 
@@ -57,7 +57,7 @@ namespace QUASATEC.Core.Paging
                 Size = size == 0 ? count : size; // Sınırsız dizi beklenen durumlar IQ.'ya özel.
                 Count = count;
                 Pages = PaginateUtils<T>.PagesCalculation(Count, Size);
-                Index = PaginateUtils<T>.FixIndex(index, Pages);
+                Index = PaginateUtils<T>.FixIndex(index, Pages, From);
                 Items = PaginateUtils<T>.GetItemsForQueryable(source, Index, Size, From);
             }
         }
@@ -103,7 +103,7 @@ namespace QUASATEC.Core.Paging
                 Size = size == 0 ? count : size;
                 Count = count;
                 Pages = PaginateUtils<TSource>.PagesCalculation(Count, Size);
-                Index = PaginateUtils<TSource>.FixIndex(index, Pages);
+                Index = PaginateUtils<TSource>.FixIndex(index, Pages, From);
                 var items = PaginateUtils<TSource>.GetItemsForEnumerable(source, Index, Size, From);
                 Items = GetItems(items, converter);
             }
@@ -116,7 +116,7 @@ namespace QUASATEC.Core.Paging
                 Size = size == 0 ? count : size;
                 Count = count;
                 Pages = PaginateUtils<TSource>.PagesCalculation(Count, Size);
-                Index = PaginateUtils<TSource>.FixIndex(index, Pages);
+                Index = PaginateUtils<TSource>.FixIndex(index, Pages, From);
                 var items = PaginateUtils<TSource>.GetItemsForQueryable(source, Index, Size, From);
                 Items = GetItems(items, converter);
             }

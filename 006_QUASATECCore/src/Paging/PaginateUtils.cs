@@ -16,16 +16,16 @@ namespace QUASATEC.Core.Paging
         }
 
         /// <summary>
-        /// Clamps an index past the end to the last page, so index 5 with 3 pages becomes 2. With 0
-        /// pages the index comes back unchanged.
+        /// Clamps an index past the end to the last page, counted from From, so index 5 with 3 pages
+        /// becomes 2 from 0 and 3 from 1. With 0 pages the index comes back unchanged.
         /// </summary>
-        internal static int FixIndex(int index, int pages)
+        internal static int FixIndex(int index, int pages, int from)
         {
-            if (index + 1 > pages && pages != 0)
+            if (index - from + 1 > pages && pages != 0)
             {
                 if (pages - 1 > 0)
-                    return pages - 1;
-                return 0;
+                    return pages - 1 + from;
+                return from;
             }
 
             return index;
