@@ -1,7 +1,9 @@
 using System.IdentityModel.Tokens.Jwt;
 using System.Net;
 using System.Security.Claims;
+using System.Transactions;
 using AutoMapper;
+using Castle.DynamicProxy;
 using DataAccess.Aldara.EF;
 using DataAccess.Dorlaria.Abstract;
 using Domain.Aldara.Entities;
@@ -11,13 +13,17 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
+using Models.Models.Auth;
 using Models.Models.Common;
+using QUASATEC.Core.Aspects.Autofac.Transaction;
 using QUASATEC.Core.Extensions;
+using QUASATEC.Core.Interceptors;
+using QUASATEC.Core.Logging;
 using QUASATEC.Core.Security.JWT;
 
 namespace Aldara.Tests;
 
-/// <summary>The core behaviour the jobs rest on: paging, SecuredOperation, MapEntity, the JWT.</summary>
+/// <summary>The core behaviour the jobs rest on: paging, SecuredOperation, MapEntity, the JWT, the aspects, log messages, mail and number text.</summary>
 [Collection("app")]
 public sealed class CoreTests(AppFixture app)
 {
@@ -99,5 +105,36 @@ public sealed class CoreTests(AppFixture app)
         Assert.Equal("7", principal.FindFirstValue("DorlariaDepotNo"));
         Assert.Equal(options.AccessTokenExpiration, (jwt.ValidTo - jwt.ValidFrom).TotalMinutes, 0.1);
         Assert.InRange(token.Expiration, DateTime.Now.AddMinutes(options.AccessTokenExpiration - 1), DateTime.Now.AddMinutes(options.AccessTokenExpiration));
+    }
+
+    [Fact]
+    public void SerializableLogMessage_without_a_user_reads_userName_from_the_argument_that_has_it()
+    {
+        var message = new SerializableLogMessage(new LogDetail { LogParameters = [new() { Value = "10.0.0.1" }, new() { Value = new LoginModel { UserName = "ali" } }] });
+        Assert.Equal("ali", message.UserName);
+    }
+
+    public interface ICoreTestsTarget { Task<bool> InTransaction(); bool InTransaction(int wait); }
+
+    public sealed class CoreTestsTarget : ICoreTestsTarget
+    {
+        [TransactionAspect] public async Task<bool> InTransaction() { await Task.Delay(10); return Transaction.Current?.TransactionInformation.Status == TransactionStatus.Active; }
+        public bool InTransaction(int wait) => Transaction.Current != null;
+    }
+
+    [Fact]
+    public void AspectInterceptorSelector_takes_the_attributes_of_the_overload_called()
+    {
+        var selector = new AspectInterceptorSelector();
+        Assert.IsType<TransactionAspect>(Assert.Single(selector.SelectInterceptors(typeof(CoreTestsTarget), typeof(ICoreTestsTarget).GetMethod("InTransaction", [])!, [])));
+        Assert.Empty(selector.SelectInterceptors(typeof(CoreTestsTarget), typeof(ICoreTestsTarget).GetMethod("InTransaction", [typeof(int)])!, []));
+    }
+
+    [Fact]
+    public async Task TransactionAspect_keeps_an_async_method_in_its_transaction_past_its_awaits()
+    {
+        var proxy = new ProxyGenerator().CreateInterfaceProxyWithTarget<ICoreTestsTarget>(new CoreTestsTarget(), new ProxyGenerationOptions { Selector = new AspectInterceptorSelector() });
+        Assert.True(await proxy.InTransaction());
+        Assert.Null(Transaction.Current);
     }
 }

@@ -24,8 +24,9 @@ namespace QUASATEC.Core.Interceptors
                 classAttributes.Add(methodInterceptionBaseAttribute);
             }
 
-            // The method is looked up by name on the type itself, so its attributes are included.
-            var methodAttributes = type.GetMethod(method.Name)
+            // The method is looked up by name and parameter types on the type itself, so the
+            // attributes of the overload called are included.
+            var methodAttributes = type.GetMethod(method.Name, method.GetParameters().Select(p => p.ParameterType).ToArray())
                 ?.GetCustomAttributes<MethodInterceptionBaseAttribute>(true);
 
             if (methodAttributes != null)

@@ -39,10 +39,10 @@ namespace QUASATEC.Core.Logging
                                     .Where(t => t is { IsClass: true })
                                     .SelectMany(t => t!.GetProperties())
                                     .FirstOrDefault(p =>
-                                        p.Name.Equals("userName", StringComparison.OrdinalIgnoreCase))?.GetValue(
-                                logDetail.LogParameters.First(x => x.Value?.GetType().IsClass == true)
-                                    .Value)?
-                                .ToString()) ?? "Bilinmeyen veya giriş yapmayan kullanıcı";
+                                        p.Name.Equals("userName", StringComparison.OrdinalIgnoreCase)) is { } property
+                                ? property.GetValue(logDetail.LogParameters
+                                    .First(x => property.DeclaringType!.IsInstanceOfType(x.Value)).Value)?.ToString()
+                                : null) ?? "Bilinmeyen veya giriş yapmayan kullanıcı";
             }
 
             this.Message = logDetail;

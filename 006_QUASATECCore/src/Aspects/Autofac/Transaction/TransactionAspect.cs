@@ -8,29 +8,49 @@ public sealed class TransactionAspect : MethodInterception
 {
     // Fakat sadece birden fazla veritabanına işlem yaparken kullanıyoruz.
     // Bu durumda bize transaction scope lazım olabilir.
+    // The scope flows into an async method's awaits and ends with its task.
     public override void Intercept(IInvocation invocation)
     {
-        using (var transactionScope = new TransactionScope(TransactionScopeOption.Required))
+        var transactionScope = new TransactionScope(TransactionScopeOption.Required, TransactionScopeAsyncFlowOption.Enabled);
+        try
         {
-            try
+            if (IsAsyncMethod(invocation.MethodInvocationTarget))
             {
-                if (IsAsyncMethod(invocation.MethodInvocationTarget))
-                {
-                    invocation.Proceed();
-                    invocation.ReturnValue = InterceptAsync((dynamic)invocation.ReturnValue);
-                }
-                else
-                {
-                    InterceptSynchronous(invocation);
-                }
+                invocation.Proceed();
+                invocation.ReturnValue = CompleteWhenDone((dynamic)invocation.ReturnValue, transactionScope);
+                return;
+            }
+            else
+            {
+                InterceptSynchronous(invocation);
+            }
 
-                transactionScope.Complete();
-            }
-            catch (System.Exception)
-            {
-                transactionScope.Dispose();
-                throw;
-            }
+            transactionScope.Complete();
+            transactionScope.Dispose();
+        }
+        catch (System.Exception)
+        {
+            transactionScope.Dispose();
+            throw;
+        }
+    }
+
+    private static async Task CompleteWhenDone(Task task, TransactionScope transactionScope)
+    {
+        using (transactionScope)
+        {
+            await task;
+            transactionScope.Complete();
+        }
+    }
+
+    private static async Task<T> CompleteWhenDone<T>(Task<T> task, TransactionScope transactionScope)
+    {
+        using (transactionScope)
+        {
+            var result = await task;
+            transactionScope.Complete();
+            return result;
         }
     }
 }
