@@ -19,6 +19,7 @@ using QUASATEC.Core.Aspects.Autofac.Transaction;
 using QUASATEC.Core.Extensions;
 using QUASATEC.Core.Interceptors;
 using QUASATEC.Core.Logging;
+using QUASATEC.Core.Security.Extensions;
 using QUASATEC.Core.Security.JWT;
 
 namespace Aldara.Tests;
@@ -103,6 +104,7 @@ public sealed class CoreTests(AppFixture app)
         Assert.Equal(["UserList", "UserAdd"], principal.FindAll(ClaimTypes.Role).Select(c => c.Value));
         Assert.Equal("Core Tests", principal.FindFirstValue(ClaimTypes.Name));
         Assert.Equal("7", principal.FindFirstValue("DorlariaDepotNo"));
+        Assert.Equal("42", principal.GetUserId().ToString());
         Assert.Equal(options.AccessTokenExpiration, (jwt.ValidTo - jwt.ValidFrom).TotalMinutes, 0.1);
         Assert.InRange(token.Expiration, DateTime.Now.AddMinutes(options.AccessTokenExpiration - 1), DateTime.Now.AddMinutes(options.AccessTokenExpiration));
     }

@@ -1,5 +1,4 @@
 using QUASATEC.Core.Interfaces;
-using QUASATEC.Core.Security.Enums;
 
 namespace QUASATEC.Core.Security.Dtos;
 
@@ -7,5 +6,5 @@ public class UserForLoginDto : IDto
 {
     public string UserName { get; set; }
     public string Password { get; set; }
-    public AuthenticatorType? AuthenticatorCode { get; set; }
+    public string? AuthenticatorCode { get; set; }
 }

@@ -16,9 +16,9 @@ public static class ClaimsPrincipalExtensions
         return claimsPrincipal?.Claims(ClaimTypes.Role);
     }
 
-    public static Guid GetUserId(this ClaimsPrincipal claimsPrincipal)
+    public static int GetUserId(this ClaimsPrincipal claimsPrincipal)
     {
-        var userId = claimsPrincipal?.Claims(ClaimTypes.NameIdentifier)?.FirstOrDefault() ?? Guid.Empty.ToString();
-        return Guid.Parse(userId);
+        var userId = claimsPrincipal?.Claims(ClaimTypes.NameIdentifier)?.FirstOrDefault() ?? "0";
+        return int.Parse(userId);
     }
 }
