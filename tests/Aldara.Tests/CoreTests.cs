@@ -19,6 +19,8 @@ using QUASATEC.Core.Aspects.Autofac.Transaction;
 using QUASATEC.Core.Extensions;
 using QUASATEC.Core.Interceptors;
 using QUASATEC.Core.Logging;
+using QUASATEC.Core.Mailing;
+using QUASATEC.Core.Mailing.System.Net;
 using QUASATEC.Core.Security.Extensions;
 using QUASATEC.Core.Security.JWT;
 
@@ -138,5 +140,11 @@ public sealed class CoreTests(AppFixture app)
         var proxy = new ProxyGenerator().CreateInterfaceProxyWithTarget<ICoreTestsTarget>(new CoreTestsTarget(), new ProxyGenerationOptions { Selector = new AspectInterceptorSelector() });
         Assert.True(await proxy.InTransaction());
         Assert.Null(Transaction.Current);
+    }
+
+    [Fact]
+    public async Task MailSender_fails_a_send_it_could_not_make()
+    {
+        await Assert.ThrowsAnyAsync<Exception>(() => new MailSender().SendEmailAsync(new Mail { Subject = "Konu", TextBody = "Metin" }));
     }
 }

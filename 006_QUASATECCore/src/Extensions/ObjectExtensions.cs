@@ -1,4 +1,5 @@
 using System.Data;
+using System.Globalization;
 using System.Reflection;
 
 namespace QUASATEC.Core.Extensions;
@@ -24,7 +25,7 @@ public static class ObjectExtensions
             string stringParam => $"'{stringParam.Replace("'", "''")}'", 
             DateTime dateTimeParam => $"'{dateTimeParam:yyyy-MM-dd HH:mm:ss}'", 
             bool boolParam => boolParam ? "1" : "0", 
-            _ => parameter.ToString()!
+            _ => Convert.ToString(parameter, CultureInfo.InvariantCulture)!
         };
     }
 

@@ -31,7 +31,7 @@ public class MemoryCacheManager : ICacheManager
     public void Add(string key, object data, int duration)
     {
         _cache.Set(key, data, TimeSpan.FromMinutes(duration));
-        _keys.Add(key);
+        lock (_keys) _keys.Add(key);
     }
 
     // Cache kontrolü
@@ -44,14 +44,19 @@ public class MemoryCacheManager : ICacheManager
     public void Remove(string key)
     {
         if (_cache.TryGetValue(key, out _)) _cache.Remove(key);
-        _keys.Remove(key);
+        lock (_keys) _keys.Remove(key);
     }
 
     // Key + deger verilen kalıptaki tüm değerleri tutarlı bir şekilde Cachten kaldırır.
     public void RemoveByPattern(string pattern)
     {
         var regex = new Regex(pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Compiled);
-        var itemsToRemove = _keys.Where(x => regex.IsMatch(x)).ToList();
+        List<string> itemsToRemove;
+        lock (_keys)
+        {
+            itemsToRemove = _keys.Where(x => regex.IsMatch(x)).ToList();
+            _keys.ExceptWith(itemsToRemove);
+        }
         // Kalıba uyan tüm key leri memorycacheden kaldırıyor.
         foreach (var itemToRemove in itemsToRemove) _cache.Remove(itemToRemove);
     }

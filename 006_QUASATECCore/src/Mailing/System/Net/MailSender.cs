@@ -18,8 +18,8 @@ namespace QUASATEC.Core.Mailing.System.Net
         public string[] To { get; set; } = [];
 
         /// <summary>
-        /// Every failure, including a missing setting, goes to the file log and is not rethrown, so
-        /// callers see the send as completed.
+        /// Every failure, including a missing setting, goes to the file log and is then rethrown, so
+        /// callers see the send fail.
         /// </summary>
         public async Task SendEmailAsync(Mail mail)
         {
@@ -82,6 +82,7 @@ namespace QUASATEC.Core.Mailing.System.Net
                     global::System.Reflection.MethodBase.GetCurrentMethod()!.Name,
                     ex.Message ?? ""
                 );
+                throw;
             }
         }
 
