@@ -147,4 +147,13 @@ public sealed class CoreTests(AppFixture app)
     {
         await Assert.ThrowsAnyAsync<Exception>(() => new MailSender().SendEmailAsync(new Mail { Subject = "Konu", TextBody = "Metin" }));
     }
+
+    [Fact]
+    public void Numbers_read_as_Turkish_text()
+    {
+        Assert.Equal("YİRMİ TÜRK LİRASI VE ELLİ KURUŞ", 20.50m.ConvertAmountToText<decimal>());
+        Assert.Equal("BİN İKİ YÜZ", 1200.ConvertToText());
+        Assert.Equal("BİNDE BEŞ", 0.005m.ConvertToText());
+        Assert.Equal("ON MİLYARDA ÜÇ MİLYAR BİR", 0.3000000001.ConvertToText());
+    }
 }

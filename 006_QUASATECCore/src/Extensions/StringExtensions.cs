@@ -287,7 +287,7 @@ public static class StringExtensions
         string[] parts = number.ToString("0.00").Split([',', '.']);
         long integerPart = long.Parse(parts[0]);
         byte fractionalPart = byte.Parse(parts[1]);
-        string text = integerPart.ConvertIntegerToWords<long>() + " " + integerText;
+        string text = (number < 0 && integerPart == 0 ? "EKSİ " : string.Empty) + integerPart.ConvertIntegerToWords<long>() + " " + integerText;
         if (fractionalPart > 0) text += " VE " + fractionalPart.ConvertIntegerToWords<byte>() + " " + fractionalText;
         return text.Trim();
     }
@@ -304,7 +304,7 @@ public static class StringExtensions
         // leaves an empty second part, which counts as no fraction.
         string[] parts = roundTripString.Split(['.', ',']);
         long integerPart = long.Parse(parts[0]);
-        int fractionalPart = parts.Length > 1 && parts[1].Length > 0 ? int.Parse(parts[1]) : 0;
+        long fractionalPart = parts.Length > 1 && parts[1].Length > 0 ? long.Parse(parts[1]) : 0;
 
         // Must run before ConvertFractionalToWords reads _denominators.
         TextPrepare();
@@ -330,8 +330,8 @@ public static class StringExtensions
         {
             string text = _thousandsGroups[i];
             int num = text.Length - 2;
-            string suffix = text[num..];
-            string helper = suffix.IsIn(StringComparer.OrdinalIgnoreCase, "e", "i", "ö", "ü") ? "DE" : "DA";
+            string suffix = text[num..(num + 1)];
+            string helper = suffix.IsIn(StringComparer.OrdinalIgnoreCase, "E", "İ", "Ö", "Ü") ? "DE" : "DA";
             denominators.Add(text + helper);
             denominators.Add("ON " + text + helper);
             denominators.Add("YÜZ " + text + helper);
@@ -358,7 +358,7 @@ public static class StringExtensions
             if (num == 0) continue;
 
             string s = num.ConvertThreeDigits<int>();
-            result = s + " " + _thousandsGroups[i] + " " + result;
+            result = (num == 1 && i == 1 ? string.Empty : s + " ") + _thousandsGroups[i] + " " + result;
         }
 
         return result.Trim();
@@ -385,7 +385,7 @@ public static class StringExtensions
             {
                 < 10 => text + " " + _ones[rest],
                 < 20 => text + " " + _teens[rest - 10],
-                _ => text + " " + _tens[rest / 10] + " " + _ones[rest % 10]
+                _ => text + " " + _tens[rest / 10] + (rest % 10 > 0 ? " " + _ones[rest % 10] : string.Empty)
             };
         }
 
