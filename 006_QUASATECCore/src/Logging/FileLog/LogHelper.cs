@@ -8,7 +8,7 @@ namespace QUASATEC.Core.Logging.FileLog
     {
         static readonly object _fileLock = new object();
 
-        private static readonly string _fileName = DateTime.Now.ToString("yyyyMMdd") + ".txt";
+        private static string _fileName => DateTime.Now.ToString("yyyyMMdd") + ".txt";
 
         static string PathCreate()
         {
