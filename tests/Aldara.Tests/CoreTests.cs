@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IdentityModel.Tokens.Jwt;
 using System.Net;
 using System.Security.Claims;
@@ -146,6 +147,15 @@ public sealed class CoreTests(AppFixture app)
     public async Task MailSender_fails_a_send_it_could_not_make()
     {
         await Assert.ThrowsAnyAsync<Exception>(() => new MailSender().SendEmailAsync(new Mail { Subject = "Konu", TextBody = "Metin" }));
+    }
+
+    [Fact]
+    public void FormatSqlParameter_writes_a_number_with_a_point_under_a_comma_culture()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+        try { Assert.Equal("1.5", 1.5m.FormatSqlParameter()); }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]
