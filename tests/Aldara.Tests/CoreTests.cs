@@ -1,7 +1,10 @@
+using System.Globalization;
 using System.IdentityModel.Tokens.Jwt;
 using System.Net;
 using System.Security.Claims;
+using System.Transactions;
 using AutoMapper;
+using Castle.DynamicProxy;
 using DataAccess.Aldara.EF;
 using DataAccess.Dorlaria.Abstract;
 using Domain.Aldara.Entities;
@@ -11,13 +14,20 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
+using Models.Models.Auth;
 using Models.Models.Common;
+using QUASATEC.Core.Aspects.Autofac.Transaction;
 using QUASATEC.Core.Extensions;
+using QUASATEC.Core.Interceptors;
+using QUASATEC.Core.Logging;
+using QUASATEC.Core.Mailing;
+using QUASATEC.Core.Mailing.System.Net;
+using QUASATEC.Core.Security.Extensions;
 using QUASATEC.Core.Security.JWT;
 
 namespace Aldara.Tests;
 
-/// <summary>The core behaviour the jobs rest on: paging, SecuredOperation, MapEntity, the JWT.</summary>
+/// <summary>The core behaviour the jobs rest on: paging, SecuredOperation, MapEntity, the JWT, the aspects, log messages, mail and number text.</summary>
 [Collection("app")]
 public sealed class CoreTests(AppFixture app)
 {
@@ -40,6 +50,13 @@ public sealed class CoreTests(AppFixture app)
         Assert.Equal(["CORET5"], last.Items.Select(x => x.Code));
         var all = safeDal.GetPageListAutoMapper<SafeModel>(mapper.ConfigurationProvider, x => x.kas_kod.StartsWith("CORET"), size: 0);
         Assert.Equal((5, 5), (all.Size, all.Items.Count));
+
+        // Counted from 1: the last page keeps its number, and a single page is page 1.
+        var fromOne = safeDal.GetPageListAutoMapper<SafeModel>(mapper.ConfigurationProvider, x => x.kas_kod.StartsWith("CORET"), q => q.OrderBy(x => x.kas_kod), page: 9, size: 2, from: 1);
+        Assert.Equal((3, true, false), (fromOne.Index, fromOne.HasPrevious, fromOne.HasNext));
+        Assert.Equal(["CORET5"], fromOne.Items.Select(x => x.Code));
+        var single = await safeDal.GetPageListAsyncAutoMapper<SafeModel>(mapper.ConfigurationProvider, x => x.kas_kod.StartsWith("CORET"), page: 1, size: 10, from: 1);
+        Assert.Equal((1, 5, false), (single.Index, single.Items.Count, single.HasNext));
     }
 
     [Fact]
@@ -90,7 +107,63 @@ public sealed class CoreTests(AppFixture app)
         Assert.Equal(["UserList", "UserAdd"], principal.FindAll(ClaimTypes.Role).Select(c => c.Value));
         Assert.Equal("Core Tests", principal.FindFirstValue(ClaimTypes.Name));
         Assert.Equal("7", principal.FindFirstValue("DorlariaDepotNo"));
+        Assert.Equal("42", principal.GetUserId().ToString());
         Assert.Equal(options.AccessTokenExpiration, (jwt.ValidTo - jwt.ValidFrom).TotalMinutes, 0.1);
         Assert.InRange(token.Expiration, DateTime.Now.AddMinutes(options.AccessTokenExpiration - 1), DateTime.Now.AddMinutes(options.AccessTokenExpiration));
+    }
+
+    [Fact]
+    public void SerializableLogMessage_without_a_user_reads_userName_from_the_argument_that_has_it()
+    {
+        var message = new SerializableLogMessage(new LogDetail { LogParameters = [new() { Value = "10.0.0.1" }, new() { Value = new LoginModel { UserName = "ali" } }] });
+        Assert.Equal("ali", message.UserName);
+    }
+
+    public interface ICoreTestsTarget { Task<bool> InTransaction(); bool InTransaction(int wait); }
+
+    public sealed class CoreTestsTarget : ICoreTestsTarget
+    {
+        [TransactionAspect] public async Task<bool> InTransaction() { await Task.Delay(10); return Transaction.Current?.TransactionInformation.Status == TransactionStatus.Active; }
+        public bool InTransaction(int wait) => Transaction.Current != null;
+    }
+
+    [Fact]
+    public void AspectInterceptorSelector_takes_the_attributes_of_the_overload_called()
+    {
+        var selector = new AspectInterceptorSelector();
+        Assert.IsType<TransactionAspect>(Assert.Single(selector.SelectInterceptors(typeof(CoreTestsTarget), typeof(ICoreTestsTarget).GetMethod("InTransaction", [])!, [])));
+        Assert.Empty(selector.SelectInterceptors(typeof(CoreTestsTarget), typeof(ICoreTestsTarget).GetMethod("InTransaction", [typeof(int)])!, []));
+    }
+
+    [Fact]
+    public async Task TransactionAspect_keeps_an_async_method_in_its_transaction_past_its_awaits()
+    {
+        var proxy = new ProxyGenerator().CreateInterfaceProxyWithTarget<ICoreTestsTarget>(new CoreTestsTarget(), new ProxyGenerationOptions { Selector = new AspectInterceptorSelector() });
+        Assert.True(await proxy.InTransaction());
+        Assert.Null(Transaction.Current);
+    }
+
+    [Fact]
+    public async Task MailSender_fails_a_send_it_could_not_make()
+    {
+        await Assert.ThrowsAnyAsync<Exception>(() => new MailSender().SendEmailAsync(new Mail { Subject = "Konu", TextBody = "Metin" }));
+    }
+
+    [Fact]
+    public void FormatSqlParameter_writes_a_number_with_a_point_under_a_comma_culture()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+        try { Assert.Equal("1.5", 1.5m.FormatSqlParameter()); }
+        finally { CultureInfo.CurrentCulture = culture; }
+    }
+
+    [Fact]
+    public void Numbers_read_as_Turkish_text()
+    {
+        Assert.Equal("YİRMİ TÜRK LİRASI VE ELLİ KURUŞ", 20.50m.ConvertAmountToText<decimal>());
+        Assert.Equal("BİN İKİ YÜZ", 1200.ConvertToText());
+        Assert.Equal("BİNDE BEŞ", 0.005m.ConvertToText());
+        Assert.Equal("ON MİLYARDA ÜÇ MİLYAR BİR", 0.3000000001.ConvertToText());
     }
 }
