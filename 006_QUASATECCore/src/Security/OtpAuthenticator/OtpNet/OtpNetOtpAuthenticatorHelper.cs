@@ -19,8 +19,8 @@ public class OtpNetOtpAuthenticatorHelper : IOtpAuthenticatorHelper
 
     public Task<bool> VerifyCode(byte[] secretKey, string code)
     {
-        var totp = new Totp(secretKey);
-        if (totp.VerifyTotp(DateTime.UtcNow, code, out _, VerificationWindow.RfcSpecifiedNetworkDelay)) return Task.FromResult(true);
+        var totp = new Totp(secretKey).ComputeTotp(DateTime.UtcNow);
+        if (totp == code) return Task.FromResult(true);
         return Task.FromResult(false);
     }
 }
