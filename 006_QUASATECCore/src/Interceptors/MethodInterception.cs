@@ -85,17 +85,12 @@ public abstract class MethodInterception : MethodInterceptionBaseAttribute
     /// Wraps a returned task so that it is awaited; the result has the same Task&lt;T&gt; type as
     /// the task given, so it can replace the invocation's return value.
     /// </summary>
-    protected object InterceptAsync(object task)
-    {
-        return InterceptAsync(task, null);
-    }
-
     private object InterceptAsync(object returnValue, IInvocation invocation)
     {
         if (returnValue is not Task task)
             return returnValue;
 
-        var resultType = GetTaskResultType(invocation?.Method.ReturnType ?? task.GetType());
+        var resultType = GetTaskResultType(invocation.Method.ReturnType);
         if (resultType == null)
             return AwaitWithoutResult(task, invocation);
 
@@ -103,38 +98,25 @@ public abstract class MethodInterception : MethodInterceptionBaseAttribute
     }
 
     /// <summary>
-    /// Finds T of Task&lt;T&gt; in the type or its bases. The runtime's internal result type of a
-    /// plain Task counts as no result.
+    /// T of a method declared to return Task&lt;T&gt;; null for a plain Task.
     /// </summary>
-    private static Type GetTaskResultType(Type type)
-    {
-        for (var current = type; current != null && current != typeof(object); current = current.BaseType)
-        {
-            if (current.IsGenericType && current.GetGenericTypeDefinition() == typeof(Task<>))
-            {
-                var resultType = current.GetGenericArguments()[0];
-                return resultType.FullName == "System.Threading.Tasks.VoidTaskResult" ? null : resultType;
-            }
-        }
-
-        return null;
-    }
+    private static Type GetTaskResultType(Type type) => type.IsGenericType ? type.GetGenericArguments()[0] : null;
 
     private async Task AwaitWithoutResult(Task task, IInvocation invocation)
     {
         try
         {
             await task.ConfigureAwait(false);
-            if (invocation != null) OnSuccess(invocation);
+            OnSuccess(invocation);
         }
         catch (System.Exception e)
         {
-            if (invocation != null) OnException(invocation, e);
+            OnException(invocation, e);
             throw;
         }
         finally
         {
-            if (invocation != null) OnAfter(invocation);
+            OnAfter(invocation);
         }
     }
 
@@ -143,17 +125,17 @@ public abstract class MethodInterception : MethodInterceptionBaseAttribute
         try
         {
             var result = await task.ConfigureAwait(false);
-            if (invocation != null) OnSuccess(invocation);
+            OnSuccess(invocation);
             return result;
         }
         catch (System.Exception e)
         {
-            if (invocation != null) OnException(invocation, e);
+            OnException(invocation, e);
             throw;
         }
         finally
         {
-            if (invocation != null) OnAfter(invocation);
+            OnAfter(invocation);
         }
     }
 }

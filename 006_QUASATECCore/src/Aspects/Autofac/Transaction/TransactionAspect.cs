@@ -20,11 +20,8 @@ public sealed class TransactionAspect : MethodInterception
                 invocation.ReturnValue = CompleteWhenDone((dynamic)invocation.ReturnValue, transactionScope);
                 return;
             }
-            else
-            {
-                InterceptSynchronous(invocation);
-            }
 
+            InterceptSynchronous(invocation);
             transactionScope.Complete();
             transactionScope.Dispose();
         }

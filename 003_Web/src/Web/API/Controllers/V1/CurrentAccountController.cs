@@ -17,9 +17,11 @@ namespace Web.API.Controllers.V1
     public class CurrentAccountController : BaseController
     {
         private ICurrentAccountService _currentAccountService;
-        public CurrentAccountController(ICurrentAccountService currentAccountService)
+        private readonly IConfiguration _configuration;
+        public CurrentAccountController(ICurrentAccountService currentAccountService, IConfiguration configuration)
         {
             _currentAccountService = currentAccountService;
+            _configuration = configuration;
         }
 
         [HttpGet("GetCurrentAccountByCode")]
@@ -102,7 +104,7 @@ namespace Web.API.Controllers.V1
             try
             {
                 // The connection string is read from the app's own configuration.
-                string? connectionString = HttpContext.RequestServices.GetRequiredService<IConfiguration>().GetConnectionString("DorlariaConnectionString");
+                string? connectionString = _configuration.GetConnectionString("DorlariaConnectionString");
                 var result = new List<GetPaymentPlansResponseModel>();
                 using (SqlConnection connection = new SqlConnection(connectionString))
                 {

@@ -21,10 +21,12 @@ namespace Web.API.Controllers.V1
     public class StockController : BaseController
     {
         private readonly IStockService _stockService;
+        private readonly IConfiguration _configuration;
 
-        public StockController(IStockService stockService)
+        public StockController(IStockService stockService, IConfiguration configuration)
         {
             _stockService = stockService;
+            _configuration = configuration;
         }
 
         [HttpGet("GetStockByCode")]
@@ -125,7 +127,7 @@ namespace Web.API.Controllers.V1
         {
             try
                 {
-                var connectionString = HttpContext.RequestServices.GetRequiredService<IConfiguration>().GetConnectionString("DorlariaConnectionString");
+                var connectionString = _configuration.GetConnectionString("DorlariaConnectionString");
 
                 var response = new List<GetWarehouseBalanceResponseModel>();
 
