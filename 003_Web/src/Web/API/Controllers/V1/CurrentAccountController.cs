@@ -112,11 +112,11 @@ namespace Web.API.Controllers.V1
                     string sqlQuery = "SELECT odp_no, odp_kodu, odp_adi FROM ODEME_PLANLARI";
                     SqlCommand command = new SqlCommand(sqlQuery, connection);
                     SqlDataAdapter adapter = new SqlDataAdapter(command);
-                    System.Data.DataTable result1 = new System.Data.DataTable();
+                    System.Data.DataTable dataTable = new System.Data.DataTable();
                     // Fill loads the whole result into memory before mapping; the connection is
                     // disposed when the using block ends.
-                    adapter.Fill(result1);
-                    foreach (System.Data.DataRow dr in result1.Rows)
+                    adapter.Fill(dataTable);
+                    foreach (System.Data.DataRow dr in dataTable.Rows)
                     {
                         result.Add(new GetPaymentPlansResponseModel
                         {
