@@ -528,7 +528,7 @@ namespace Web.API.Controllers.V1
 		/// <summary>
 		/// Ýlgili stokdaki ortalama alýţ fiyatýný buluyor.
 		/// </summary>
-		[HttpGet(("GetPurchaseConditionPrice"))]
+		[HttpGet("GetPurchaseConditionPrice")]
 		public IActionResult GetPurchaseConditionPrice([FromQuery] PurchaseConditionPriceRequestModel purchase)        
 		{
             // Only StockCode from the bound query model is passed to the service.
