@@ -50,8 +50,8 @@ public class UserController : BaseController
 
     #region Claims
 
-    [HttpGet("GetOperationClaims")] public IActionResult GetOperationClaims() => Ok(_userService.GetOperationClaims()); // Einer Benutzerrollenliste
-    [HttpPost("UserAssignClaims")] public IActionResult AssignClaims(UserClaimModel userClaimDto) { _userService.AssignClaims(userClaimDto); return Ok(); } // Ökazyonel kullancıy rolü  atama/değiştirme
+    [HttpGet("GetOperationClaims")] public IActionResult GetOperationClaims() => Ok(_userService.GetOperationClaims()); // Rolleri listeler.....
+    [HttpPost("UserAssignClaims")] public IActionResult AssignClaims(UserClaimModel userClaimDto) { _userService.AssignClaims(userClaimDto); return Ok(); } // Kullanıcıya rol atar/değiştirir.....
 
     #endregion
 
