@@ -11,7 +11,7 @@ using Microsoft.AspNetCore.Authorization;
 namespace Web.API.Controllers.V1
 {
 	/// <summary>
-	/// Genel tanýmlarýn iþlemi için kullanýlýr.
+	/// Genel tanımların işlemi için kullanılır.
 	/// </summary>
     [ApiController]
     [Route("v{version:apiVersion}/[controller]")]
@@ -31,7 +31,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Bu metod §rünlerde yararlanýlacak ödeme tiplerini ve oranlarýný döner
+		/// Bu metod ürünlerde yararlanılacak ödeme tiplerini ve oranlarını döner
 		/// </summary>
 		[HttpGet("DorlariaTypes")]
 		public IActionResult DorlariaTypes()
@@ -56,7 +56,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Müţterileri Listeler
+		/// Müşterileri Listeler
 		/// </summary>
 		[HttpGet("GetCompanies")]
 		public IActionResult GetCompanies([FromQuery] PageRequestModel model)
@@ -70,7 +70,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Müţterilerin son güncellenme tarihine göre Listeler
+		/// Müşterilerin son güncellenme tarihine göre Listeler
 		/// </summary>
 		[HttpGet("GetCompaniesByLastUpdate")]
 		public IActionResult GetCompaniesByLastUpdate([FromQuery] PageLastUpdateRequestModel model)
@@ -81,7 +81,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Firma no, þube no ile Þube detay bilgisini döner
+		/// Firma no, şube no ile Şube detay bilgisini döner
 		/// </summary>
 		[HttpGet("GetBranchByNo")]
 		public IActionResult GetBranchByNo([FromQuery] int branchNo, [FromQuery] int companyNo)
@@ -93,7 +93,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Müţteri þubelerini listeler
+		/// Müşteri şubelerini listeler
 		/// </summary>
 		[HttpGet("GetBranchs")]
 		public IActionResult GetBranchs([FromQuery] PageRequestModel model)
@@ -104,7 +104,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Müţteri þubelerini için son güncellenme tarihine göre Listeler
+		/// Müşteri şubelerini için son güncellenme tarihine göre Listeler
 		/// </summary>
 		[HttpGet("GetBranchsByLastUpdate")]
 		public IActionResult GetBranchsByLastUpdate([FromQuery] PageLastUpdateRequestModel model)
@@ -125,7 +125,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Banka tanýmlarýný listeler
+		/// Banka tanımlarını listeler
 		/// </summary>
 		[HttpGet("GetBanks")]
 		public IActionResult GetBanks([FromQuery] PageRequestModel model)
@@ -136,7 +136,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Banka tanýmlarýný için son güncellenme tarihine göre Listeler
+		/// Banka tanımlarını için son güncellenme tarihine göre Listeler
 		/// </summary>
 		[HttpGet("GetBanksByLastUpdate")]
 		public IActionResult GetBanksByLastUpdate([FromQuery] PageLastUpdateRequestModel model)
@@ -160,7 +160,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Depolarý listeler
+		/// Depoları listeler
 		/// </summary>
 		[HttpGet("GetDepots")]
 		public IActionResult GetDepots([FromQuery] PageRequestModel model)
@@ -171,7 +171,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Depolarý için son güncellenme tarihine göre Listeler
+		/// Depoları için son güncellenme tarihine göre Listeler
 		/// </summary>
 		[HttpGet("GetDepotsByLastUpdate")]
 		public IActionResult GetDepotsByLastUpdate([FromQuery] PageLastUpdateRequestModel model)
@@ -192,7 +192,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Kasa tanýmlarýný listeler
+		/// Kasa tanımlarını listeler
 		/// </summary>
 		[HttpGet("GetSafes")]
 		public IActionResult GetSafes([FromQuery] PageRequestModel model)
@@ -203,7 +203,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Kasalarý için son güncellenme tarihine göre Listeler
+		/// Kasaları için son güncellenme tarihine göre Listeler
 		/// </summary>
 		[HttpGet("GetSafesByLastUpdate")]
 		public IActionResult GetSafesByLastUpdate([FromQuery] PageLastUpdateRequestModel model)
@@ -214,7 +214,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Gider/Gelir Hesabý Kodu ile Gider/Gelir Hesabý detay bilgisini döner
+		/// Gider/Gelir Hesabı Kodu ile Gider/Gelir Hesabı detay bilgisini döner
 		/// </summary>
 		[HttpGet("GetExpenseAccountByCode")]
 		public IActionResult GetExpenseAccountByCode([FromQuery] string code)
@@ -224,7 +224,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Gider/Gelir Hesaplarýný Listeler
+		/// Gider/Gelir Hesaplarını Listeler
 		/// </summary>
 		[HttpGet("GetExpenseAccounts")]
 		public IActionResult GetExpenseAccounts([FromQuery] PageRequestModel model)
@@ -235,7 +235,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Gider/Gelir Hesaplarýný için son güncellenme tarihine göre Listeler
+		/// Gider/Gelir Hesaplarını için son güncellenme tarihine göre Listeler
 		/// </summary>
 		[HttpGet("GetExpenseAccountsByLastUpdate")]
 		public IActionResult GetExpenseAccountsByLastUpdate([FromQuery] PageLastUpdateRequestModel model)
@@ -246,7 +246,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ödeme Planý No ile Ödeme Planý detay bilgisini döner
+		/// Ödeme Planı No ile Ödeme Planı detay bilgisini döner
 		/// </summary>
 		[HttpGet("GetPaymentPlanByNo")]
 		public IActionResult GetPaymentPlanByNo([FromQuery] int paymnetPlanNo)
@@ -258,7 +258,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ödeme Planlarýný Listeler
+		/// Ödeme Planlarını Listeler
 		/// </summary>
 		[HttpGet("GetPaymentPlans")]
 		public IActionResult GetPaymentPlans([FromQuery] PageRequestModel model)
@@ -268,7 +268,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ödeme Planlarýný için son güncellenme tarihine göre Listeler
+		/// Ödeme Planlarını için son güncellenme tarihine göre Listeler
 		/// </summary>
 		[HttpGet("GetPaymentPlansByLastUpdate")]
 		public IActionResult GetPaymentPlansByLastUpdate([FromQuery] PageLastUpdateRequestModel model)
@@ -323,7 +323,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Manuel olarak tanýmlanan vergi bilgilerini listeler
+		/// Manuel olarak tanımlanan vergi bilgilerini listeler
 		/// </summary>
 		[HttpGet("GetTaxes")]
 		public IActionResult GetTaxes()
@@ -334,7 +334,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ülke kodu alanýna göre Ülke detay bilgisini döner
+		/// Ülke kodu alanına göre Ülke detay bilgisini döner
 		/// </summary>
 		[HttpGet("GetCountryByCode")]
 		public IActionResult GetCountryByCode([FromQuery] string code)
@@ -366,7 +366,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ýl kodu alanýna göre Ýl detay bilgisini döner
+		/// İl kodu alanına göre İl detay bilgisini döner
 		/// </summary>
 		[HttpGet("GetCityByCode")]
 		public IActionResult GetCityByCode([FromQuery] string code)
@@ -376,7 +376,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ýlleri Listeler
+		/// İlleri Listeler
 		/// </summary>
 		[HttpGet("GetCities")]
 		public IActionResult GetCities([FromQuery] PageRequestModel model)
@@ -397,7 +397,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ýlçe kodu ve il  kodu alanýna göre Ýlçe detay bilgisini döner
+		/// İlçe kodu ve il  kodu alanına göre İlçe detay bilgisini döner
 		/// </summary>
 		[HttpGet("GetDistrictByCode")]
 		public IActionResult GetDistrictByCode([FromQuery] string districtCode,string cityCode)
@@ -409,7 +409,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ýlçeleri Listeler
+		/// İlçeleri Listeler
 		/// </summary>
 		[HttpGet("GetDistricts")]
 		public IActionResult GetDistricts([FromQuery] PageRequestModel model)
@@ -419,7 +419,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ýlçeleri için son güncellenme tarihine göre Listeler
+		/// İlçeleri için son güncellenme tarihine göre Listeler
 		/// </summary>
 		[HttpGet("GetDistrictsByLastUpdate")]
 		public IActionResult GetDistrictsByLastUpdate([FromQuery] PageLastUpdateRequestModel model)
@@ -430,7 +430,7 @@ namespace Web.API.Controllers.V1
 		}
 		
 		/// <summary>
-		/// Vergi dairesi kodu alanýna göre Vergi Dairesi detay bilgisini döner
+		/// Vergi dairesi kodu alanına göre Vergi Dairesi detay bilgisini döner
 		/// </summary>
 		[HttpGet("GetTaxOfficeByCode")]
 		public IActionResult GetTaxOfficeByCode([FromQuery] string code)
@@ -462,7 +462,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Personel Kartý Kodu ile Personel Kartý detay bilgisini döner
+		/// Personel Kartı Kodu ile Personel Kartı detay bilgisini döner
 		/// </summary>
 		[HttpGet("GetCurrentEmployeeByCode")]
 		public IActionResult GetCurrentEmployeeByCode([FromQuery] string code)
@@ -472,7 +472,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Personel Kartýný Listeler
+		/// Personel Kartını Listeler
 		/// </summary>
 		[HttpGet("GetCurrentEmployees")]
 		public IActionResult GetCurrentEmployees([FromQuery] PageRequestModel model)
@@ -483,7 +483,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Personel Kartýný için son güncellenme tarihine göre Listeler
+		/// Personel Kartını için son güncellenme tarihine göre Listeler
 		/// </summary>
 		[HttpGet("GetCurrentEmployeesByLastUpdate")]
 		public IActionResult GetCurrentEmployeesByLastUpdate([FromQuery] PageLastUpdateRequestModel model)
@@ -526,7 +526,7 @@ namespace Web.API.Controllers.V1
 		}
 
 		/// <summary>
-		/// Ýlgili stokdaki ortalama alýţ fiyatýný buluyor.
+		/// İlgili stokdaki ortalama alış fiyatını buluyor.
 		/// </summary>
 		[HttpGet("GetPurchaseConditionPrice")]
 		public IActionResult GetPurchaseConditionPrice([FromQuery] PurchaseConditionPriceRequestModel purchase)        

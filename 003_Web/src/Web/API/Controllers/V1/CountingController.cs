@@ -8,7 +8,7 @@ using QUASATEC.Core.Controller;
 namespace Web.API.Controllers.V1
 {
 	///<summary>
-	///Sayým iţlemleri için kullanýlýr.
+	///Sayım işlemleri için kullanılır.
 	///</summary>
 	[ApiController]
 	[Route("v{version:apiVersion}/[controller]")]
@@ -16,7 +16,7 @@ namespace Web.API.Controllers.V1
 	public class CountingController(ICountingService countingService) : BaseController
 	{
 		/// <summary>
-		/// Yeni sayým sonuç tanýmý eklenir.
+		/// Yeni sayım sonuç tanımı eklenir.
 		/// </summary>
 		[HttpPost("AddCountResult")]
 		public IActionResult AddCountResult([FromBody] CountingHeaderAddModel model)
