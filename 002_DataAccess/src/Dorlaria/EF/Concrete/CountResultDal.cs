@@ -20,8 +20,6 @@ public class CountResultDal : EfRepositoryBase<CountResult_V16, DorlariaDbContex
 
         // Only the date part is compared; with no rows for that day and depot the result is 0, so
         // the next number starts at 1.
-        var seq = dbContext.CountResults.Where(x => x.sym_tarihi == date.Date && x.sym_depono == depotNo).Max(x => (int?)x.sym_evrakno).GetValueOrDefault();
-
-        return seq;
+        return dbContext.CountResults.Where(x => x.sym_tarihi == date.Date && x.sym_depono == depotNo).Max(x => (int?)x.sym_evrakno).GetValueOrDefault();
     }
 }

@@ -22,7 +22,7 @@ public class CurrentAccountDal : EfRepositoryBase<CurrentAccount_V16, DorlariaDb
         DorlariaDbContext dbContext = customContext ?? Context;
         // Each total is rounded to two decimals after summing; the query is deferred and runs only
         // when it is enumerated.
-        var q = dbContext.Database.SqlQueryRaw<CurrentAccountBalanceDto>(@"Select TOP 100 PERCENT
+        return dbContext.Database.SqlQueryRaw<CurrentAccountBalanceDto>(@"Select TOP 100 PERCENT
     ROUND(SUM([msg_S_0101\T]),2) AS AnaDovizBorc,
     ROUND(SUM([msg_S_0102\T]),2) AS AnaDovizAlacak,
     ROUND(SUM([msg_S_0105\T]),2) AS AltDovizBorc,
@@ -30,7 +30,5 @@ public class CurrentAccountDal : EfRepositoryBase<CurrentAccount_V16, DorlariaDb
     ROUND(SUM([msg_S_0109\T]),2) AS OrjDovizBorc,
     ROUND(SUM([msg_S_0110\T]),2) AS OrjDovizAlacak
 FROM dbo.fn_CariTutarlar('', {0}, {1}, 0, NULL, NULL, NULL, NULL, NULL)", (byte)currentKind, code);
-
-        return q;
     }
 }

@@ -23,7 +23,6 @@ public class CurrentAccountTransactionDal : EfRepositoryBase<CurrentAccountTrans
         var dbContext = customContext ?? Context;
         // Returns 0 when the serial has no documents yet; two callers running at once can read the
         // same maximum.
-        var seq = dbContext.CurrentAccountTransactions.Where(x => x.cha_evrak_tip == documentType && x.cha_evrakno_seri == serial).Max(x => (int?)x.cha_evrakno_sira).GetValueOrDefault();
-        return seq;
+        return dbContext.CurrentAccountTransactions.Where(x => x.cha_evrak_tip == documentType && x.cha_evrakno_seri == serial).Max(x => (int?)x.cha_evrakno_sira).GetValueOrDefault();
     }
 }

@@ -22,7 +22,6 @@ public class EInvoiceProcessDal : EfRepositoryBase<EInvoiceProcess_V16, Dorlaria
         var dbContext = customContext ?? Context;
         // Returns 0 when the type and serial have no records; the caller adds one to get the next
         // number.
-        var seq = dbContext.EInvoiceProcesses.Where(x => x.efi_evrak_tipi == documentType && x.efi_evrakno_seri == serial).Max(x => (int?)x.efi_evrakno_sira).GetValueOrDefault();
-        return seq;
+        return dbContext.EInvoiceProcesses.Where(x => x.efi_evrak_tipi == documentType && x.efi_evrakno_seri == serial).Max(x => (int?)x.efi_evrakno_sira).GetValueOrDefault();
     }
 }

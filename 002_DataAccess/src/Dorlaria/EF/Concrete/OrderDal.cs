@@ -26,8 +26,7 @@ public class OrderDal : EfRepositoryBase<Order_V16, DorlariaDbContext>, IOrderDa
     {
         // Tracking is turned off because the read is only used to find the next number; with no
         // orders the result is 0.
-        var seq = Context.Orders.AsNoTracking().Where(x => x.sip_tip == orderType && x.sip_cins == orderKind && x.sip_evrakno_seri == serial).Max(x => (int?)x.sip_evrakno_sira).GetValueOrDefault();
-        return seq;
+        return Context.Orders.AsNoTracking().Where(x => x.sip_tip == orderType && x.sip_cins == orderKind && x.sip_evrakno_seri == serial).Max(x => (int?)x.sip_evrakno_sira).GetValueOrDefault();
     }
 
     public double GetOrderNetAmount(Order_V16 parameter)
@@ -94,8 +93,6 @@ public class OrderDal : EfRepositoryBase<Order_V16, DorlariaDbContext>, IOrderDa
         var result = Context.Database.SqlQueryRaw<double>(sql, parameters);
 
         // If no row is returned, the result is 0.
-        var orderNetAmount = result.AsEnumerable().FirstOrDefault();
-
-        return orderNetAmount;
+        return result.AsEnumerable().FirstOrDefault();
     }
 }

@@ -53,7 +53,6 @@ public class SalePriceListDal : EfRepositoryBase<SalePriceList_V16, DorlariaDbCo
 
         var sqlText = $"SELECT dbo.{_lastEntryCostFunctionName}({paramString})";
         // An empty result gives 0 through FirstOrDefault.
-        var result = context.Database.SqlQueryRaw<double>(sqlText, sqlParameters).AsEnumerable().FirstOrDefault();
-        return result;
+        return context.Database.SqlQueryRaw<double>(sqlText, sqlParameters).AsEnumerable().FirstOrDefault();
     }
 }

@@ -20,8 +20,7 @@ public class StockDal : EfRepositoryBase<Stock_V16, DorlariaDbContext>, IStockDa
         var sql =
             "Select [msg_S_0873] AS DepotNo\r\n     , [msg_S_0874] AS DepotName\r\n     , CONVERT(TINYINT, 1) AS UnitPntr\r\n     , dbo.fn_StokBirimi({0},1) AS Unit\r\n     , ROUND([msg_S_0343\\T],3) AS Quantity\r\nFROM fn_Stok_Depo_Dagilim({0})";
         // The query is deferred: nothing runs until the caller enumerates the result.
-        var result = context.Database.SqlQueryRaw<QuantityInDepotDto>(sql, stockCode);
-        return result;
+        return context.Database.SqlQueryRaw<QuantityInDepotDto>(sql, stockCode);
     }
 
     public IQueryable<QuantityInDepotDto> QuantityInDepotsWithUnits(string stockCode, DorlariaDbContext? customContext = null)
@@ -31,8 +30,7 @@ public class StockDal : EfRepositoryBase<Stock_V16, DorlariaDbContext>, IStockDa
         // taken from the function's output.
         var sql =
             "Select [msg_S_0873] AS DepotNo\r\n     , [msg_S_0874] AS DepotName\r\n     , CONVERT(TINYINT, [#msg_S_0010]) AS UnitPntr\r\n     , [msg_S_0166\\G] AS Unit\r\n     , ROUND([msg_S_0343\\T],3) AS Quantity\r\nFROM fn_Stok_Depo_Dagilim_BirimDetayli({0})";
-        var result = context.Database.SqlQueryRaw<QuantityInDepotDto>(sql, stockCode);
-        return result;
+        return context.Database.SqlQueryRaw<QuantityInDepotDto>(sql, stockCode);
     }
 
     public IQueryable<QuantityInDepotDto> QuantityInSelfDepot(string stockCode, int depotNo, DorlariaDbContext? customContext = null)
@@ -42,8 +40,7 @@ public class StockDal : EfRepositoryBase<Stock_V16, DorlariaDbContext>, IStockDa
         // sequence.
         var sql =
             "Select TOP 1 [msg_S_0873] AS DepotNo\r\n     , [msg_S_0874] AS DepotName\r\n     , CONVERT(TINYINT, 1) AS UnitPntr\r\n     , dbo.fn_StokBirimi({0},1) AS Unit\r\n     , ROUND([msg_S_0343\\T],3) AS Quantity\r\nFROM fn_Stok_Depo_Dagilim({0}) WHERE [msg_S_0873] = {1}";
-        var result = context.Database.SqlQueryRaw<QuantityInDepotDto>(sql, stockCode, depotNo);
-        return result;
+        return context.Database.SqlQueryRaw<QuantityInDepotDto>(sql, stockCode, depotNo);
     }
 
     public void AddStokWithIdentityInsert(Stock_V16 stock, DorlariaDbContext? customContext = null)

@@ -20,19 +20,17 @@ public class StockTransactionDal : EfRepositoryBase<StockTransaction_V16, Dorlar
     {
         var context = customContext ?? Context;
         // The cast to int? lets Max return null on an empty set instead of throwing.
-        var result = context.StockTransactions.AsNoTracking()
+        return context.StockTransactions.AsNoTracking()
             .Where(x => x.sth_evraktip == documentType && x.sth_evrakno_seri == serial)
             .Max(x => (int?)x.sth_evrakno_sira) ?? 0;
-        return result;
     }
     
     public int GetLastOrderNo(StokHareketEvrakTipi documentType, string serial, StokHareketTipi stockType, DorlariaDbContext? customContext = null)
     {
         var context = customContext ?? Context;
-        var result = context.StockTransactions.AsNoTracking()
+        return context.StockTransactions.AsNoTracking()
             .Where(x => x.sth_evraktip == documentType && x.sth_evrakno_seri == serial && x.sth_tip == stockType)
             .Max(x => (int?)x.sth_evrakno_sira) ?? 0;
-        return result;
     }
     
     /// <summary>
