@@ -42,7 +42,7 @@ public class CommonDal : ICommonDal
             double price = dbContext.Database.SqlQueryRaw<double?>
                 (@"SELECT TOP 1 [msg_S_0266\O] FROM dbo.fn_StokSatinAlmaSartiFoyu({0}, NULL, NULL) ORDER BY [msg_S_0264] DESC", StockCode).AsEnumerable().FirstOrDefault().GetValueOrDefault();
 
-            return new double?(price).GetValueOrDefault();
+            return price;
         }
         catch { throw; }
     }

@@ -45,7 +45,7 @@ public class StockTransactionDal : EfRepositoryBase<StockTransaction_V16, Dorlar
             .FirstOrDefault();
         // Unit cost from the latest row: amount 100 over quantity 4 gives 25; a quantity of 0 or
         // less divides by 1, returning the raw amount.
-        if (result != null) return (double)result.sth_tutar / ((double)result.sth_miktar > 0 ? (double)result.sth_miktar : 1d);
+        if (result != null) return result.sth_tutar / (result.sth_miktar > 0 ? result.sth_miktar : 1d);
         return 0d;
     }
 }
