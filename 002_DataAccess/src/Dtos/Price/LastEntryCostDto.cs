@@ -22,13 +22,13 @@ public class LastEntryCostDto : IDto
     /// Sets every field, including those that are passed to the SQL function only when it has
     /// enough parameters.
     /// </summary>
-    public LastEntryCostDto(string stockCode, DateTime date, bool taxIncluded, int depotNo, int purchaseCondition, bool ınvoiceDependency)
+    public LastEntryCostDto(string stockCode, DateTime date, bool taxIncluded, int depotNo, int purchaseCondition, bool invoiceDependency)
     {
         StockCode = stockCode;
         Date = date;
         TaxIncluded = taxIncluded;
         DepotNo = depotNo;
         PurchaseCondition = purchaseCondition;
-        InvoiceDependency = ınvoiceDependency;
+        InvoiceDependency = invoiceDependency;
     }
 }
