@@ -18,10 +18,10 @@ public interface ICommonDal : IRepository
 	/// Satın alma faturaları masraflardan öngelikle stoğun açıklama 1 bölümünü fiyat olarak kabul ediyor.
 	/// Eğer açıklama 1 bölümü boş ise SATIŞ FİYATLARI 1 in KDV dahil tutarını fiyat olarak kabul ediyor.
 	/// </summary>
-	double GetPurchaseConditionPrice(string StockCode, DorlariaDbContext customContext = null!);
+	double GetPurchaseConditionPrice(string stockCode, DorlariaDbContext customContext = null!);
 
 	/// <summary>
-	/// <param name="currenyNo">Döviz tipi - (Lira için 0, Dolar için 1, Euro (€) için 20)</param>
+	/// <param name="currencyNo">Döviz tipi - (Lira için 0, Dolar için 1, Euro (€) için 20)</param>
 	/// </summary>
-	double GetExchangeRate(DateTime date, byte currenyNo, KurHesaplamaSekli price, DorlariaDbContext customContext = null!);
+	double GetExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli price, DorlariaDbContext customContext = null!);
 }

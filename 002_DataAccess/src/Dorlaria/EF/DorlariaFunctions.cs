@@ -21,18 +21,18 @@ public class DorlariaFunctions
     /// Default parameter values are ignored by translation; every argument is sent to the database
     /// as written in the query.
     /// </summary>
-    [DbFunction("AldaraSonGirisMaliyeti", "dbo")] public static double FinalEntryCostV3(string code, DateTime date, bool taxIncluded, int depotNo, int purchaseCondition = 1 ,bool InvoiceDependency = true) => throw new NotImplementedException();
-    [DbFunction("fn_VergiYuzde", "dbo")] public static double TaxRatio(byte TaxPntr) => throw new NotImplementedException();
+    [DbFunction("AldaraSonGirisMaliyeti", "dbo")] public static double FinalEntryCostV3(string code, DateTime date, bool taxIncluded, int depotNo, int purchaseCondition = 1 ,bool invoiceDependency = true) => throw new NotImplementedException();
+    [DbFunction("fn_VergiYuzde", "dbo")] public static double TaxRatio(byte taxPntr) => throw new NotImplementedException();
     /// <summary>
     /// The rate lookup depends on the date, so the same currency number can return different rates
     /// on different days.
     /// </summary>
-    [DbFunction("fn_KurBul", "dbo")] public static double ExchangeRate(DateTime date, byte currenyNo, KurHesaplamaSekli price) => throw new NotImplementedException();
+    [DbFunction("fn_KurBul", "dbo")] public static double ExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli price) => throw new NotImplementedException();
     [DbFunction("fn_VergiDairesiAdi", "dbo")] public static string TaxOfficeName(string code) => throw new NotImplementedException();
     [DbFunction("fn_StokIsmi", "dbo")] public static string StockName(string code) => throw new NotImplementedException();
     [DbFunction("fn_StokBirimi", "dbo")] public static string StockUnitName(string code, byte unitPntr) => throw new NotImplementedException();
-    [DbFunction("fn_StokSatinAlmaSartiFoyu", "dbo")] public static double PurchaseConditionPrice(string StockCode) => throw new NotImplementedException();
-    [DbFunction("fn_GetResource", "dbo")] public static string GetResource(char resType, int ResNo, char LangChar = default) => throw new NotImplementedException();
+    [DbFunction("fn_StokSatinAlmaSartiFoyu", "dbo")] public static double PurchaseConditionPrice(string stockCode) => throw new NotImplementedException();
+    [DbFunction("fn_GetResource", "dbo")] public static string GetResource(char resType, int resNo, char langChar = default) => throw new NotImplementedException();
     [DbFunction("fn_CarininIsminiBul", "dbo")] public static string GetCurrentName(byte code, string currentCode) => throw new NotImplementedException();
     /// <summary>
     /// Order type and kind enums are passed to the database function as their underlying numeric

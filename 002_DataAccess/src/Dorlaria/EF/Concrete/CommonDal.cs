@@ -32,7 +32,7 @@ public class CommonDal : ICommonDal
         catch { throw; }
     }
 
-    public double GetPurchaseConditionPrice(string StockCode, DorlariaDbContext? customContext = null)
+    public double GetPurchaseConditionPrice(string stockCode, DorlariaDbContext? customContext = null)
     {
         try
         {
@@ -40,20 +40,20 @@ public class CommonDal : ICommonDal
             // Only the row with the highest msg_S_0264 value is taken; with no matching rows the
             // price is 0.
             double price = dbContext.Database.SqlQueryRaw<double?>
-                (@"SELECT TOP 1 [msg_S_0266\O] FROM dbo.fn_StokSatinAlmaSartiFoyu({0}, NULL, NULL) ORDER BY [msg_S_0264] DESC", StockCode).AsEnumerable().FirstOrDefault().GetValueOrDefault();
+                (@"SELECT TOP 1 [msg_S_0266\O] FROM dbo.fn_StokSatinAlmaSartiFoyu({0}, NULL, NULL) ORDER BY [msg_S_0264] DESC", stockCode).AsEnumerable().FirstOrDefault().GetValueOrDefault();
 
             return price;
         }
         catch { throw; }
     }
 
-    public double GetExchangeRate(DateTime date, byte currenyNo, KurHesaplamaSekli price, DorlariaDbContext? customContext = null)
+    public double GetExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli price, DorlariaDbContext? customContext = null)
     {
         try
         {
             DorlariaDbContext dbContext = customContext ?? _Context;
             // The calculation method enum is sent as its numeric value.
-            double? rate = dbContext.Database.SqlQueryRaw<double?>("SELECT dbo.fn_KurBul({0},{1},{2})", date, currenyNo, price).AsEnumerable().FirstOrDefault();
+            double? rate = dbContext.Database.SqlQueryRaw<double?>("SELECT dbo.fn_KurBul({0},{1},{2})", date, currencyNo, price).AsEnumerable().FirstOrDefault();
 
             return rate.GetValueOrDefault();
         }
