@@ -87,8 +87,8 @@ public class OrderDal : EfRepositoryBase<Order_V16, DorlariaDbContext>, IOrderDa
 
         // Builds numbered placeholders for each argument, for example "{0}, {1}, ... {19}" when
         // there are 20, so that every value is sent as a parameter.
-        var v = string.Join(", ", parameters.Select((p, i) => $"{{{i}}}"));
-        var sql = $"SELECT dbo.{_orderNetAmountFunctionName}({v})";
+        var paramString = string.Join(", ", parameters.Select((p, i) => $"{{{i}}}"));
+        var sql = $"SELECT dbo.{_orderNetAmountFunctionName}({paramString})";
 
         var result = Context.Database.SqlQueryRaw<double>(sql, parameters);
 
