@@ -53,8 +53,6 @@ public class InterDepotShippingReceiptVirtualTableConfiguration : IEntityTypeCon
 
             builder.Property(e => e.sth_evrakno_seri).HasColumnName("sth_evrakno_seri").HasColumnOrder(12).IsRequired();
 
-            // Column orders 13 and 14 sit on adjacent lines without the blank separator used
-            // elsewhere; the numbering still runs without a gap.
             builder.Property(e => e.sth_satirno).HasColumnName("sth_satirno").HasColumnOrder(13).IsRequired();
             builder.Property(e => e.sth_belge_no).HasColumnName("sth_belge_no").HasColumnOrder(14).IsRequired();
 
