@@ -20,19 +20,17 @@ public class StockTransactionDal : EfRepositoryBase<StockTransaction_V16, Dorlar
     {
         var context = customContext ?? Context;
         // The cast to int? lets Max return null on an empty set instead of throwing.
-        var result = context.StockTransactions.AsNoTracking()
+        return context.StockTransactions.AsNoTracking()
             .Where(x => x.sth_evraktip == documentType && x.sth_evrakno_seri == serial)
             .Max(x => (int?)x.sth_evrakno_sira) ?? 0;
-        return result;
     }
     
     public int GetLastOrderNo(StokHareketEvrakTipi documentType, string serial, StokHareketTipi stockType, DorlariaDbContext? customContext = null)
     {
         var context = customContext ?? Context;
-        var result = context.StockTransactions.AsNoTracking()
+        return context.StockTransactions.AsNoTracking()
             .Where(x => x.sth_evraktip == documentType && x.sth_evrakno_seri == serial && x.sth_tip == stockType)
             .Max(x => (int?)x.sth_evrakno_sira) ?? 0;
-        return result;
     }
     
     /// <summary>
@@ -47,7 +45,7 @@ public class StockTransactionDal : EfRepositoryBase<StockTransaction_V16, Dorlar
             .FirstOrDefault();
         // Unit cost from the latest row: amount 100 over quantity 4 gives 25; a quantity of 0 or
         // less divides by 1, returning the raw amount.
-        if (result != null) return (double)result.sth_tutar / ((double)result.sth_miktar > 0 ? (double)result.sth_miktar : 1d);
+        if (result != null) return result.sth_tutar / (result.sth_miktar > 0 ? result.sth_miktar : 1d);
         return 0d;
     }
 }
