@@ -39,15 +39,15 @@ namespace Models.Models.Counting
         /// <summary>
         /// Sets only the document number; every other field keeps its default.
         /// </summary>
-        public CountingResponseModel(int documenNo) : this()
+        public CountingResponseModel(int documentNo) : this()
         {
-            DocumentNo = documenNo;
+            DocumentNo = documentNo;
         }
 
         /// <summary>
         /// For results identified by a Guid; DorlariaDBCNo and DorlariaRECNo stay 0.
         /// </summary>
-        public CountingResponseModel(int documenNo, Guid dorlariaGuid) : this(documenNo)
+        public CountingResponseModel(int documentNo, Guid dorlariaGuid) : this(documentNo)
         {
             DorlariaGuid = dorlariaGuid;
         }
@@ -55,7 +55,7 @@ namespace Models.Models.Counting
         /// <summary>
         /// For results identified by the DBC and REC numbers; DorlariaGuid stays Guid.Empty.
         /// </summary>
-        public CountingResponseModel(int documenNo, short dorlariaDBCNo, int dorlariaRECNo) : this(documenNo)
+        public CountingResponseModel(int documentNo, short dorlariaDBCNo, int dorlariaRECNo) : this(documentNo)
         {
             DorlariaDBCNo = dorlariaDBCNo;
             DorlariaRECNo = dorlariaRECNo;

@@ -17,14 +17,14 @@ namespace Models.Models.Document
         /// Evrak seri ve sıra no ile oluşturan kurucu metot
         /// </summary>
         /// <param name="documentSerial"></param>
-        /// <param name="documenOrder"></param>
-        public DocumentResponseModel(string documentSerial, int documenOrder)
+        /// <param name="documentOrder"></param>
+        public DocumentResponseModel(string documentSerial, int documentOrder)
         {
             // Serial and order number are set first by every overload that chains here, so a
             // response always carries the document number even when the Dorlaria identifiers stay at
             // their defaults.
             DocumentSerial = documentSerial;
-            DocumentOrder = documenOrder;
+            DocumentOrder = documentOrder;
         }
 
         /// <summary>
@@ -33,15 +33,13 @@ namespace Models.Models.Document
         /// <param name="documentSerial">Evrak seri no</param>
         /// <param name="documentOrder">Evrak Sıra no</param>
         /// <param name="dorlariaGuid">Dorlaria GUI'si</param>
-        /// <param name="DeliveryStatus">Teslim durumu</param>
-        public DocumentResponseModel(string documentSerial, int documentOrder, Guid dorlariaGuid, bool DeliveryStatus) : this(documentSerial, documentOrder)
+        /// <param name="deliveryStatus">Teslim durumu</param>
+        public DocumentResponseModel(string documentSerial, int documentOrder, Guid dorlariaGuid, bool deliveryStatus) : this(documentSerial, documentOrder)
         {
             // This overload leaves DorlariaDBCNo and DorlariaRECNo at zero; a zero pair means the record
             // was identified by GUID rather than by DBCNo/RECNo.
             DorlariaGuid = dorlariaGuid;
-            // The parameter shares the property's name, so "this." is required; without it the
-            // parameter would be assigned to itself and DeliveryStatus would stay false.
-            this.DeliveryStatus = DeliveryStatus;
+            DeliveryStatus = deliveryStatus;
         }
 
         /// <summary>
