@@ -58,7 +58,7 @@ namespace Models.Models.CurrentAccount
         /// CurrentAccountUpdateModel; keep each as it is.
         /// </summary>
         [JsonPropertyName("OdemePlan")]
-        public int? PaymenPlanNo { get; set; }
+        public int? PaymentPlanNo { get; set; }
 
         [JsonPropertyName("CariIskontoKodu")]
         public string? CurrentAccountDiscountCode { get; set; }

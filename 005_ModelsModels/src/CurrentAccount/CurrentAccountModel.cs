@@ -72,7 +72,7 @@ namespace Models.Models.CurrentAccount
         /// Key "OdemePlanNo"; the add model sends the same value under "OdemePlan".
         /// </summary>
         [JsonPropertyName("OdemePlanNo")]
-        public int? PaymenPlanNo { get; set; }
+        public int? PaymentPlanNo { get; set; }
 
         /// <summary>
         /// Declared nullable yet defaults to an empty string when the key is absent.

@@ -52,7 +52,7 @@ namespace Models.Models.CurrentAccount
         public bool UseEInvoice { get; set; }
 
         [JsonPropertyName("OdemePlanNo")]
-        public int? PaymenPlanNo { get; set; }
+        public int? PaymentPlanNo { get; set; }
 
         [JsonPropertyName("CariIskontoKodu")]
         public string? CurrentAccountDiscountCode { get; set; }

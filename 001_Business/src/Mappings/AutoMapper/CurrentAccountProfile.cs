@@ -39,7 +39,7 @@ public class CurrentAccountProfile : Profile
             .ForMember(dest => dest.InvoiceAddressNo, opt => opt.MapFrom(src => src.cari_fatura_adres_no))
             .ForMember(dest => dest.ShippingAddressNo, opt => opt.MapFrom(src => src.cari_sevk_adres_no))
             .ForMember(dest => dest.UseEInvoice, opt => opt.MapFrom(src => src.cari_efatura_fl))
-            .ForMember(dest => dest.PaymenPlanNo, opt => opt.MapFrom(src => src.cari_odemeplan_no))
+            .ForMember(dest => dest.PaymentPlanNo, opt => opt.MapFrom(src => src.cari_odemeplan_no))
             .ForMember(dest => dest.CurrentAccountDiscountCode, opt => opt.MapFrom(src => src.cari_satis_isk_kod))
             .ForMember(dest => dest.CurrentAccountBalance, opt => opt.Ignore())
             .ForMember(dest => dest.DiscountPercentage, opt => opt.Ignore())
@@ -61,7 +61,7 @@ public class CurrentAccountProfile : Profile
             .ForMember(dest => dest.cari_fatura_adres_no, opt => opt.MapFrom(src => src.InvoiceAddressNo))
             .ForMember(dest => dest.cari_sevk_adres_no, opt => opt.MapFrom(src => src.ShippingAddressNo))
             .ForMember(dest => dest.cari_efatura_fl, opt => opt.MapFrom(src => src.UseEInvoice))
-            .ForMember(dest => dest.cari_odemeplan_no, opt => opt.MapFrom(src => src.PaymenPlanNo ?? 0))
+            .ForMember(dest => dest.cari_odemeplan_no, opt => opt.MapFrom(src => src.PaymentPlanNo ?? 0))
             .ForMember(dest => dest.cari_satis_isk_kod, opt => opt.MapFrom(src => src.CurrentAccountDiscountCode ?? string.Empty));
 
         // Applied onto the row read by code, so the Guid and every unlisted column are kept; the
@@ -79,7 +79,7 @@ public class CurrentAccountProfile : Profile
             .ForMember(dest => dest.cari_fatura_adres_no, opt => opt.MapFrom(src => src.InvoiceAddressNo))
             .ForMember(dest => dest.cari_sevk_adres_no, opt => opt.MapFrom(src => src.ShippingAddressNo))
             .ForMember(dest => dest.cari_efatura_fl, opt => opt.MapFrom(src => src.UseEInvoice))
-            .ForMember(dest => dest.cari_odemeplan_no, opt => opt.MapFrom(src => src.PaymenPlanNo ?? 0))
+            .ForMember(dest => dest.cari_odemeplan_no, opt => opt.MapFrom(src => src.PaymentPlanNo ?? 0))
             .ForMember(dest => dest.cari_satis_isk_kod, opt => opt.MapFrom(src => src.CurrentAccountDiscountCode ?? string.Empty))
             .ForMember(dest => dest.cari_lastup_date, opt => opt.MapFrom(src => DateTime.Now));
 
