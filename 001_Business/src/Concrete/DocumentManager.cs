@@ -170,11 +170,11 @@ public sealed partial class DocumentManager : IDocumentService
         try
         {
             List<MobileUuidInfo> mobileUuids = _mobileUuidService.LoadMobileUuids();
-            MobileUuidInfo? existingUuid = mobileUuids.FirstOrDefault(x => x.DorlariaGuid == header.MicroGuid && x.DocumentSerial == header.DocumentSerial);
+            MobileUuidInfo? existingUuid = mobileUuids.FirstOrDefault(x => x.DorlariaGuid == header.DorlariaGuid && x.DocumentSerial == header.DocumentSerial);
 
             if (existingUuid != null)
             {
-                Console.WriteLine($"DorlariaGuid zaten mevcut: {header.MicroGuid}, Seri: {existingUuid.DocumentSerial}, Sıra: {existingUuid.DocumentSortNo}");
+                Console.WriteLine($"DorlariaGuid zaten mevcut: {header.DorlariaGuid}, Seri: {existingUuid.DocumentSerial}, Sıra: {existingUuid.DocumentSortNo}");
 
                 return new DocumentResponseModel
                 {
@@ -184,7 +184,7 @@ public sealed partial class DocumentManager : IDocumentService
                 };
             }
             
-            Console.WriteLine($"Yeni DorlariaGuid: {header.MicroGuid}, Seri: {header.DocumentSerial}, Sıra: {header.DocumentSortNo}");
+            Console.WriteLine($"Yeni DorlariaGuid: {header.DorlariaGuid}, Seri: {header.DocumentSerial}, Sıra: {header.DocumentSortNo}");
             
             Console.WriteLine($"ByPass: {_httpContextAccessor.HttpContext.Request.Headers.Any(x => x.Key == _configuration.GetValue<string>("ByPassOptions:Name"))}");
             Console.WriteLine($"{DateTime.Now} - {header.Details?.Count}");
@@ -223,7 +223,7 @@ public sealed partial class DocumentManager : IDocumentService
                     MobileUuid = header.MobileUuid,
                     DocumentSerial = header.DocumentSerial,
                     DocumentSortNo = header.DocumentSortNo,
-                    DorlariaGuid = header.MicroGuid
+                    DorlariaGuid = header.DorlariaGuid
                 });
 
                 if (dto.DocumentType.Id == DorlariaDocumentTypes.InterDepotOrderReceipt ||
@@ -369,10 +369,10 @@ public sealed partial class DocumentManager : IDocumentService
         {
             AddDocumentDetailModel detail = dto.Header.Details[i];
 
-            bool detailExist = _orderDal.IsExists(x => x.sip_Guid == detail.MicroGuid, false, context.Orders);
+            bool detailExist = _orderDal.IsExists(x => x.sip_Guid == detail.DorlariaGuid, false, context.Orders);
             if (detailExist)
             {
-                Order_V16? orderTransaction = _orderDal.GetList(x => x.sip_Guid == detail.MicroGuid, null, null, true, context.Orders)
+                Order_V16? orderTransaction = _orderDal.GetList(x => x.sip_Guid == detail.DorlariaGuid, null, null, true, context.Orders)
                     .FirstOrDefault();
                 if (orderTransaction is not null)
                 {
@@ -393,7 +393,7 @@ public sealed partial class DocumentManager : IDocumentService
 
             Order_V16 orderEntity = new()
             {
-                sip_Guid = detail.MicroGuid,
+                sip_Guid = detail.DorlariaGuid,
                 sip_create_date = DateTime.Now,
                 sip_lastup_date = DateTime.Now,
                 sip_create_user = dto.User.DorlariaUserNo,
@@ -443,10 +443,10 @@ public sealed partial class DocumentManager : IDocumentService
         {
             AddDocumentDetailModel detail = dto.Header.Details[i];
 
-            bool detailExist = _depotOrderDal.IsExists(x => x.ssip_Guid == detail.MicroGuid, false, context.DepotOrder);
+            bool detailExist = _depotOrderDal.IsExists(x => x.ssip_Guid == detail.DorlariaGuid, false, context.DepotOrder);
             if (detailExist)
             {
-                DepotOrder_V16? depotOrderTransaction = _depotOrderDal.GetList(x => x.ssip_Guid == detail.MicroGuid, null, null, true, context.DepotOrder)
+                DepotOrder_V16? depotOrderTransaction = _depotOrderDal.GetList(x => x.ssip_Guid == detail.DorlariaGuid, null, null, true, context.DepotOrder)
                     .FirstOrDefault();
                 if (depotOrderTransaction is not null)
                 {
@@ -467,7 +467,7 @@ public sealed partial class DocumentManager : IDocumentService
 
             DepotOrder_V16 depotOrderEntity = new()
             {
-                ssip_Guid = detail.MicroGuid,
+                ssip_Guid = detail.DorlariaGuid,
                 ssip_evrakno_seri = dto.Header.DocumentSerial,
                 ssip_evrakno_sira = dto.Header.DocumentSortNo,
                 ssip_create_date = DateTime.Now,
@@ -1079,11 +1079,11 @@ public sealed partial class DocumentManager : IDocumentService
         {
             AddDocumentDetailModel detail = dto.Header.Details[i];
 
-            bool detailExist = _stockTransactionDal.IsExists(x => x.sth_Guid == detail.MicroGuid, false, context.StockTransactions);
+            bool detailExist = _stockTransactionDal.IsExists(x => x.sth_Guid == detail.DorlariaGuid, false, context.StockTransactions);
             if (detailExist)
             {
                 StockTransaction_V16? stockTransaction =
-                    this._stockTransactionDal.GetList(x => x.sth_Guid == detail.MicroGuid, null, null, true, context.StockTransactions)
+                    this._stockTransactionDal.GetList(x => x.sth_Guid == detail.DorlariaGuid, null, null, true, context.StockTransactions)
                         .FirstOrDefault();
                 if (stockTransaction is not null)
                 {
@@ -1183,7 +1183,7 @@ public sealed partial class DocumentManager : IDocumentService
 
                     StockTransaction_V16 stockTransaction = new()
                     {
-                        sth_Guid = detail.MicroGuid,
+                        sth_Guid = detail.DorlariaGuid,
                         sth_create_date = DateTime.Now,
                         sth_create_user = dto.User.DorlariaUserNo,
                         sth_lastup_date = DateTime.Now,
@@ -1279,7 +1279,7 @@ public sealed partial class DocumentManager : IDocumentService
 
                     StockTransaction_V16 stockTransaction = new()
                     {
-                        sth_Guid = detail.MicroGuid,
+                        sth_Guid = detail.DorlariaGuid,
                         sth_create_date = DateTime.Now,
                         sth_create_user = dto.User.DorlariaUserNo,
                         sth_lastup_date = DateTime.Now,
@@ -1401,7 +1401,7 @@ public sealed partial class DocumentManager : IDocumentService
             AddDocumentDetailModel detail = dto.Header.Details[i];
             
             sql += "INSERT INTO ETIKETBAS (Etkb_Guid, Etkb_DBCno, Etkb_SpecRECno, Etkb_iptal, Etkb_fileid, Etkb_hidden, Etkb_kilitli, Etkb_degisti, Etkb_checksum, Etkb_create_user, Etkb_create_date, Etkb_lastup_user, Etkb_lastup_date, Etkb_special1, Etkb_special2, Etkb_special3, Etkb_evrakno_seri, Etkb_evrakno_sira, Etkb_evrak_tarihi, Etkb_aciklama, Etkb_satirno, Etkb_belge_no, Etkb_belge_tarih, Etkb_EtiketTip, Etkb_BasimTipi, Etkb_BasimAdet, Etkb_DepoNo, Etkb_StokKodu, Etkb_RenkNo, Etkb_BedenNo, Etkb_Barkodu, Etkb_BasilacakMiktar)";
-            sql = sql + "VALUES('" + detail.MicroGuid.ToString() + "', 0, 0, 0, 155, 0, 0, 0, 0, @DorlariaUserNo, GETDATE(), @DorlariaUserNo, GETDATE(), '', '', '',";
+            sql = sql + "VALUES('" + detail.DorlariaGuid.ToString() + "', 0, 0, 0, 155, 0, 0, 0, 0, @DorlariaUserNo, GETDATE(), @DorlariaUserNo, GETDATE(), '', '', '',";
             sql = sql + "@DocumentSerial, @DocumentSortNo, @EvrakTarihi, 'AldaraMobil & AldaraWebApi', " + i.ToString() + ", '', @EvrakTarihi, @Etkb_EtiketTip, @Etkb_BasimTipi, @Etkb_BasimAdet,";
             sql = sql + " @Etkb_DepoNo, @Etkb_StokKodu" + i.ToString() + ", 0, 0, @Etkb_Barkodu" + i.ToString() + ", @Etkb_BasilacakMiktar); ";
             cmd.Parameters.AddWithValue("@Etkb_StokKodu" + i.ToString(), detail.StockCode ?? string.Empty);

@@ -12,7 +12,7 @@ namespace Models.Models.Document
         /// Dorlaria tarafının tercih ettiği unique bir değer olmalı
         /// </summary>
         [JsonPropertyName("DorlariaGuid")]
-        public Guid MicroGuid { get; set; }
+        public Guid DorlariaGuid { get; set; }
 
         /// <summary>
         /// Satır sıra no
