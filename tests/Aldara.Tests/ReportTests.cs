@@ -55,7 +55,7 @@ VALUES (NEWID(), 0, N'RPT-C1', 0, 100, '2032-01-10', 0, 63, N'RPT', 4, 0),
             "/v1/DorlariaReports/CurrentMovements?Page=0&PageSize=50&CurrentCode=RPT-C1&TransferDate=2032-01-01&StartDate=2032-02-01&EndDate=2032-02-28");
         Assert.Equal(new[] { (100d, 0d), (200d, 0d), (0d, 50d) }, page.Items.Select(x => (x.MainForeignCurrencyDebt, x.MainForeignCurrencyReceivable)));
         var invoice = page.Items.ElementAt(1);
-        Assert.Equal(("RPT 5", "63", new DateTime(2032, 3, 10)), (invoice.DocumentSerialNo, invoice.DocumentType, invoice.TransferDate));
+        Assert.Equal(("RPT 5", "63", new DateTime(2032, 3, 10)), (invoice.DocumentSerialNo, invoice.DocumentType, invoice.DueDate));
         Assert.Equal((0, 50), (page.Index, page.Size));
         var later = await Admin.GetFromJsonAsync<EnumerableModel<CurrentMovementsModel>>(
             "/v1/DorlariaReports/CurrentMovements?Page=0&PageSize=50&CurrentCode=RPT-C1&TransferDate=2032-01-15&StartDate=2032-02-01&EndDate=2032-02-28");

@@ -140,10 +140,10 @@ namespace Business.Concrete
                             currentMovements.Add(new CurrentMovementsModel
                             {
 
-                                DepartureDate = row["HareketTarihi"] != DBNull.Value ? Convert.ToDateTime(row["HareketTarihi"]) : DateTime.MinValue,
+                                MovementDate = row["HareketTarihi"] != DBNull.Value ? Convert.ToDateTime(row["HareketTarihi"]) : DateTime.MinValue,
                                 DocumentSerialNo = row["EvrakNo"]?.ToString(),
                                 DocumentType = row["EvrakTipi"]?.ToString(),
-                                TransferDate = row["VadeTarihi"] != DBNull.Value ? Convert.ToDateTime(row["VadeTarihi"]) : DateTime.MinValue,
+                                DueDate = row["VadeTarihi"] != DBNull.Value ? Convert.ToDateTime(row["VadeTarihi"]) : DateTime.MinValue,
                                 MainForeignCurrencyDebt = row["AnaDovizBorc"] != DBNull.Value ? Convert.ToDouble(row["AnaDovizBorc"]) : 0,
                                 MainForeignCurrencyReceivable = row["AnaDovizAlacak"] != DBNull.Value ? Convert.ToDouble(row["AnaDovizAlacak"]) : 0
 

@@ -12,7 +12,7 @@ namespace Models.Models.DorlariaReports
         /// Hareket tarihi
         /// </summary>
         [JsonPropertyName("HareketTarihi")]
-        public DateTime DepartureDate { get; set; }
+        public DateTime MovementDate { get; set; }
 
         /// <summary>
         /// Evrak seri ve sıra No
@@ -30,7 +30,7 @@ namespace Models.Models.DorlariaReports
         /// Vade tarihi
         /// </summary>
         [JsonPropertyName("VadeTarihi")]
-        public DateTime TransferDate { get; set; }
+        public DateTime DueDate { get; set; }
 
         /// <summary>
         /// Ana döviz borç
