@@ -161,7 +161,7 @@ namespace Business.Concrete
                 WholesaleTax = _commonDal.GetTaxRatio(stock.sto_toptan_vergi!.Value),
                 RetailTax = _commonDal.GetTaxRatio(stock.sto_perakende_vergi!.Value),
                 TaxIncluded = _taxIncluded,
-                AisleName = stock.sto_reyon_kodu,
+                SectionCode = stock.sto_reyon_kodu,
                 PurchaseConditionPrice = _commonDal.GetPurchaseConditionPrice(stock.sto_kod),
                 AnaSaglayiciKodu = stock.sto_sat_cari_kod,
                 AnaSaglayiciIsmi = sto_sat_cari_adi

@@ -98,7 +98,7 @@ public sealed class SalePriceStockModel : IModel
 
     [JsonPropertyName("ReyonKodu")]
     public string
-        AisleName
+        SectionCode
     { get; set; }
 
     [JsonPropertyName("SatinAlmaSartiFiyati")]
