@@ -38,12 +38,12 @@ public sealed class BarcodeModel : IResponseModel
 
     [JsonPropertyName("BedenKirilimi")]
     public string
-        SizeRefraction
+        SizeBreakdown
     { get; set; }
 
     [JsonPropertyName("RenkKirilimi")]
     public string
-        ColorRefraction
+        ColorBreakdown
     { get; set; }
 
     [JsonPropertyName("BirimPntr")]

@@ -122,8 +122,8 @@ internal class StockProfile : Profile
             .ForMember(dest => dest.BarcodeContent, opt => opt.MapFrom(src => (byte) src.bar_icerigi))
             .ForMember(dest => dest.BarcodeType, opt => opt.MapFrom(src => (byte) src.bar_barkodtipi))
             .ForMember(dest => dest.LastUpdate, opt => opt.MapFrom(src => src.bar_lastup_date))
-            .ForMember(dest => dest.SizeRefraction, opt => opt.MapFrom(src => src.bar_bedenpntr.ToString()))
-            .ForMember(dest => dest.ColorRefraction, opt => opt.MapFrom(src => src.bar_renkpntr.ToString()))
+            .ForMember(dest => dest.SizeBreakdown, opt => opt.MapFrom(src => src.bar_bedenpntr.ToString()))
+            .ForMember(dest => dest.ColorBreakdown, opt => opt.MapFrom(src => src.bar_renkpntr.ToString()))
             .ForMember(dest => dest.UnitPntr, opt => opt.MapFrom(src => src.bar_birimpntr))
             .ForMember(dest => dest.IsSent, opt => opt.MapFrom(src => true))
             .ForMember(dest => dest.UniqueId, opt => opt.MapFrom(src => $"{src.bar_kodu}"));
