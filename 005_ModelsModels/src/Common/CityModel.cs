@@ -16,7 +16,7 @@ namespace Models.Models.Common
         public string Name { get; set; }
 
         /// <summary>
-        /// Bound to the key "IngAdi" even though the property is named AreaCode; go by the key.
+        /// Holds the city's area code, though it is bound to the key "IngAdi".
         /// </summary>
         [JsonPropertyName("IngAdi")]
         public string AreaCode { get; set; }

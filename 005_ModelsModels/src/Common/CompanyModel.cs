@@ -4,8 +4,7 @@ using System.Text.Json.Serialization;
 namespace Models.Models.Common;
 
 /// <summary>
-/// Response shape for a company record; each property is bound to the service's own JSON name, so
-/// renaming a C# property leaves the wire format unchanged.
+/// Response shape for a company record; each property is bound to the service's own JSON name.
 /// </summary>
 public sealed class CompanyModel : IResponseModel
 {

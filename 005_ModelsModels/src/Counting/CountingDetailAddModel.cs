@@ -30,7 +30,7 @@ namespace Models.Models.Counting
         public int LotNo { get; set; }
 
         /// <summary>
-        /// Sira is kept under its original name and key.
+        /// Line number, sent as "Sira".
         /// </summary>
         [JsonPropertyName("Sira")]
         public int Sira { get; set; }

@@ -10,8 +10,7 @@ namespace Models.Models.Document
     public sealed class UpdateDocumentTypeModel : IResponseModel
     {
         /// <summary>
-        /// Serialized as "TipID"; the C# names below differ from the JSON keys, so renaming a
-        /// property is harmless but changing an attribute breaks the contract.
+        /// Serialized as "TipID"; the C# names below differ from the JSON keys.
         /// </summary>
         [JsonPropertyName("TipID")]
         public int Id { get; set; }

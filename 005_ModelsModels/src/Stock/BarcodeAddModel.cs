@@ -3,8 +3,7 @@ using System.Text.Json.Serialization;
 
 namespace Models.Models.Stock;
 /// <summary>
-/// Request body for adding a barcode. Only the attribute names reach the ERP, so the C# property
-/// names can change but the JSON names must stay as they are.
+/// Request body for adding a barcode. Only the attribute names reach the ERP.
 /// </summary>
 public sealed class BarcodeAddModel : IRequestModel
 {
