@@ -84,14 +84,14 @@ namespace Domain.Aldara.Constants
         /// The 1-to-25 range matches the stock code limit, and the code is 25 characters long at
         /// most.
         /// </summary>
-        public const string StockCodeMinLenght = "Stok kodu en az 1 karakter olmalıdır.";
-        public const string StockCodeMaxLenght = "Stok kodu en fazla 25 karakter olmalıdır.";
+        public const string StockCodeMinLength = "Stok kodu en az 1 karakter olmalıdır.";
+        public const string StockCodeMaxLength = "Stok kodu en fazla 25 karakter olmalıdır.";
         public const string StockNameNotEmpty = "Stok ismi girilmesi zorunludur";
-        public const string StockNameMinLenght = "Stok ismi en az 1 karakter olmalıdır.";
-        public const string StockNameMaxLenght = "Stok ismi en fazla 127 karakter olmalıdır.";
+        public const string StockNameMinLength = "Stok ismi en az 1 karakter olmalıdır.";
+        public const string StockNameMaxLength = "Stok ismi en fazla 127 karakter olmalıdır.";
         public const string Unit1NameNotEmpty = "Birim1 adı girilmesi zorunludur.";
-        public const string Unit1NameMinLenght = "Birim1 adı en az 1 karakter olmalıdır.";
-        public const string Unit1NameMaxLenght = "Birim1 adı en fazla 10 karakter olmalıdır.";
+        public const string Unit1NameMinLength = "Birim1 adı en az 1 karakter olmalıdır.";
+        public const string Unit1NameMaxLength = "Birim1 adı en fazla 10 karakter olmalıdır.";
         /// <summary>
         /// The name speaks of unit 1's factor, while the text says "more than one factor". Callers
         /// get the text as it stands.
@@ -117,8 +117,8 @@ namespace Domain.Aldara.Constants
         #region Barcode
         public const string BarcodeNotFound = "Barkod bulunamadı.";
         public const string BarcodeNotEmpty = "Barkod girilmesi zorunludur";
-        public const string BarcodeMinLenght = "Barkod en az 1 karakter olmalıdır.";
-        public const string BarcodeMaxLenght = "Barkod en fazla 50 karakter olmalıdır.";
+        public const string BarcodeMinLength = "Barkod en az 1 karakter olmalıdır.";
+        public const string BarcodeMaxLength = "Barkod en fazla 50 karakter olmalıdır.";
         /// <summary>
         /// This range of 0 to 3 lines up with the four members of BarkodIcerikBilgisiTuru.
         /// </summary>
@@ -141,8 +141,8 @@ namespace Domain.Aldara.Constants
         public const string CurrentAccountUpdate = "Cari hesap güncellendi.";
         public const string CurrentAccountCodeAlreadyExists = "Cari hesap kodu zaten mevcut.";
         public const string CurrentAccountCodeNotEmpty = "Cari hesap kodu girilmesi zorunludur.";
-        public const string CurrentAccountCodeMinLenght = "Cari hesap kodu en az 2 karakter olmalıdır.";
-        public const string CurrentAccountCodeMaxLenght = "Cari hesap kodu en fazla 25 karakter olmalıdır.";
+        public const string CurrentAccountCodeMinLength = "Cari hesap kodu en az 2 karakter olmalıdır.";
+        public const string CurrentAccountCodeMaxLength = "Cari hesap kodu en fazla 25 karakter olmalıdır.";
         public const string Title1NotEmpty = "Ünvan1 girilmesi zorunludur.";
         public const string Title1MaxLength = "Ünvan1 en fazla 127 karakter olmalıdır.";
         public const string Title2MaxLength = "Ünvan2 en fazla 127 karakter olmalıdır.";
@@ -152,8 +152,8 @@ namespace Domain.Aldara.Constants
         /// A tax number must be 10 or 11 characters long. Both the lower and upper bound messages
         /// have to stay consistent with that rule.
         /// </summary>
-        public const string TaxNumberMinLenght = "Vergi numarası en az 10 karakter olmalıdır";
-        public const string TaxNumberMaxLenght = "Vergi numarası en fazla 11 karakter olmalıdır";
+        public const string TaxNumberMinLength = "Vergi numarası en az 10 karakter olmalıdır";
+        public const string TaxNumberMaxLength = "Vergi numarası en fazla 11 karakter olmalıdır";
         public const string SalePriceListNoGreaterThanZero = "Satış fiyatı liste no sıfırdan büyük olmalıdır.";
         public const string EmailInvalid = "Geçersiz email formatı";
         public const string EmailMaxLength = "Email en fazla 127 karakter olmalıdır.";
@@ -193,9 +193,9 @@ namespace Domain.Aldara.Constants
         /// <summary>
         /// The short name for a document type holds at most 6 characters.
         /// </summary>
-        public const string ShortNameMaxLenght = "Kısa isim en fazla 6 karakter olmalıdır.";
+        public const string ShortNameMaxLength = "Kısa isim en fazla 6 karakter olmalıdır.";
         public const string DocumentSerialNotEmpty = "Evrak serisi girilmesi zorunludur.";
-        public const string DocumentSerialMaxLenght = "Evrak serisi en fazla 20 karakter olmalıdır.";
+        public const string DocumentSerialMaxLength = "Evrak serisi en fazla 20 karakter olmalıdır.";
         /// <summary>
         /// Despite the name, this is a duplicate-ID message ("already exists"), not a label.
         /// </summary>

@@ -13,9 +13,9 @@ public static class DorlariaStatic
     /// <summary>
     /// Size of the tax arrays that rows are compared against.
     /// </summary>
-    public const byte TaxLenght = 20; //vergi dizilerinde karşılaştırma -1 ile başlar 20 satırlık(200-199 gibi)
-    public const byte DiscountLenght = 6; //İndirim dizilerinde karşılaştırma -1 ile başlar 6 satırlık(7-6 gibi)
-    public const byte ExpenseLenght = 4; //masraf dizilerinde karşılaştırma -1 ile başlar 4 satırlık(5-4 gibi)
+    public const byte TaxLength = 20; //vergi dizilerinde karşılaştırma -1 ile başlar 20 satırlık(200-199 gibi)
+    public const byte DiscountLength = 6; //İndirim dizilerinde karşılaştırma -1 ile başlar 6 satırlık(7-6 gibi)
+    public const byte ExpenseLength = 4; //masraf dizilerinde karşılaştırma -1 ile başlar 4 satırlık(5-4 gibi)
     public static Dictionary<string, Dictionary<string, int>> DorlariaTypes { get; set; } //Tabloların (Table), Alanların(Field) ve Enuumerasyon tiplerinin (Type) bulunduğu Dictionary
     public static Dictionary<SenetCekTipi, string> DorlariaChequeAndBondPrefixes { get; set; } //Senet Çek Tipleri Cari Enum-Count Prefixleri (MİKRODA DA AYNI TABLO ALAN BULUNMUYOR C# DA DA etmiyoruz şimdilik)
     /// <summary>
