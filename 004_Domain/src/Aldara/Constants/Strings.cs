@@ -47,7 +47,7 @@ namespace Domain.Aldara.Constants
         public const string UserDeniedEditForAdmin = "Admin kullanıcısının rolü değiştirilemez.";
         public const string UserAdminClaimNotAssign = "Admin rolü atanamaz.";
         public const string UserWrongRoles = "Rollerde yanlışlık var.";
-        public const string UserOrPasswordNotWrong = "Kullanıcı adı veya şifre yanlış girildi.";
+        public const string UserOrPasswordWrong = "Kullanıcı adı veya şifre yanlış girildi.";
         public const string UserIsPassive = "Kullanıcı pasif durumdadır.";
         /// <summary>
         /// The next four texts read as reasons attached to a refresh token when it is revoked or
@@ -159,12 +159,8 @@ namespace Domain.Aldara.Constants
         public const string EmailMaxLength = "Email en fazla 127 karakter olmalıdır.";
         public const string MobilePhoneMaxLength = "Cep telefonu en fazla 20 karakter olmalıdır.";
         public const string RepresentativeCodeMaxLength = "Temsilci kodu en fazla 25 karakter olmalıdır.";
-        /// <summary>
-        /// Address numbers may be zero. The text says "greater than or equal", even though the name
-        /// ends in NoZero.
-        /// </summary>
-        public const string InvoiceAddressNoZero = "Fatura adres no sıfırdan büyük veya eşit olmalıdır.";
-        public const string ShippingAddressNoZero = "Sevk adres no sıfırdan büyük veya eşit olmalıdır.";
+        public const string InvoiceAddressNoGreaterThanOrEqualToZero = "Fatura adres no sıfırdan büyük veya eşit olmalıdır.";
+        public const string ShippingAddressNoGreaterThanOrEqualToZero = "Sevk adres no sıfırdan büyük veya eşit olmalıdır.";
         /// <summary>
         /// The discount code holds at most 4 characters.
         /// </summary>
@@ -196,10 +192,7 @@ namespace Domain.Aldara.Constants
         public const string ShortNameMaxLength = "Kısa isim en fazla 6 karakter olmalıdır.";
         public const string DocumentSerialNotEmpty = "Evrak serisi girilmesi zorunludur.";
         public const string DocumentSerialMaxLength = "Evrak serisi en fazla 20 karakter olmalıdır.";
-        /// <summary>
-        /// Despite the name, this is a duplicate-ID message ("already exists"), not a label.
-        /// </summary>
-        public const string DocumentTypeId = "Döküman tip no zaten mevcut.";
+        public const string DocumentTypeIdAlreadyExists = "Döküman tip no zaten mevcut.";
         #endregion
 
         #region Document
