@@ -59,14 +59,13 @@ public class CurrentAccountAddress_V16 : IEntity
     public string adr_temsilci_kodu { get; set; } = string.Empty;
     public string adr_ozel_not { get; set; } = string.Empty;
     /// <summary>
-    /// Visit schedule enums default to their zero member through an explicit cast, whether or not
-    /// that value has a named member.
+    /// Visit schedule enums default to their zero member.
     /// </summary>
-    public ZiyaretPeryodu? adr_ziyaretperyodu { get; set; } = (ZiyaretPeryodu)0;
-    public Gunler? adr_ziyaretgunu { get; set; } = (Gunler)0;
+    public ZiyaretPeryodu? adr_ziyaretperyodu { get; set; } = ZiyaretPeryodu.ZiyaretEdilmeyecek;
+    public Gunler? adr_ziyaretgunu { get; set; } = Gunler.Pazartesi;
     public double? adr_gps_enlem { get; set; } = 0;
     public double? adr_gps_boylam { get; set; } = 0;
-    public ZiyaretHaftasi? adr_ziyarethaftasi { get; set; } = (ZiyaretHaftasi)0;
+    public ZiyaretHaftasi? adr_ziyarethaftasi { get; set; } = ZiyaretHaftasi.IlkHafta;
     /// <summary>
     /// Seven second-visit-day flags, one per weekday, all off by default.
     /// </summary>
