@@ -1,3 +1,4 @@
+using Domain.Dorlaria.Constants;
 using QUASATEC.Core.Interfaces;
 
 namespace Domain.Dorlaria.Entities.V16
@@ -19,7 +20,7 @@ namespace Domain.Dorlaria.Entities.V16
         /// <summary>
         /// Fixed file id for countries: 124.
         /// </summary>
-        public Int16 ulke_fileid { get; set; } = 124;
+        public Int16 ulke_fileid { get; set; } = (short)DosyaNumaralari.Ulkeler;
         public Boolean ulke_hidden { get; set; } = false;
         public Boolean ulke_kilitli { get; set; } = false;
         public Boolean ulke_degisti { get; set; } = false;
