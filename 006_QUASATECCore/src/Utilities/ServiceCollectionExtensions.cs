@@ -3,7 +3,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace QUASATEC.Core.Utilities;
 
-public static class SeviceCollectionExtensions
+public static class ServiceCollectionExtensions
 {
     /// <summary>
     /// Both overloads replace the shared static state held by ServiceTools.
