@@ -14,7 +14,7 @@ public static class SwaggerExtensions
     /// <summary>
     /// The config is registered so ProduceResponseTypeModelProvider can be resolved with it.
     /// </summary>
-    internal static IServiceCollection ConfigureCustomResponesTypeModelProvider(this IServiceCollection services, ResponseTypeModelProviderConfig config)
+    internal static IServiceCollection ConfigureCustomResponseTypeModelProvider(this IServiceCollection services, ResponseTypeModelProviderConfig config)
     {
         services.AddSingleton(config);
         services.AddSingleton<IApplicationModelProvider, ProduceResponseTypeModelProvider>();
@@ -36,7 +36,7 @@ public static class SwaggerExtensions
         services.AddSingleton(config);
 
         if(config.ResponseTypeModelProviderConfig is not null)
-            services.ConfigureCustomResponesTypeModelProvider(config.ResponseTypeModelProviderConfig);
+            services.ConfigureCustomResponseTypeModelProvider(config.ResponseTypeModelProviderConfig);
         
         services.AddSwaggerGen(c =>
         {

@@ -30,7 +30,7 @@ public static class ReflectionTools
                (method.ReturnType.IsGenericType && method.ReturnType.GetGenericTypeDefinition() == typeof(Task<>));
     }  
     
-    public static void ChangeReferance<T>(ref T old, T @new)
+    public static void ChangeReference<T>(ref T old, T @new)
     {
         old = @new;
     }
