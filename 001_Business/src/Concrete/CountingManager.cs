@@ -193,13 +193,13 @@ namespace Business.Concrete
             {
                 if (detail.StockCode == null)
                     continue;
-                detail.StockCode = detail.StockCode.FixTextLenght(13);
+                detail.StockCode = detail.StockCode.FixTextLength(13);
                 if (stockDal.IsExists(x => x.sto_kod == detail.StockCode, true, context.Stocks))
                 {
                     continue;
                 }
                 detail.Barcode = detail.Barcode.IfNullEmptyString(detail.StockCode);
-                detail.Barcode = detail.Barcode.FixTextLenght(13);
+                detail.Barcode = detail.Barcode.FixTextLength(13);
                 var barodefn = barcodeDefinitionDal.IsExists(x => x.bar_kodu == detail.Barcode, true);
                 if (barodefn)
                 {

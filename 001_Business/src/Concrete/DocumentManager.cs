@@ -274,13 +274,13 @@ public sealed partial class DocumentManager : IDocumentService
         {
             if (detail.StockCode == null) continue;
 
-            detail.StockCode = detail.StockCode.FixTextLenght(13);
+            detail.StockCode = detail.StockCode.FixTextLength(13);
 
             bool stockExists = _stockDal.IsExists(x => x.sto_kod == detail.StockCode, true, context.Stocks);
             if (stockExists) continue;
 
             detail.Barcode = detail.Barcode.IfNullEmptyString(detail.StockCode);
-            detail.Barcode = detail.Barcode.FixTextLenght(13);
+            detail.Barcode = detail.Barcode.FixTextLength(13);
 
             bool barcodeExists = _barcodeDefinitionDal.IsExists(x => x.bar_kodu == detail.Barcode, true, null);
             if (barcodeExists) continue;

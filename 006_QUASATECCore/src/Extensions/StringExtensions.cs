@@ -174,32 +174,32 @@ public static class StringExtensions
     }
 
     /// <summary>
-    /// Takes up to lenght characters from start and pads to exactly lenght. Example: ("12,50", 0,
+    /// Takes up to length characters from start and pads to exactly length. Example: ("12,50", 0,
     /// 8, false) gives "   12,50". A start past the end gives only spaces.
     /// </summary>
-    public static string SettingTextLenght(this string text, int start, int lenght, bool rightSpace = true)
+    public static string SettingTextLength(this string text, int start, int length, bool rightSpace = true)
     {
-        string moneyText = string.Empty;
-        if (text.Length >= start + lenght)
-            moneyText = text.Substring(start, lenght);
-        else if (text.Length > start) moneyText = text.Substring(start, text.Length - start);
+        string part = string.Empty;
+        if (text.Length >= start + length)
+            part = text.Substring(start, length);
+        else if (text.Length > start) part = text.Substring(start, text.Length - start);
 
-        if (!rightSpace) return moneyText.PadLeft(lenght);
-        return moneyText.PadRight(lenght);
+        if (!rightSpace) return part.PadLeft(length);
+        return part.PadRight(length);
     }
 
     /// <summary>
-    /// Cuts to at most lenght characters. Shorter text is returned as is.
+    /// Cuts to at most length characters. Shorter text is returned as is.
     /// </summary>
-    public static string FixTextLenght(this string text, int lenght)
+    public static string FixTextLength(this string text, int length)
     {
-        if (text.Length <= lenght) return text;
+        if (text.Length <= length) return text;
 
-        return Left(text, lenght);
+        return Left(text, length);
 
-        static string Left(string text, int lenght)
+        static string Left(string text, int length)
         {
-            return text.Substring(0, lenght);
+            return text.Substring(0, length);
         }
     }
 
