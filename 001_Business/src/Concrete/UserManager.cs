@@ -121,7 +121,7 @@ namespace Business.Concrete
 
         [SecuredOperation("UserAdd")]
         [ValidationAspect(typeof(UserAddValidator))]
-        [SerilogAspect(typeof(FileLogger), hidePropertyname: new string[] { "Password" })]
+        [SerilogAspect(typeof(FileLogger), hidePropertyName: new string[] { "Password" })]
         public UserModel AddUser(UserAddModel userDto)
         {
             // When a private key is configured, the client sends the password RSA-encrypted and it
@@ -160,7 +160,7 @@ namespace Business.Concrete
 
         [SecuredOperation("UserUpdate")]
         [ValidationAspect(typeof(UserUpdateValidator))]
-        [SerilogAspect(typeof(FileLogger), hidePropertyname: new string[] { "Password" })]
+        [SerilogAspect(typeof(FileLogger), hidePropertyName: new string[] { "Password" })]
         public UserModel UpdateUser(UserUpdateModel userDto)
         {
             using var appContext = _appFactory.CreateDbContext();
@@ -184,7 +184,7 @@ namespace Business.Concrete
 
         [SecuredOperation("UserPasswordChange")]
         [ValidationAspect(typeof(UserPasswordValidator))]
-        [SerilogAspect(typeof(FileLogger), hidePropertyname: new string[] { "Password" })]
+        [SerilogAspect(typeof(FileLogger), hidePropertyName: new string[] { "Password" })]
         public void PasswordChangeByManager(UserPasswordModel userPasswordDto)
         {
             _userRules.UserShouldExistsAndActiveById(userPasswordDto.Id);
@@ -204,7 +204,7 @@ namespace Business.Concrete
 
         [SecuredOperation]
         [ValidationAspect(typeof(UserPasswordValidator))]
-        [SerilogAspect(typeof(FileLogger), hidePropertyname: new string[] { "Password" })]
+        [SerilogAspect(typeof(FileLogger), hidePropertyName: new string[] { "Password" })]
         public void PasswordChangeByUser(UserPasswordModel userPasswordDto)
         {
             // The caller's own id comes from the standard name identifier claim; when it is

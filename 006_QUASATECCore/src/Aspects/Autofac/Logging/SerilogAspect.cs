@@ -11,13 +11,13 @@ public sealed class SerilogAspect : MethodInterception
 
     private readonly string[] _hidePropertyName;
 
-    public SerilogAspect(Type loggerService, params string[] hidePropertyname)
+    public SerilogAspect(Type loggerService, params string[] hidePropertyName)
     {
         if (loggerService.BaseType != typeof(SerilogServiceBase))
             throw new System.Exception("Yanlış logger tipi");
 
         _serilogService = (SerilogServiceBase)Activator.CreateInstance(loggerService);
-        _hidePropertyName = hidePropertyname;
+        _hidePropertyName = hidePropertyName;
     }
 
     protected override void OnBefore(IInvocation invocation)
