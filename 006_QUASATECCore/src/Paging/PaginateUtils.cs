@@ -10,9 +10,7 @@ namespace QUASATEC.Core.Paging
             if (size == 0)
                 return 0;
 
-            var pages = (int)Math.Ceiling(count / (double)size);
-
-            return pages;
+            return (int)Math.Ceiling(count / (double)size);
         }
 
         /// <summary>

@@ -25,7 +25,6 @@ public class XmlSerializer : IXmlSerializer
         var xmlSerializer = new System.Xml.Serialization.XmlSerializer(value.GetType());
         xmlSerializer.Serialize(writer, value, ns);
         // The writer is still open here, so anything it has buffered may not yet be in the string.
-        var xml = stringWriter.ToString();
-        return xml;
+        return stringWriter.ToString();
     }
 }

@@ -7,8 +7,7 @@ public static class ClaimsPrincipalExtensions
     public static List<string>? Claims(this ClaimsPrincipal claimsPrincipal, string claimType)
     {
         var result = claimsPrincipal?.FindAll(claimType);
-        var values = result?.Select(x => x.Value).ToList();
-        return values;
+        return result?.Select(x => x.Value).ToList();
     }
 
     public static List<string>? ClaimRoles(this ClaimsPrincipal claimsPrincipal)

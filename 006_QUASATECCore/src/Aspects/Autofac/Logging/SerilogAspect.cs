@@ -22,12 +22,9 @@ public sealed class SerilogAspect : MethodInterception
 
     protected override void OnBefore(IInvocation invocation)
     {
-        var logDetails = GetLogDetail(invocation);
+        var logDetail = GetLogDetail(invocation);
 
-        var logDetailWithParameters = new SerializableLogMessage(logDetails);
-        var result = logDetailWithParameters.ToString();
-
-        _serilogService.Info(result);
+        _serilogService.Info(new SerializableLogMessage(logDetail).ToString());
     }
 
     private LogDetail GetLogDetail(IInvocation invocation)
