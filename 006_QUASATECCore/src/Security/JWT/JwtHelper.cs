@@ -52,11 +52,10 @@ public class JwtHelper : ITokenHelper
         var issuer = dto.TokenOptions.Issuer;
         var audience = dto.TokenOptions.Audience;
         var expires = _accessTokenExpiration;
-        var notBefore = (DateTime?)DateTime.Now;
+        var notBefore = DateTime.Now;
         var claims = SetClaims(dto);
         var signingCredentials = dto.SigningCredentials;
-        var jwt = new JwtSecurityToken(issuer, audience, claims, notBefore, expires, signingCredentials);
-        return jwt;
+        return new JwtSecurityToken(issuer, audience, claims, notBefore, expires, signingCredentials);
     }
 
     private static List<Claim> SetClaims(TokenDto dto)
