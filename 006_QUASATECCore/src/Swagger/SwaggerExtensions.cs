@@ -132,7 +132,7 @@ public static class SwaggerExtensions
         // produces.
         foreach (var description in provider.ApiVersionDescriptions)
         {
-            var url = $"/{"swagger"}/{description.GroupName}/{"swagger.json"}";
+            var url = $"/swagger/{description.GroupName}/swagger.json";
             var name = config?.ProjectName + " " + description.GroupName.ToUpperInvariant();
             options.SwaggerEndpoint(url, name);
         }
