@@ -14,15 +14,15 @@ public static class DefaultExceptionHandler
     /// </summary>
     internal static async Task Handle(HttpContext context, Exception exception, ILogger logger, bool useExceptionDetails = false)
     {
-        var handler = ExceptionMessage(exception, useExceptionDetails);
+        var response = CreateResponse(exception, useExceptionDetails);
         logger?.LogError("{Message}", new SerializableLogMessage(new LogDetailWithException
         {
             ExceptionMessage = exception.Message
         }).ToString());
-        await context.WriteResponseAsync(handler, handler.StatusCode);
+        await context.WriteResponseAsync(response, response.StatusCode);
     }
 
-    private static DefaultExceptionHandlerResponseModel ExceptionMessage(Exception exception, bool useExceptionDetails = false)
+    private static DefaultExceptionHandlerResponseModel CreateResponse(Exception exception, bool useExceptionDetails = false)
     {
         // Detail mode always returns 500 with the message, stack trace and inner message, and
         // skips the type mapping.
