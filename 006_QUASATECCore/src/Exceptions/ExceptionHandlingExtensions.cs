@@ -39,12 +39,12 @@ public static class ExceptionHandlingExtensions
         // otherwise it stays null.
         if (logger == null && opt.LoggingEnabled) logger = GetLoggerService(app.ApplicationServices);
 
-        app.UseExceptionHandler(async options =>
+        app.UseExceptionHandler(async errorApp =>
         {
             if (opt.ExceptionHandler != null)
-                await RegisterHandlers(options, logger, opt.ExceptionHandler, opt);
+                await RegisterHandlers(errorApp, logger, opt.ExceptionHandler, opt);
             else
-                await RegisterHandlers(options, logger, 
+                await RegisterHandlers(errorApp, logger, 
                     async (context, exception, logger) =>
                     {
                         await DefaultExceptionHandler.Handle(context, exception, logger, opt.UseExceptionDetails);
@@ -56,15 +56,13 @@ public static class ExceptionHandlingExtensions
 
     private static ILogger GetLoggerService(IServiceProvider sp)
     {
-        ILogger l = sp.GetService<ILogger>();
-        if (l != null)
-            return l;
+        ILogger logger = sp.GetService<ILogger>();
+        if (logger != null)
+            return logger;
         
         // Falls back to a logger with category ExceptionHandlingOptions when no plain ILogger is
         // registered.
-        l = sp.GetService<ILoggerFactory>().CreateLogger<ExceptionHandlingOptions>();
-
-        return l;
+        return sp.GetService<ILoggerFactory>().CreateLogger<ExceptionHandlingOptions>();
     }
 
     private static async Task RegisterHandlers(
