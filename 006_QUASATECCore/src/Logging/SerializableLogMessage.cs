@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
+using QUASATEC.Core.Security.Extensions;
 using QUASATEC.Core.Utilities;
 
 namespace QUASATEC.Core.Logging
@@ -17,15 +18,15 @@ namespace QUASATEC.Core.Logging
             var accessor =
                 ServiceTools.ServiceProvider.GetService<IHttpContextAccessor>();
 
-            var isAuth = accessor.HttpContext?.User.Identity?.IsAuthenticated ??
+            var isAuthenticated = accessor.HttpContext?.User.Identity?.IsAuthenticated ??
                          false;
-            var name1 = "Bilinmeyen veya giriş yapmayan kullanıcı";
+            var userName = "Bilinmeyen veya giriş yapmayan kullanıcı";
             // Authenticated users are named by the custom username claim. If that claim is
             // missing, the unknown-user text is used.
-            if (isAuth == true)
+            if (isAuthenticated == true)
             {
-                name1 = accessor.HttpContext.User.Claims
-                            .FirstOrDefault(x => x.Type == "http://userswithoutidentity/claims/username")
+                userName = accessor.HttpContext.User.Claims
+                            .FirstOrDefault(x => x.Type == CustomClaimTypes.UserName)
                             ?.Value! ?? "Bilinmeyen veya giriş yapmayan kullanıcı";
             }
             else if (logDetail.LogParameters?.Count > 0)
@@ -34,7 +35,7 @@ namespace QUASATEC.Core.Logging
                 // Without a signed-in user, a property named userName, in any casing, on a
                 // class-typed argument supplies the name. If none is found, the unknown-user text
                 // is used.
-                name1 = (logDetail.LogParameters
+                userName = (logDetail.LogParameters
                                     .Select(x => x.Value?.GetType())
                                     .Where(t => t is { IsClass: true })
                                     .SelectMany(t => t!.GetProperties())
@@ -48,7 +49,7 @@ namespace QUASATEC.Core.Logging
             this.Message = logDetail;
             // Local server time, not UTC.
             this.AddedDateTime = DateTime.Now;
-            this.UserName = name1;
+            this.UserName = userName;
         }
 
         public object Message { get; set; }
