@@ -85,9 +85,9 @@ public static class StringExtensions
 
         if (strings.Length == 0) return text.Trim();
 
-        foreach (string item2 in strings)
+        foreach (string item in strings)
         {
-            text = text.Replace(item2, string.Empty);
+            text = text.Replace(item, string.Empty);
         }
 
         text = text.Trim();
@@ -103,9 +103,9 @@ public static class StringExtensions
 
         if (strings.Length == 0) return text.Trim();
 
-        foreach (string item2 in strings)
+        foreach (string item in strings)
         {
-            text = text.Replace(item2, string.Empty);
+            text = text.Replace(item, string.Empty);
         }
 
         text = text.Trim();
@@ -222,15 +222,15 @@ public static class StringExtensions
     /// </summary>
     public static void ConvertStringToHexArray(this string s, ref byte[] outByteArr)
     {
-        byte[] bts = new byte[s.Length / 2];
+        byte[] bytes = new byte[s.Length / 2];
 
-        for (int i = 0; i < bts.Length; i++)
+        for (int i = 0; i < bytes.Length; i++)
         {
             string byteValue = s.Substring(i * 2, 2);
-            bts[i] = Convert.ToByte(byteValue, 16);
+            bytes[i] = Convert.ToByte(byteValue, 16);
         }
 
-        Array.Copy(bts, 0, outByteArr, 0, bts.Length);
+        Array.Copy(bytes, 0, outByteArr, 0, bytes.Length);
     }
 
     /// <summary>
@@ -239,7 +239,7 @@ public static class StringExtensions
     /// </summary>
     public static bool IsSafeSqlString(this string text)
     {
-        string[] sqlPrefixes =
+        string[] sqlKeywords =
         [
             "char", "nchar", "varchar", "nvarchar",
             "select", "insert", "update", "delete", "drop", "alter", "create", "exec", "execute",
@@ -253,17 +253,17 @@ public static class StringExtensions
 
         string clearedText = text.Trim().ToLowerInvariant();
 
-        foreach (string sql in sqlPrefixes)
+        foreach (string keyword in sqlKeywords)
         {
             // \b matches only whole words, so "orange" passes while "a or b" fails.
-            if (Regex.IsMatch(clearedText, $@"\b{sql}\b", RegexOptions.IgnoreCase))
+            if (Regex.IsMatch(clearedText, $@"\b{keyword}\b", RegexOptions.IgnoreCase))
                 return false;
         }
 
-        string[] symbolsOrPatternsToDrop =
+        string[] forbiddenPatterns =
             ["--", @"\/\*", @"\*\/", @"\'", @"\""", @"\="];
 
-        foreach (string pattern in symbolsOrPatternsToDrop)
+        foreach (string pattern in forbiddenPatterns)
         {
             if (Regex.IsMatch(clearedText, pattern, RegexOptions.IgnoreCase))
                 return false;
@@ -310,12 +310,12 @@ public static class StringExtensions
         TextPrepare();
 
         string text = integerPart.ConvertIntegerToWords<long>(zeroText);
-        string paisha = ConvertFractionalToWords(fractionalPart, parts.Length > 1 ? parts[1].Length : 0);
+        string fractionText = ConvertFractionalToWords(fractionalPart, parts.Length > 1 ? parts[1].Length : 0);
 
-        if (paisha.IsEmpty()) return text;
+        if (fractionText.IsEmpty()) return text;
         
-        if (text == zeroText) return paisha;
-        return (text + " TAM " + paisha).Trim();
+        if (text == zeroText) return fractionText;
+        return (text + " TAM " + fractionText).Trim();
     }
 
     private static void TextPrepare()
@@ -329,12 +329,12 @@ public static class StringExtensions
         for (int i = 1; i < _thousandsGroups.Length; i++)
         {
             string text = _thousandsGroups[i];
-            int num = text.Length - 2;
-            string suffix = text[num..(num + 1)];
-            string helper = suffix.IsIn(StringComparer.OrdinalIgnoreCase, "E", "İ", "Ö", "Ü") ? "DE" : "DA";
-            denominators.Add(text + helper);
-            denominators.Add("ON " + text + helper);
-            denominators.Add("YÜZ " + text + helper);
+            int vowelIndex = text.Length - 2;
+            string lastVowel = text[vowelIndex..(vowelIndex + 1)];
+            string suffix = lastVowel.IsIn(StringComparer.OrdinalIgnoreCase, "E", "İ", "Ö", "Ü") ? "DE" : "DA";
+            denominators.Add(text + suffix);
+            denominators.Add("ON " + text + suffix);
+            denominators.Add("YÜZ " + text + suffix);
         }
 
         _denominators = [.. denominators];
