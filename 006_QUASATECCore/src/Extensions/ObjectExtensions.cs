@@ -46,8 +46,8 @@ public static class ObjectExtensions
 
         // The fallback is computed from the object itself, and only when the object is not a
         // non-blank string.
-        string value1 = value(obj);
-        if (value1.IsEmpty()) return string.Empty;
-        return value1.Trim();
+        string fallback = value(obj);
+        if (fallback.IsEmpty()) return string.Empty;
+        return fallback.Trim();
     }
 }

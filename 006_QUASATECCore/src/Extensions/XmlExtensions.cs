@@ -17,9 +17,9 @@ public static class XmlExtensions
         {
             if (data == null) return null;
             if (string.IsNullOrWhiteSpace(data.InnerXml)) return null;
-            StringReader @string = new StringReader(data.InnerXml);
+            StringReader reader = new StringReader(data.InnerXml);
             DataSet ds = new DataSet();
-            ds.ReadXml(@string);
+            ds.ReadXml(reader);
             return ds.Tables[0];
         }
         catch (Exception ex)

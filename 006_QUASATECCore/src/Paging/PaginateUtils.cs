@@ -47,9 +47,9 @@ namespace QUASATEC.Core.Paging
                 list.AddRange(source);
                 return list;
             }
-            var cList = new List<T>();
-            cList.AddRange(source.Skip((index - from) * size).Take(size));
-            return cList;
+            var pageItems = new List<T>();
+            pageItems.AddRange(source.Skip((index - from) * size).Take(size));
+            return pageItems;
         }
 
         internal static T[] CreateEnumerable(IEnumerable<T> source)

@@ -26,10 +26,10 @@ public static class CryptographyTools
         // The encoded text is always longer than the bytes it decodes to, so a buffer of its
         // length is big enough; the decoded count is then used to trim it.
         var encryptBuffer = new byte[encrypted.Length];
-        if (!Convert.TryFromBase64String(encrypted , encryptBuffer, out var encryptBit))
+        if (!Convert.TryFromBase64String(encrypted , encryptBuffer, out var bytesWritten))
             throw new ValidationException("Şifrelenmiş metin yanlış.");
-        var data = new byte[encryptBit];
-        Array.Copy(encryptBuffer, data, encryptBit);
+        var data = new byte[bytesWritten];
+        Array.Copy(encryptBuffer, data, bytesWritten);
         var decryptedData = rsa.Decrypt(data, RSAEncryptionPadding.OaepSHA256);
         return new UTF8Encoding().GetString(decryptedData);
     }

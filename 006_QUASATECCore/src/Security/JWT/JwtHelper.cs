@@ -73,10 +73,10 @@ public class JwtHelper : ITokenHelper
 
     private static string RandomRefreshToken()
     {
-        var numberByte = new byte[32];
+        var randomBytes = new byte[32];
         using var rng = RandomNumberGenerator.Create();
-        rng.GetBytes(numberByte);
-        return Convert.ToBase64String(numberByte);
+        rng.GetBytes(randomBytes);
+        return Convert.ToBase64String(randomBytes);
     }
 
     private record TokenDto(

@@ -19,7 +19,7 @@ public static class ValidationTool
         if (!result.IsValid)
         {
             var message = "";
-            foreach (var prop in result.Errors) message += "- " + prop.ErrorMessage + Environment.NewLine;
+            foreach (var error in result.Errors) message += "- " + error.ErrorMessage + Environment.NewLine;
 
             throw new ValidationException(message);
         }

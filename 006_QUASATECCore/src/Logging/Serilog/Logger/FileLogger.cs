@@ -19,12 +19,12 @@ namespace QUASATEC.Core.Logging.Serilog.Logger
 
             // The file name is just the extension. Daily rolling inserts the date before it,
             // giving yyyyMMdd.txt inside the folder, which is Logs by default.
-            var dc = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, logConfiguration.FolderName ?? "Logs",
+            var logFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, logConfiguration.FolderName ?? "Logs",
                 ".txt");
 
             // The null limits mean files never roll over on size and old files are never deleted.
             Logger = new LoggerConfiguration()
-                .WriteTo.File(dc, outputTemplate: "{Message},{NewLine}", fileSizeLimitBytes: null,
+                .WriteTo.File(logFilePath, outputTemplate: "{Message},{NewLine}", fileSizeLimitBytes: null,
                     rollingInterval: RollingInterval.Day, retainedFileCountLimit: null)
                 .CreateLogger();
         }
