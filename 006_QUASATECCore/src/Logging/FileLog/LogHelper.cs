@@ -8,7 +8,7 @@ namespace QUASATEC.Core.Logging.FileLog
     {
         static readonly object _fileLock = new object();
 
-        private static string _fileName => DateTime.Now.ToString("yyyyMMdd") + ".txt";
+        private static string FileName => DateTime.Now.ToString("yyyyMMdd") + ".txt";
 
         static string PathCreate()
         {
@@ -17,7 +17,7 @@ namespace QUASATEC.Core.Logging.FileLog
             {
                 Directory.CreateDirectory(dir);
             }
-            return Path.Combine(Path.Combine(dir, _fileName));
+            return Path.Combine(dir, FileName);
         }
 
         public static void WriteFileLog(string className,
