@@ -164,13 +164,13 @@ public static class StringExtensions
 
     public static string FirstLetterUpper(this string text, CultureInfo culture)
     {
-        string[] array = text.ToLower().Split(' ');
-        for (int i = 0; i < array.Length; i++)
+        string[] words = text.ToLower().Split(' ');
+        for (int i = 0; i < words.Length; i++)
         {
-            array[i] = culture.TextInfo.ToTitleCase(array[i]);
+            words[i] = culture.TextInfo.ToTitleCase(words[i]);
         }
 
-        return string.Join(" ", array);
+        return string.Join(" ", words);
     }
 
     /// <summary>
