@@ -10,9 +10,7 @@ namespace QUASATEC.Core.Paging
             if (size == 0)
                 return 0;
 
-            var pages = (int)Math.Ceiling(count / (double)size);
-
-            return pages;
+            return (int)Math.Ceiling(count / (double)size);
         }
 
         /// <summary>
@@ -49,9 +47,9 @@ namespace QUASATEC.Core.Paging
                 list.AddRange(source);
                 return list;
             }
-            var cList = new List<T>();
-            cList.AddRange(source.Skip((index - from) * size).Take(size));
-            return cList;
+            var pageItems = new List<T>();
+            pageItems.AddRange(source.Skip((index - from) * size).Take(size));
+            return pageItems;
         }
 
         internal static T[] CreateEnumerable(IEnumerable<T> source)

@@ -52,11 +52,10 @@ public class JwtHelper : ITokenHelper
         var issuer = dto.TokenOptions.Issuer;
         var audience = dto.TokenOptions.Audience;
         var expires = _accessTokenExpiration;
-        var notBefore = (DateTime?)DateTime.Now;
+        var notBefore = DateTime.Now;
         var claims = SetClaims(dto);
         var signingCredentials = dto.SigningCredentials;
-        var jwt = new JwtSecurityToken(issuer, audience, claims, notBefore, expires, signingCredentials);
-        return jwt;
+        return new JwtSecurityToken(issuer, audience, claims, notBefore, expires, signingCredentials);
     }
 
     private static List<Claim> SetClaims(TokenDto dto)
@@ -74,10 +73,10 @@ public class JwtHelper : ITokenHelper
 
     private static string RandomRefreshToken()
     {
-        var numberByte = new byte[32];
+        var randomBytes = new byte[32];
         using var rng = RandomNumberGenerator.Create();
-        rng.GetBytes(numberByte);
-        return Convert.ToBase64String(numberByte);
+        rng.GetBytes(randomBytes);
+        return Convert.ToBase64String(randomBytes);
     }
 
     private record TokenDto(
