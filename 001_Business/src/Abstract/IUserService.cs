@@ -32,7 +32,7 @@ public interface IUserService : IBusinessService
     /// </summary>
     void PasswordChangeByUser(UserPasswordModel userPasswordDto);
     
-    // Assingn Claim
+    // Assign Claim
     void AssignClaims(UserClaimModel userClaimDto);
 
     // Passive

@@ -87,7 +87,7 @@ namespace Business.Concrete
         public string AddCurrentAccount(CurrentAccountAddModel currentAccount)
         {
             _currentAccountRules.CurrentAccountCodeShouldBeUnique(currentAccount.Code);
-            _currentAccountRules.CurrentAccountTaxnumberShouldBeUnique(currentAccount.TaxNumber);
+            _currentAccountRules.CurrentAccountTaxNumberShouldBeUnique(currentAccount.TaxNumber);
             _priceRules.SalePriceListDefinitionShouldExists(currentAccount.SalePriceListOrder);
             _employeeRules.EmployeeShouldExists(currentAccount.RepresentativeCode);
             _priceRules.CurrentAccountDiscountCodeShouldBeExists(currentAccount.CurrentAccountDiscountCode);
@@ -106,7 +106,7 @@ namespace Business.Concrete
             var result = _currentAccountDal.Get(x => x.cari_kod == currentAccount.Code);
             CurrentAccountRules.CurrentAccountShouldExists(result);
             _currentAccountRules.CurrentAccountCodeShouldBeUnique(currentAccount.Code, result);
-            _currentAccountRules.CurrentAccountTaxnumberShouldBeUnique(currentAccount.TaxNumber, result);
+            _currentAccountRules.CurrentAccountTaxNumberShouldBeUnique(currentAccount.TaxNumber, result);
             _priceRules.SalePriceListDefinitionShouldExists(currentAccount.SalePriceListOrder);
             _employeeRules.EmployeeShouldExists(currentAccount.RepresentativeCode);
             _priceRules.CurrentAccountDiscountCodeShouldBeExists(currentAccount.CurrentAccountDiscountCode);

@@ -213,7 +213,7 @@ public sealed partial class DocumentManager : IDocumentService
                     TabloTipi.CariHareket => AddCurrentAccountTransaction(dto, context),
                     TabloTipi.StokVeCariHareket => AddStockAndCurrentAccountTransaction(dto, context, aldaraDb),
                     TabloTipi.DepolarArasiSiparis => AddDepotOrder(dto, context),
-                    TabloTipi.MalKabulSiparisi => AddNormalOrderReceip(dto, context),
+                    TabloTipi.MalKabulSiparisi => AddNormalOrderReceipt(dto, context),
                     _ => throw new NotSupportedException()
                 };
 
@@ -361,7 +361,7 @@ public sealed partial class DocumentManager : IDocumentService
         return 0;
     }
 
-    private DocumentResponseModel AddNormalOrderReceip(DocumentDto dto, DorlariaDbContext context)
+    private DocumentResponseModel AddNormalOrderReceipt(DocumentDto dto, DorlariaDbContext context)
     {
         if (dto.Header.Details.Count == 0) throw new BusinessException("Evrak detayı bulunamadı.");
 
@@ -1253,7 +1253,7 @@ public sealed partial class DocumentManager : IDocumentService
                         Order_V16?
                             orderTransaction = this._orderDal.Get(x => x.sip_Guid == detail.OrderGuid, null, true, context.Orders);
                         OrderRules.OrderShouldExists(orderTransaction);
-                        OrderRules.OrderRemaningQuantityShouldBeGratherThanZero(orderTransaction);
+                        OrderRules.OrderRemainingQuantityShouldBeGreaterThanZero(orderTransaction);
                         orderTransaction.sip_lastup_date = DateTime.Now;
                         orderTransaction.sip_lastup_user = dto.User.DorlariaUserNo;
                         orderTransaction.sip_teslim_miktar += detail.Quantity;
@@ -1351,7 +1351,7 @@ public sealed partial class DocumentManager : IDocumentService
                         Order_V16?
                             orderTransaction = this._orderDal.Get(x => x.sip_Guid == detail.OrderGuid, null, true, context.Orders);
                         OrderRules.OrderShouldExists(orderTransaction);
-                        OrderRules.OrderRemaningQuantityShouldBeGratherThanZero(orderTransaction);
+                        OrderRules.OrderRemainingQuantityShouldBeGreaterThanZero(orderTransaction);
                         orderTransaction.sip_lastup_date = DateTime.Now;
                         orderTransaction.sip_lastup_user = dto.User.DorlariaUserNo;
                         orderTransaction.sip_teslim_miktar += detail.Quantity;

@@ -172,7 +172,7 @@ namespace Business.Concrete
             OrderRules.OrderShouldExists(order);
             // Rule order matters: the existence check must run first, because the
             // remaining-quantity rule reads fields of the order.
-            OrderRules.OrderRemaningQuantityShouldBeZero(order);
+            OrderRules.OrderRemainingQuantityShouldBeZero(order);
 
             // Only the closed flag is changed; quantities stay as they are, so a closed line can
             // still show ordered and delivered amounts while every open-order query here excludes

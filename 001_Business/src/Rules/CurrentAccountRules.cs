@@ -43,7 +43,7 @@ namespace Business.Rules
                 throw new BusinessException("Cari hesap bulunamadı.");
         }
 
-        internal void CurrentAccountShouldExistsById(string? code)
+        internal void CurrentAccountShouldExistsByCode(string? code)
         {
             if (code is null)
                 throw new BusinessException($"Geçersiz değer : {nameof(code)} : {code}");
@@ -82,7 +82,7 @@ namespace Business.Rules
         /// Tax numbers are compared against cari_vdaire_no. On update, a clash is ignored only when
         /// the matching account has the same cari_kod as the record being edited.
         /// </summary>
-        internal void CurrentAccountTaxnumberShouldBeUnique(string? taxNumber, Domain.Dorlaria.Entities.V16.CurrentAccount_V16? currentAccount = null)
+        internal void CurrentAccountTaxNumberShouldBeUnique(string? taxNumber, Domain.Dorlaria.Entities.V16.CurrentAccount_V16? currentAccount = null)
         {
             if (taxNumber is null)
                 throw new BusinessException($"Geçersiz değer : {nameof(taxNumber)} : {taxNumber}");

@@ -20,7 +20,7 @@ public class OrderRules : IBusinessRule
     /// Passes only when the delivered quantity is at least the ordered quantity, so over-delivery
     /// also passes.
     /// </summary>
-    internal static void OrderRemaningQuantityShouldBeZero(Order_V16 order)
+    internal static void OrderRemainingQuantityShouldBeZero(Order_V16 order)
     {
         if (order.sip_miktar > order.sip_teslim_miktar)
             throw new BusinessException("Sipariş kalan miktarı sıfır olmalıdır.");
@@ -30,7 +30,7 @@ public class OrderRules : IBusinessRule
     /// This is the inverse of the check above and passes only when some quantity remains
     /// undelivered, yet it reuses the same message text.
     /// </summary>
-    internal static void OrderRemaningQuantityShouldBeGratherThanZero(Order_V16 order)
+    internal static void OrderRemainingQuantityShouldBeGreaterThanZero(Order_V16 order)
     {
         if (order.sip_miktar <= order.sip_teslim_miktar)
             throw new BusinessException("Sipariş kalan miktarı sıfır olmalıdır.");
