@@ -27,14 +27,14 @@ namespace Business.Concrete
 {
     public class CountingManager : ICountingService
     {
-        private IDbContextFactory<DorlariaDbContext> MdocContext;
-        private IDbContextFactory<AldaraDbContext> AdocContext;
+        private IDbContextFactory<DorlariaDbContext> factory;
+        private IDbContextFactory<AldaraDbContext> appFactory;
         private IUserDal userDal;
         private IStockDal stockDal;
         private ICountResultDal countResultDal;
         private IBarcodeDefinitionDal barcodeDefinitionDal;
         private IConfiguration configuration;
-        private IHttpContextAccessor httpContext;
+        private IHttpContextAccessor httpContextAccessor;
         private StockRules stockRules;
         private readonly IMobileUuidService _mobileUuidService;
         private IMapper mapper;
@@ -46,19 +46,19 @@ namespace Business.Concrete
             ICountResultDal countResultDal,
             IBarcodeDefinitionDal barcodeDefinitionDal,
             IConfiguration configuration,
-            IHttpContextAccessor httpContext,
+            IHttpContextAccessor httpContextAccessor,
             IMobileUuidService mobileUuidService,
             StockRules stockRules,
             IMapper mapper)
         {
-            this.MdocContext = factory;
-            this.AdocContext = appFactory;
+            this.factory = factory;
+            this.appFactory = appFactory;
             this.userDal = userDal;
             this.stockDal = stockDal;
             this.countResultDal = countResultDal;
             this.barcodeDefinitionDal = barcodeDefinitionDal;
             this.configuration = configuration;
-            this.httpContext = httpContext;
+            this.httpContextAccessor = httpContextAccessor;
             this.stockRules = stockRules;
             this.mapper = mapper;
             _mobileUuidService = mobileUuidService;
@@ -83,10 +83,10 @@ namespace Business.Concrete
 
                     Console.WriteLine($"Yeni MobileUuid: {header.MobileUuid}");
 
-                    Console.WriteLine($"ByPass: {httpContext.HttpContext.Request.Headers.Any(x => x.Key == "SyncKey")}");
+                    Console.WriteLine($"ByPass: {httpContextAccessor.HttpContext.Request.Headers.Any(x => x.Key == "SyncKey")}");
                     Console.WriteLine($"{DateTime.Now} - {header.Details?.Count}");
-                    using DorlariaDbContext context = MdocContext.CreateDbContext();
-                    using AldaraDbContext appContext = AdocContext.CreateDbContext();
+                    using DorlariaDbContext context = factory.CreateDbContext();
+                    using AldaraDbContext appContext = appFactory.CreateDbContext();
                     {
                         using var transaction = countResultDal.CreateTransaction(context: context);
                         try
@@ -116,25 +116,25 @@ namespace Business.Concrete
 
                                 CountingDetailAddModel detail = header.Details[i];
 
-                                var barcodeDfn = barcodeDefinitionDal.Get(x => x.bar_kodu == detail.Barcode, x => new { SizePntr = (bool)x.Stock.sto_bedenli_takip ? x.bar_bedenpntr : 0, ColorPntr = (bool)x.Stock.sto_renkDetayli ? x.bar_renkpntr : 0 }, x => x.Include(u => u.Stock), true, context.BarcodeDefinitions);
+                                var barcodePointers = barcodeDefinitionDal.Get(x => x.bar_kodu == detail.Barcode, x => new { SizePntr = (bool)x.Stock.sto_bedenli_takip ? x.bar_bedenpntr : 0, ColorPntr = (bool)x.Stock.sto_renkDetayli ? x.bar_renkpntr : 0 }, x => x.Include(u => u.Stock), true, context.BarcodeDefinitions);
 
-                                if (barcodeDfn != null)
+                                if (barcodePointers != null)
                                 {
-                                    sizePntr = barcodeDfn.SizePntr;
-                                    colorPntr = barcodeDfn.ColorPntr;
+                                    sizePntr = barcodePointers.SizePntr;
+                                    colorPntr = barcodePointers.ColorPntr;
                                 }
 
-                                bool any = countResultDal.IsExists(x => x.sym_Guid == detail.DorlariaGuid, false, context.CountResults);
+                                bool exists = countResultDal.IsExists(x => x.sym_Guid == detail.DorlariaGuid, false, context.CountResults);
 
-                                if (any)
+                                if (exists)
                                 {
-                                    CountResult_V16 x = countResultDal.GetList(x => x.sym_Guid == detail.DorlariaGuid, null, null, true, context.CountResults).FirstOrDefault();
-                                    if (x != null)
+                                    CountResult_V16 existing = countResultDal.GetList(x => x.sym_Guid == detail.DorlariaGuid, null, null, true, context.CountResults).FirstOrDefault();
+                                    if (existing != null)
                                     {
                                         CountingResponseModel result = new CountingResponseModel
                                         {
-                                            DorlariaGuid = x.sym_Guid,
-                                            DocumentNo = x.sym_evrakno,
+                                            DorlariaGuid = existing.sym_Guid,
+                                            DocumentNo = existing.sym_evrakno,
                                         };
 
                                         return result;
@@ -164,16 +164,16 @@ namespace Business.Concrete
                                 countResultDal.Add(entity, context);
                             }
 
-                            CountingResponseModel st = new CountingResponseModel { DocumentNo = documentNo };
+                            CountingResponseModel response = new CountingResponseModel { DocumentNo = documentNo };
 
                             transaction.Commit();
                             _mobileUuidService.AddMobileUuid(new MobileUuidInfo { MobileUuid = header.MobileUuid, DocumentSortNo = documentNo });
 
-                            st.DetailRowCount = countResultDal.CountOfRecord(x => x.sym_tarihi == header.Date.Date && x.sym_depono == header.DepotNo && x.sym_evrakno == documentNo, false, context.CountResults);
+                            response.DetailRowCount = countResultDal.CountOfRecord(x => x.sym_tarihi == header.Date.Date && x.sym_depono == header.DepotNo && x.sym_evrakno == documentNo, false, context.CountResults);
 
-                            st.Date = DateTime.Now;
+                            response.Date = DateTime.Now;
 
-                            return st;
+                            return response;
                         }
                         catch
                         {
@@ -200,8 +200,8 @@ namespace Business.Concrete
                 }
                 detail.Barcode = detail.Barcode.IfNullEmptyString(detail.StockCode);
                 detail.Barcode = detail.Barcode.FixTextLenght(13);
-                var barodefn = barcodeDefinitionDal.IsExists(x => x.bar_kodu == detail.Barcode, true);
-                if (barodefn)
+                var barcodeExists = barcodeDefinitionDal.IsExists(x => x.bar_kodu == detail.Barcode, true);
+                if (barcodeExists)
                 {
                     continue;
                 }
@@ -216,9 +216,9 @@ namespace Business.Concrete
                     WholesaleTaxPntr = 1,
                     RetailTaxPntr = 1,
                 };
-                Stock_V16 stock1 = mapper.Map<Stock_V16>(stock);
-                stock1.sto_Guid = Guid.NewGuid();
-                stockDal.AddStokWithIdentityInsert(stock1, context);
+                Stock_V16 stockEntity = mapper.Map<Stock_V16>(stock);
+                stockEntity.sto_Guid = Guid.NewGuid();
+                stockDal.AddStokWithIdentityInsert(stockEntity, context);
                 stockRules.BarcodeShouldBeUnique(detail.Barcode, null);
                 BarcodeAddModel barcodeAddModel = new BarcodeAddModel
                 {
