@@ -75,7 +75,7 @@ namespace Business.Concrete
                 throw new BusinessException("Müşteri senedi referans numarası girilmesi zorunludur.");
 
             if (dto.Detail.ReferenceNo.IsEmpty() && DorlariaStatic.DorlariaChequeAndBondPrefixes.ContainsKey(chequeAndBondType))
-                dto.Detail.ReferenceNo = ReferanceIncrementLastNumber(chequeAndBondType, dto, context);
+                dto.Detail.ReferenceNo = ReferenceIncrementLastNumber(chequeAndBondType, dto, context);
         }
     }
 }

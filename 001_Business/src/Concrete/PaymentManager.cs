@@ -132,7 +132,7 @@ namespace Business.Concrete
                                 sck_srmmrk = detail.ResponsibilityCenterCode.EmptyOrTrim()
                             };
 
-                            PaymentOrder_V16 paymenOrdertCallback = paymentOrderDal.AddCallback(paymentOrder, context) ?? throw new BusinessException("Evrak kaydı gerçekleşmedi.");
+                            PaymentOrder_V16 paymentOrderCallback = paymentOrderDal.AddCallback(paymentOrder, context) ?? throw new BusinessException("Evrak kaydı gerçekleşmedi.");
                         }
                     }
 
@@ -213,21 +213,21 @@ namespace Business.Concrete
                         if ((CollectionPaymentReceiptDetailTypes)detail.Type is not CollectionPaymentReceiptDetailTypes.Nakit and not CollectionPaymentReceiptDetailTypes.KrediKarti)
                         {
                             string bankNo = string.Empty;
-                            string cSck_banka_adres1 = string.Empty;
-                            string cSck_sube_adres2 = string.Empty;
-                            string Sck_TCMB_Banka_kodu_ = string.Empty;
-                            string Sck_TCMB_Sube_kodu = string.Empty;
-                            string Sck_TCMB_il_kodu = string.Empty;
+                            string bankName = string.Empty;
+                            string bankBranch = string.Empty;
+                            string tcmbBankCode = string.Empty;
+                            string tcmbBranchCode = string.Empty;
+                            string tcmbCityCode = string.Empty;
                             if (chequeAndBondType is SenetCekTipi.KendiCekimiz)
                             {
                                 bankNo = detail.SafeServiceCode.EmptyOrTrim();
 
                                 Bank_V16 bank = bankDal.Get(x => x.ban_kod == bankNo);
-                                cSck_banka_adres1 = bank.ban_ismi;
-                                cSck_sube_adres2 = bank.ban_sube;
-                                Sck_TCMB_Banka_kodu_ = bank.ban_TCMB_Kodu!;
-                                Sck_TCMB_Sube_kodu = bank.ban_TCMB_Sube_Kodu!;
-                                Sck_TCMB_il_kodu = bank.ban_TCMB_Il_kodu!;
+                                bankName = bank.ban_ismi;
+                                bankBranch = bank.ban_sube;
+                                tcmbBankCode = bank.ban_TCMB_Kodu!;
+                                tcmbBranchCode = bank.ban_TCMB_Sube_Kodu!;
+                                tcmbCityCode = bank.ban_TCMB_Il_kodu!;
                             }
 
                             if ((CollectionPaymentReceiptDetailTypes)detail.Type is CollectionPaymentReceiptDetailTypes.Çek or CollectionPaymentReceiptDetailTypes.Senet)
@@ -239,7 +239,7 @@ namespace Business.Concrete
                                 paymentOrder.sck_son_hareket_tarihi = header.Date.Date;
                                 paymentOrder.sck_sonpoz = SenetCekPozisyonu.Odendi;
 
-                                PaymentOrder_V16 paymenOrdertCallback = paymentOrderDal.UpdateCallback(paymentOrder, context: context) ?? throw new BusinessException("Evrak kaydı gerçekleşmedi.");
+                                PaymentOrder_V16 paymentOrderCallback = paymentOrderDal.UpdateCallback(paymentOrder, context: context) ?? throw new BusinessException("Evrak kaydı gerçekleşmedi.");
                             }
                             else
                             {
@@ -259,8 +259,8 @@ namespace Business.Concrete
                                     sck_borclu = $"{company.Title1} {company.Title2}",
                                     sck_vade = detail.DueDate.Date,
                                     sck_tutar = detail.Amount,
-                                    sck_banka_adres1 = cSck_banka_adres1,
-                                    sck_sube_adres2 = cSck_sube_adres2,
+                                    sck_banka_adres1 = bankName,
+                                    sck_sube_adres2 = bankBranch,
                                     sck_sahip_cari_cins = accountType,
                                     sck_sahip_cari_kodu = detail.SafeServiceCode.EmptyOrTrim(),
                                     sck_sahip_cari_grupno = safeServiceGroupNo,
@@ -272,12 +272,12 @@ namespace Business.Concrete
                                     sck_son_hareket_tarihi = header.Date.Date,
                                     sck_sonpoz = chequeAndBondPosition,
                                     sck_srmmrk = detail.ResponsibilityCenterCode.EmptyOrTrim(),
-                                    Sck_TCMB_Banka_kodu = Sck_TCMB_Banka_kodu_,
-                                    Sck_TCMB_Sube_kodu = Sck_TCMB_Sube_kodu,
-                                    Sck_TCMB_il_kodu = Sck_TCMB_il_kodu,
+                                    Sck_TCMB_Banka_kodu = tcmbBankCode,
+                                    Sck_TCMB_Sube_kodu = tcmbBranchCode,
+                                    Sck_TCMB_il_kodu = tcmbCityCode,
                                 };
 
-                                var paymenOrdertCallback = paymentOrderDal.AddCallback(paymentOrder, context: context) ?? throw new BusinessException("Evrak kaydı gerçekleşmedi.");
+                                var paymentOrderCallback = paymentOrderDal.AddCallback(paymentOrder, context: context) ?? throw new BusinessException("Evrak kaydı gerçekleşmedi.");
                             }
                         }
                     }
@@ -308,7 +308,7 @@ namespace Business.Concrete
             user = userDal.Get(x => x.UserName == header.UserName, query: appContext.Users);
             UserRules.UserShouldExistsAndActive(user);
 
-            exchangeRateForUsd = commonService.GetExchangeRate(header.Date.Date, (int)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
+            exchangeRateForUsd = commonService.GetExchangeRate(header.Date.Date, (byte)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
 
             currentAccount = currentAccountDal.Get(x => x.cari_kod == header.CurrentAccountCode, x => new { x.cari_unvan1, x.cari_unvan2, x.cari_vergidairekodu, x.cari_VergiKimlikNo, TaxOfficeName = DorlariaFunctions.TaxOfficeName(x.cari_vergidairekodu) }, query: context.CurrentAccounts);
             CurrentAccountRules.CurrentAccountShouldExists((object)currentAccount);
@@ -316,26 +316,26 @@ namespace Business.Concrete
 
         private record PaymentTypeDto
         (bool IsCollection, AddCollectionReceiptDetailModel Detail, CompanyModel Company, BranchModel Branch);
-        private string ReferanceIncrementLastNumber(SenetCekTipi type, PaymentTypeDto dto, DorlariaDbContext context)
+        private string ReferenceIncrementLastNumber(SenetCekTipi type, PaymentTypeDto dto, DorlariaDbContext context)
         {
-            string RefPrefix = $"{DorlariaStatic.DorlariaChequeAndBondPrefixes[type]}-{dto.Company.OrderNo:D3}-{dto.Branch.BranchNo:D3}-{DateTime.Now:yyyy}-";
+            string refPrefix = $"{DorlariaStatic.DorlariaChequeAndBondPrefixes[type]}-{dto.Company.OrderNo:D3}-{dto.Branch.BranchNo:D3}-{DateTime.Now:yyyy}-";
 
-            string? referanceIncrementLastNumber = paymentOrderDal.GetList(x => x.sck_refno, x => x.sck_tip == type && string.Compare(x.sck_refno, $"{RefPrefix}zzzzzzzz") < 0 && EF.Functions.Like(x.sck_refno, $"{RefPrefix}________"), x => x.OrderByDescending(o => o.sck_refno), query: context.PaymentOrders).FirstOrDefault();
+            string? lastReferenceNo = paymentOrderDal.GetList(x => x.sck_refno, x => x.sck_tip == type && string.Compare(x.sck_refno, $"{refPrefix}zzzzzzzz") < 0 && EF.Functions.Like(x.sck_refno, $"{refPrefix}________"), x => x.OrderByDescending(o => o.sck_refno), query: context.PaymentOrders).FirstOrDefault();
 
-            if (referanceIncrementLastNumber.IsEmpty())
-                return $"{RefPrefix}00000001";
+            if (lastReferenceNo.IsEmpty())
+                return $"{refPrefix}00000001";
 
-            ReadOnlySpan<char> spanA = referanceIncrementLastNumber;
-            ReadOnlySpan<char> spanB = spanA[^8..];
-            if (!int.TryParse(spanB, out int referanceIncrementLastNumberInt))
-                return $"{RefPrefix}00000001";
+            ReadOnlySpan<char> lastReference = lastReferenceNo;
+            ReadOnlySpan<char> lastCounter = lastReference[^8..];
+            if (!int.TryParse(lastCounter, out int counter))
+                return $"{refPrefix}00000001";
 
-            referanceIncrementLastNumberInt++;
+            counter++;
 
-            ReadOnlySpan<char> spanC = referanceIncrementLastNumberInt.ToString("D8");
+            ReadOnlySpan<char> nextCounter = counter.ToString("D8");
 
-            ReadOnlySpan<char> spanD = spanA[..^8];
-            string result = string.Concat(spanD, spanC);
+            ReadOnlySpan<char> prefix = lastReference[..^8];
+            string result = string.Concat(prefix, nextCounter);
 
             return result;
         }
