@@ -86,7 +86,7 @@ public interface ICommonService : IBusinessService
     /// The rate depends on the date, the currency number and which KurHesaplamaSekli calculation
     /// kind is chosen.
     /// </summary>
-    double GetExchangeRate(DateTime date, byte currencyNo, Domain.Dorlaria.Constants.KurHesaplamaSekli price);
+    double GetExchangeRate(DateTime date, byte currencyNo, Domain.Dorlaria.Constants.KurHesaplamaSekli calculationType);
 
     ProjectModel GetProjectByCode(string code);
     EnumerableModel<ProjectModel> GetProjects(PageRequestModel pageRequest);
@@ -95,5 +95,5 @@ public interface ICommonService : IBusinessService
     /// <summary>
     /// Only a stock code is passed. No customer, depot or date is part of this lookup.
     /// </summary>
-    double GetPurchaseConditionPrice(string StockCode);
+    double GetPurchaseConditionPrice(string stockCode);
 }

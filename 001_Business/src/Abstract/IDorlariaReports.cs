@@ -8,9 +8,9 @@ namespace Business.Abstract;
 public interface IDorlariaReports : IBusinessService
 {
     // IntradayPriceChangeReport
-    EnumerableModel<IntradayPriceChangeReportModel> IntradayPriceChangeReport(PageRequest pageRequest, DateTime StartDate, DateTime EndDate);
+    EnumerableModel<IntradayPriceChangeReportModel> IntradayPriceChangeReport(PageRequest pageRequest, DateTime startDate, DateTime endDate);
     /// <summary>
     /// Besides the start and end range, a separate transfer date must be given.
     /// </summary>
-    EnumerableModel<CurrentMovementsModel> CurrentMovements(PageRequest pageRequest, string CurrentCode, DateTime TransferDate, DateTime StartDate, DateTime EndDate);
+    EnumerableModel<CurrentMovementsModel> CurrentMovements(PageRequest pageRequest, string currentCode, DateTime transferDate, DateTime startDate, DateTime endDate);
 }

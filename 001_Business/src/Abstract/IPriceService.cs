@@ -11,9 +11,9 @@ public interface IPriceService : IBusinessService
     SalePriceListModel GetSalePriceList(SalePriceRequestModel request);
     EnumerableModel<SalePriceListModel> GetSalePriceLists(PageRequest pageRequest);
     /// <summary>
-    /// DepotNo is nullable, so the depot can be left out of this sync request.
+    /// depotNo is nullable, so the depot can be left out of this sync request.
     /// </summary>
-    EnumerableModel<SalePriceListModel> GetSalePriceListsByLastUpdate(PageRequest pageRequest, DateTime lastUpdate,int? DepotNo);
+    EnumerableModel<SalePriceListModel> GetSalePriceListsByLastUpdate(PageRequest pageRequest, DateTime lastUpdate,int? depotNo);
 
     SalePriceStockModel GetSalePriceByStockCode(SalePriceStockRequestModel request);
 

@@ -16,9 +16,9 @@ public interface IStockService : IBusinessService
     Task<EnumerableModel<StockModel>> GetStocks(PageRequest pageRequest);
     Task<EnumerableModel<StockWithDetailModel>> GetStocksWithDetail(PageRequest pageRequest);
     /// <summary>
-    /// As with the price list sync, DepotNo is nullable here.
+    /// As with the price list sync, depotNo is nullable here.
     /// </summary>
-    EnumerableModel<StockModel> GetStocksByLastUpdate(PageRequest pageRequest,DateTime lastUpdate , int? DepotNo);
+    EnumerableModel<StockModel> GetStocksByLastUpdate(PageRequest pageRequest,DateTime lastUpdate , int? depotNo);
     EnumerableModel<StockWithDetailModel> GetStocksWithDetailByLastUpdate(PageRequest pageRequest,DateTime lastUpdate);
 
     // Depot Quantity

@@ -87,13 +87,13 @@ namespace Business.Concrete
             Type type = typeof(StokCinsi);
             // Every enum in the same assembly and namespace as StokCinsi is picked up. Moving an
             // enum out of that namespace drops it from the map without any error.
-            IEnumerable<Type> dorlariaContantTypes = type.Assembly.GetTypes().Where(x => x.IsEnum && x.Namespace == type.Namespace);
+            IEnumerable<Type> dorlariaConstantTypes = type.Assembly.GetTypes().Where(x => x.IsEnum && x.Namespace == type.Namespace);
 
             // Outer key is the enum type name; inner map is member name to numeric value, and the
             // outer map is re-sorted by type name. Convert.ToInt32 throws OverflowException for a
             // member whose value does not fit in an int. Two members sharing one value both print
             // the same name from ToString, so the inner ToDictionary throws on the duplicate key.
-            DorlariaStatic.DorlariaTypes = dorlariaContantTypes.ToDictionary(dorlariaType => dorlariaType.Name, dorlariaType => Enum.GetValues(dorlariaType).Cast<object>().ToDictionary(value => value.ToString(), value => Convert.ToInt32(value))).OrderBy(x => x.Key).ToDictionary(x => x.Key, x => x.Value);
+            DorlariaStatic.DorlariaTypes = dorlariaConstantTypes.ToDictionary(dorlariaType => dorlariaType.Name, dorlariaType => Enum.GetValues(dorlariaType).Cast<object>().ToDictionary(value => value.ToString(), value => Convert.ToInt32(value))).OrderBy(x => x.Key).ToDictionary(x => x.Key, x => x.Value);
 
             return DorlariaStatic.DorlariaTypes;
         }
@@ -735,11 +735,11 @@ namespace Business.Concrete
         /// Returns the repository's rate as it is, with no existence check; date, currency number
         /// and calculation mode all go straight to the query.
         /// </summary>
-        public double GetExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli price)
+        public double GetExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli calculationType)
         {
             using var context = factory.CreateDbContext();
 
-            var result = commonDal.GetExchangeRate(date, currencyNo, price, customContext: context);
+            var result = commonDal.GetExchangeRate(date, currencyNo, calculationType, customContext: context);
 
             return result;
         }
@@ -789,20 +789,20 @@ namespace Business.Concrete
         #region Stock
 
         [SecuredOperation]
-        public double GetPurchaseConditionPrice(string StockCode)
+        public double GetPurchaseConditionPrice(string stockCode)
         {
             using var context = factory.CreateDbContext();
 
             // The stock code is checked first so that an unknown code raises a BusinessException
             // instead of reaching the price query.
-            bool stockExists = stockDal.IsExists(x => x.sto_kod == StockCode, true, query: context.Stocks);
+            bool stockExists = stockDal.IsExists(x => x.sto_kod == stockCode, true, query: context.Stocks);
 
             if (!stockExists)
                 throw new BusinessException("Stok bulunamadı.");
 
             // The price comes from the purchase conditions for this stock code; a stock with no
             // condition gets whatever the repository returns in that case.
-            var result = commonDal.GetPurchaseConditionPrice(StockCode, context);
+            var result = commonDal.GetPurchaseConditionPrice(stockCode, context);
 
             return result;
         }

@@ -33,15 +33,15 @@ namespace Business.Concrete
         }
 
         [SecuredOperation("IntradayPriceChangeReport")]
-        public EnumerableModel<IntradayPriceChangeReportModel> IntradayPriceChangeReport(PageRequest pageRequest, DateTime StartDate, DateTime EndDate)
+        public EnumerableModel<IntradayPriceChangeReportModel> IntradayPriceChangeReport(PageRequest pageRequest, DateTime startDate, DateTime endDate)
         {
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
                 // The date filter runs in the database, but grouping and paging run in memory, so
                 // every change in the range is loaded first. Stock_V16 is included so the mapper
                 // can read it, and nothing is tracked because the rows are only read.
-                List<StockPriceChanges_V16> stockPriceChanges_V16 = context.StockPriceChanges
-                    .Include(x=>x.Stock_V16).Where(x => x.fid_tarih >= StartDate && x.fid_tarih <= EndDate)
+                List<StockPriceChanges_V16> stockPriceChanges = context.StockPriceChanges
+                    .Include(x=>x.Stock_V16).Where(x => x.fid_tarih >= startDate && x.fid_tarih <= endDate)
                     .AsNoTracking()
                     .ToList();
 
@@ -50,7 +50,7 @@ namespace Business.Concrete
                 // One row is kept per stock code: the change with the latest fid_tarih. For
                 // example, if code A changed on the 3rd and the 5th, only the change on the 5th is
                 // kept. Sorting by code afterwards gives every page the same order between calls.
-                List<StockPriceChanges_V16> distinctItems = stockPriceChanges_V16
+                List<StockPriceChanges_V16> distinctItems = stockPriceChanges
                     .GroupBy(x => x.fid_stok_kod)
                     .Select(g => g.OrderByDescending(x => x.fid_tarih).First())
                     .OrderBy(x => x.fid_stok_kod)
@@ -81,10 +81,10 @@ namespace Business.Concrete
         }
 
         [SecuredOperation("CurrentMovements","ByPass")]
-        public EnumerableModel<CurrentMovementsModel> CurrentMovements(PageRequest pageRequest,string CurrentCode, DateTime TransferDate, DateTime StartDate, DateTime EndDate) 
+        public EnumerableModel<CurrentMovementsModel> CurrentMovements(PageRequest pageRequest,string currentCode, DateTime transferDate, DateTime startDate, DateTime endDate) 
         {
             // The account code is checked before any connection is opened.
-            CurrentAccountRules.CurrentAccountShouldExists(CurrentCode);
+            CurrentAccountRules.CurrentAccountShouldExists(currentCode);
 
             string connectionString = _configuration.GetConnectionString("DorlariaConnectionString");
             // The SqlCommand parameters are copied into local variables inside the batch. The
@@ -117,10 +117,10 @@ namespace Business.Concrete
                 {
                     // A null code is sent as DBNull.Value, because a parameter whose value is null
                     // is treated as not supplied and the command fails.
-                    sqlCommand.Parameters.AddWithValue("@CariKodu",CurrentCode??(object)DBNull.Value);
-                    sqlCommand.Parameters.Add("@DevirTarihi",SqlDbType.DateTime).Value=TransferDate;
-                    sqlCommand.Parameters.Add("@BaslangicTarihi", SqlDbType.DateTime).Value = StartDate;
-                    sqlCommand.Parameters.Add("@BitisTarihi", SqlDbType.DateTime).Value = EndDate;
+                    sqlCommand.Parameters.AddWithValue("@CariKodu",currentCode??(object)DBNull.Value);
+                    sqlCommand.Parameters.Add("@DevirTarihi",SqlDbType.DateTime).Value=transferDate;
+                    sqlCommand.Parameters.Add("@BaslangicTarihi", SqlDbType.DateTime).Value = startDate;
+                    sqlCommand.Parameters.Add("@BitisTarihi", SqlDbType.DateTime).Value = endDate;
 
               
                     using (SqlDataAdapter adapter = new SqlDataAdapter(sqlCommand))

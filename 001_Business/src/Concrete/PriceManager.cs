@@ -68,13 +68,13 @@ namespace Business.Concrete
         }
 
         [SecuredOperation("PriceList", "ByPass")]
-        public EnumerableModel<SalePriceListModel> GetSalePriceListsByLastUpdate(PageRequest pageRequest, DateTime lastUpdate,int? DepotNo)
+        public EnumerableModel<SalePriceListModel> GetSalePriceListsByLastUpdate(PageRequest pageRequest, DateTime lastUpdate,int? depotNo)
         {
             using var context = _factory.CreateDbContext();
             // Rows for depot 0 are returned alongside the requested depot's rows; a null depot
             // returns all depots. Only rows changed strictly after lastUpdate are included, so
             // passing the latest date already seen does not resend it.
-            var salePriceLists = _salePriceListDal.GetPageListAutoMapper<SalePriceListModel>(_mapper.ConfigurationProvider, x => x.sfiyat_lastup_date > lastUpdate && (DepotNo == null || x.sfiyat_deposirano == DepotNo || x.sfiyat_deposirano == 0), x => x.OrderBy(x => x.sfiyat_stokkod), null, pageRequest.Page, pageRequest.PageSize, 0, enableTracking: false, context.SalePriceLists);
+            var salePriceLists = _salePriceListDal.GetPageListAutoMapper<SalePriceListModel>(_mapper.ConfigurationProvider, x => x.sfiyat_lastup_date > lastUpdate && (depotNo == null || x.sfiyat_deposirano == depotNo || x.sfiyat_deposirano == 0), x => x.OrderBy(x => x.sfiyat_stokkod), null, pageRequest.Page, pageRequest.PageSize, 0, enableTracking: false, context.SalePriceLists);
 
             return _mapper.Map<EnumerableModel<SalePriceListModel>>(salePriceLists);
         }
@@ -100,7 +100,7 @@ namespace Business.Concrete
             // Tax inclusion comes from the definition of the first row after ordering, so a
             // depot-specific list's setting wins over the depot-0 one; with no price rows it is
             // false.
-            var _taxIncluded = prices.FirstOrDefault()?.SalePriceListDefinition.sfl_kdvdahil ?? false;
+            var taxIncluded = prices.FirstOrDefault()?.SalePriceListDefinition.sfl_kdvdahil ?? false;
 
             // Each quantity and cost below stays 0 unless the caller holds the matching role or
             // Admin, so a 0 can mean either no stock or no permission.
@@ -116,18 +116,18 @@ namespace Business.Concrete
 
             var lastEntryCost = 0.0;
             if (claims.Contains("CostList") || claims.Contains("Admin"))
-                lastEntryCost = _salePriceListDal.GetLastEntryCost(new LastEntryCostDto { StockCode = stock.sto_kod, Date = DateTime.Now, TaxIncluded = _taxIncluded });
+                lastEntryCost = _salePriceListDal.GetLastEntryCost(new LastEntryCostDto { StockCode = stock.sto_kod, Date = DateTime.Now, TaxIncluded = taxIncluded });
 
             // With no unit-1 row the base price is 0, which then also makes the derived unit 2–4
             // prices 0 unless those units have their own rows.
             double? price= prices.FirstOrDefault(x => x.sfiyat_birim_pntr == 1)?.sfiyat_fiyati ?? 0;
 
 
-            double _price = price.GetValueOrDefault();
+            double unit1Price = price.GetValueOrDefault();
 
 
 
-            string sto_sat_cari_adi = "";
+            string supplierName = "";
             // An empty supplier code skips the lookup; an unmatched code leaves the supplier name
             // empty.
             if (stock.sto_sat_cari_kod != "")
@@ -138,7 +138,7 @@ namespace Business.Concrete
                 // Eğer cari hesap bulunduysa, unvanı al
                 if (cariHesap != null)
                 {
-                    sto_sat_cari_adi = cariHesap.cari_unvan1;
+                    supplierName = cariHesap.cari_unvan1;
                 }
 
             }
@@ -148,23 +148,23 @@ namespace Business.Concrete
                 StockCode = stock.sto_kod,
                 StockName = stock.sto_isim,
                 Unit1 = stock.sto_birim1_ad,
-                Unit1Price = _price,
+                Unit1Price = unit1Price,
                 Unit2 = stock.sto_birim2_ad,
-                Unit2Price = GetUnitPrice(prices, 2, _price, stock.sto_birim2_katsayi!.Value),
+                Unit2Price = GetUnitPrice(prices, 2, unit1Price, stock.sto_birim2_katsayi!.Value),
                 Unit3 = stock.sto_birim3_ad,
-                Unit3Price = GetUnitPrice(prices, 3, _price, stock.sto_birim3_katsayi!.Value),
+                Unit3Price = GetUnitPrice(prices, 3, unit1Price, stock.sto_birim3_katsayi!.Value),
                 Unit4 = stock.sto_birim4_ad,
-                Unit4Price = GetUnitPrice(prices, 4, _price, stock.sto_birim4_katsayi!.Value),
+                Unit4Price = GetUnitPrice(prices, 4, unit1Price, stock.sto_birim4_katsayi!.Value),
                 QuantityInSelfDepot = quantityInDepot,
                 QuantityInDepots = quantityInDepots == 0 ? quantityInDepot : quantityInDepots,
                 LastEntryCost = lastEntryCost,
                 WholesaleTax = _commonDal.GetTaxRatio(stock.sto_toptan_vergi!.Value),
                 RetailTax = _commonDal.GetTaxRatio(stock.sto_perakende_vergi!.Value),
-                TaxIncluded = _taxIncluded,
+                TaxIncluded = taxIncluded,
                 AisleName = stock.sto_reyon_kodu,
                 PurchaseConditionPrice = _commonDal.GetPurchaseConditionPrice(stock.sto_kod),
                 AnaSaglayiciKodu = stock.sto_sat_cari_kod,
-                AnaSaglayiciIsmi = sto_sat_cari_adi
+                AnaSaglayiciIsmi = supplierName
             };
             return result;
         }

@@ -143,7 +143,7 @@ namespace Business.Concrete
         }
 
         [SecuredOperation("StockList", "ByPass")]
-        public EnumerableModel<StockModel> GetStocksByLastUpdate(QUASATEC.Core.Paging.PageRequest pageRequest, DateTime lastUpdate, int? DepotNo)
+        public EnumerableModel<StockModel> GetStocksByLastUpdate(QUASATEC.Core.Paging.PageRequest pageRequest, DateTime lastUpdate, int? depotNo)
         {
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
@@ -197,8 +197,8 @@ namespace Business.Concrete
                 // A missing NameIdentifier claim falls back to 0, so the lookup below finds no
                 // user and UserShouldExistsAndActive decides the outcome instead of a null
                 // reference. A claim value that is not an integer makes int.Parse throw.
-                int nameIdendifier = int.Parse(_httpContextAccessor.HttpContext.User.Claims.FirstOrDefault(x => x.Type == ClaimTypes.NameIdentifier)?.Value ?? "0");
-                User? user = _userDal.Get(x => x.Id == nameIdendifier, null, false, aldaraDbContext.Users); ;
+                int userId = int.Parse(_httpContextAccessor.HttpContext.User.Claims.FirstOrDefault(x => x.Type == ClaimTypes.NameIdentifier)?.Value ?? "0");
+                User? user = _userDal.Get(x => x.Id == userId, null, false, aldaraDbContext.Users);
                 UserRules.UserShouldExistsAndActive(user);
 
                 // The user is known to be non-null here because UserShouldExistsAndActive ran

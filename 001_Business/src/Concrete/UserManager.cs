@@ -304,8 +304,8 @@ namespace Business.Concrete
         public bool UserStatus(int id)
         {
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.IsExists(x => x.Id == id && x.IsActive, query: appContext.Users);
-            return user;
+            var isActive = _userDal.IsExists(x => x.Id == id && x.IsActive, query: appContext.Users);
+            return isActive;
         }
 
         [SecuredOperation("UserAssignClaim")]
@@ -373,13 +373,13 @@ namespace Business.Concrete
         static void ControlScreens(List<UserScreen> userScreens, IEnumerable<Screen> screens)
         {
             List<UserScreen> userScreensRemove = new();
-            foreach (var userscreen in userScreens)
+            foreach (var userScreen in userScreens)
             {
-                var childrens = screens.Where(x => x.ParentId == (int)userscreen.ScreenId);
-                if (!childrens.Any())
+                var children = screens.Where(x => x.ParentId == (int)userScreen.ScreenId);
+                if (!children.Any())
                     continue;
-                if (childrens.All(x => !userScreens.Any(y => y.ScreenId == x.Id)))
-                    userScreensRemove.Add(userscreen);
+                if (children.All(x => !userScreens.Any(y => y.ScreenId == x.Id)))
+                    userScreensRemove.Add(userScreen);
             }
             foreach (var remove in userScreensRemove)
                 userScreens.Remove(remove);
