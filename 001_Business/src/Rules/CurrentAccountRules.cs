@@ -67,14 +67,14 @@ namespace Business.Rules
             using DataAccess.Dorlaria.EF.DorlariaDbContext db = factory.CreateDbContext();
             // Get returns a single row or null. If several rows share the code, only the one that
             // is returned is compared.
-            Domain.Dorlaria.Entities.V16.CurrentAccount_V16? x = currentAccountDal.Get(x => x.cari_kod == code, null, false, db.CurrentAccounts);
+            Domain.Dorlaria.Entities.V16.CurrentAccount_V16? existing = currentAccountDal.Get(x => x.cari_kod == code, null, false, db.CurrentAccounts);
 
-            if (x != null && currentAccount == null)
+            if (existing != null && currentAccount == null)
                 throw new BusinessException("Cari hesap kodu zaten mevcut.");
 
             // The comparison is on cari_kod, so on update an existing row with the same code
             // counts as the record itself and is accepted.
-            if (x != null && currentAccount != null && x.cari_kod != currentAccount.cari_kod)
+            if (existing != null && currentAccount != null && existing.cari_kod != currentAccount.cari_kod)
                 throw new BusinessException("Cari hesap kodu zaten mevcut.");
         }
 
@@ -88,14 +88,14 @@ namespace Business.Rules
                 throw new BusinessException($"Geçersiz değer : {nameof(taxNumber)} : {taxNumber}");
 
             using DataAccess.Dorlaria.EF.DorlariaDbContext db = factory.CreateDbContext();
-            Domain.Dorlaria.Entities.V16.CurrentAccount_V16? x = currentAccountDal.Get(x => x.cari_vdaire_no == taxNumber, null, false, db.CurrentAccounts);
+            Domain.Dorlaria.Entities.V16.CurrentAccount_V16? existing = currentAccountDal.Get(x => x.cari_vdaire_no == taxNumber, null, false, db.CurrentAccounts);
 
-            if (x != null && currentAccount == null)
+            if (existing != null && currentAccount == null)
                 throw new BusinessException("Vergi numarası zaten mevcut.");
 
             // If several accounts already share this tax number, only the one Get returns is
             // compared with the edited record.
-            if (x != null && currentAccount != null && x.cari_kod != currentAccount.cari_kod)
+            if (existing != null && currentAccount != null && existing.cari_kod != currentAccount.cari_kod)
                 throw new BusinessException("Vergi numarası zaten mevcut.");
         }
 

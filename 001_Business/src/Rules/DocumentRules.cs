@@ -104,8 +104,8 @@ public class DocumentRules(IDorlariaDocumentTypeDal documentTypeDal, IDepotDal d
     internal void DepotTypeShouldBeShippingDepot(int shippingDepotNo)
     {
         using var context = factory.CreateDbContext();
-        var depo = depotDal.Get(x => x.dep_no == shippingDepotNo, query: context.Depots);
-        if (depo == null || depo.dep_tipi != Domain.Dorlaria.Constants.DepoTipi.NakliyeDepo)
+        var depot = depotDal.Get(x => x.dep_no == shippingDepotNo, query: context.Depots);
+        if (depot == null || depot.dep_tipi != Domain.Dorlaria.Constants.DepoTipi.NakliyeDepo)
           throw new BusinessException("Nakliye depo tipi mikrodan nakliye deposu olarak ayarlanmalıdır.");
     }
     

@@ -11,7 +11,7 @@ using DataAccess.Dorlaria.Abstract;
 
 namespace Business.Rules;
 
-public class EmployeeRules(ICurrentEmployeeDal currentEmployee, IDbContextFactory<DorlariaDbContext> factory) : IBusinessRule
+public class EmployeeRules(ICurrentEmployeeDal currentEmployeeDal, IDbContextFactory<DorlariaDbContext> factory) : IBusinessRule
 {
     /// <summary>
     /// A null, empty or whitespace code skips the check entirely, so an employee code is optional
@@ -24,7 +24,7 @@ public class EmployeeRules(ICurrentEmployeeDal currentEmployee, IDbContextFactor
         
         using var context = factory.CreateDbContext();
         // Unlike most checks here, this passes true as the second argument to IsExists.
-        var exists = currentEmployee.IsExists(x => x.cari_per_kod == code, true, query: context.CurrentEmployees);
+        var exists = currentEmployeeDal.IsExists(x => x.cari_per_kod == code, true, query: context.CurrentEmployees);
         if (exists == false)
             throw new BusinessException("Cari personel bulunamadı.");
     }

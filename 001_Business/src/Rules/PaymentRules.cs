@@ -14,9 +14,9 @@ namespace Business.Rules;
 
 public class PaymentRules(IPaymentOrderDal paymentOrderDal, IDbContextFactory<DorlariaDbContext> factory) : IBusinessRule
 {
-    internal static void PaymentOrderShouldExists(PaymentOrder_V16 PaymentOrder)
+    internal static void PaymentOrderShouldExists(PaymentOrder_V16 paymentOrder)
     {
-        if (PaymentOrder == null)
+        if (paymentOrder == null)
             throw new BusinessException("Ödeme emri, çek, senet bulunamadı.");
     }
 
@@ -27,7 +27,7 @@ public class PaymentRules(IPaymentOrderDal paymentOrderDal, IDbContextFactory<Do
     internal void PaymentOrderShouldExistsByReferenceNo(string referenceNo)
     {
         if (referenceNo == null)
-            throw new BusinessException($"{"Geçersiz değer"} : {nameof(referenceNo)} : {referenceNo}");
+            throw new BusinessException($"Geçersiz değer : {nameof(referenceNo)} : {referenceNo}");
         
         using var context = factory.CreateDbContext();
         var exists = paymentOrderDal.IsExists(x => x.sck_refno == referenceNo, query: context.PaymentOrders);
@@ -35,20 +35,20 @@ public class PaymentRules(IPaymentOrderDal paymentOrderDal, IDbContextFactory<Do
             throw new BusinessException("Ödeme emri, çek, senet bulunamadı.");
     }
 
-    internal void PaymentOrderReferenceNoShouldBeUnique(string ReferenceNo, PaymentOrder_V16 PaymentOrder = null!)
+    internal void PaymentOrderReferenceNoShouldBeUnique(string referenceNo, PaymentOrder_V16 paymentOrder = null!)
     {
         // An empty reference number is never checked for duplicates.
-        if (ReferenceNo.IsEmpty())
+        if (referenceNo.IsEmpty())
             return;
         
         using var context = factory.CreateDbContext();
-        var paymentOrderModel = paymentOrderDal.Get(x => x.sck_refno == ReferenceNo, query: context.PaymentOrders);
-        if (paymentOrderModel != null && PaymentOrder == null)
+        var existing = paymentOrderDal.Get(x => x.sck_refno == referenceNo, query: context.PaymentOrders);
+        if (existing != null && paymentOrder == null)
             throw new BusinessException("Ödeme emri, çek, senet kodu zaten mevcut.");
 
         // On update, a hit is only a conflict when the stored reference number differs from the
         // given entity's own reference number.
-        if (paymentOrderModel != null && PaymentOrder != null && paymentOrderModel.sck_refno != PaymentOrder.sck_refno)
+        if (existing != null && paymentOrder != null && existing.sck_refno != paymentOrder.sck_refno)
             throw new BusinessException("Ödeme emri, çek, senet kodu zaten mevcut.");
     }
 }

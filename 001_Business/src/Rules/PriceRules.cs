@@ -41,7 +41,7 @@ public class PriceRules(ISalePriceListDefinitionDal salePriceListDefinitionDal, 
     internal void SalePriceListDefinitionShouldExists(int orderNo)
     {
         if (orderNo == 0)
-            throw new BusinessException($"{"Geçersiz değer"} : {nameof(orderNo)} : {orderNo}");
+            throw new BusinessException($"Geçersiz değer : {nameof(orderNo)} : {orderNo}");
         
         using var context = factory.CreateDbContext();
         var exists = salePriceListDefinitionDal.IsExists(x => x.sfl_sirano == orderNo, query: context.SalePriceListDefinitions);

@@ -30,7 +30,7 @@ public class StockRules(IStockDal stockDal, IBarcodeDefinitionDal barcodeDefinit
     internal void StockShouldNotExistsByCode(string code)
     {
         if (code == null)
-            throw new BusinessException($"{"Geçersiz değer"} : {nameof(code)} : {code}");
+            throw new BusinessException($"Geçersiz değer : {nameof(code)} : {code}");
         
         using var context = factory.CreateDbContext();
         var exists = stockDal.IsExists(x => x.sto_kod == code, query: context.Stocks);
@@ -41,7 +41,7 @@ public class StockRules(IStockDal stockDal, IBarcodeDefinitionDal barcodeDefinit
     internal void StockShouldExistsByCode(string code)
     {
         if (code == null)
-            throw new BusinessException($"{"Geçersiz değer"} : {nameof(code)} : {code}");
+            throw new BusinessException($"Geçersiz değer : {nameof(code)} : {code}");
         
         using var context = factory.CreateDbContext();
         var exists = stockDal.IsExists(x => x.sto_kod == code, query: context.Stocks);
@@ -56,7 +56,7 @@ public class StockRules(IStockDal stockDal, IBarcodeDefinitionDal barcodeDefinit
     internal void StockShouldExistsByCodeWithTracking(string code)
     {
         if (code == null)
-            throw new BusinessException($"{"Geçersiz değer"} : {nameof(code)} : {code}");
+            throw new BusinessException($"Geçersiz değer : {nameof(code)} : {code}");
         
         using var context = factory.CreateDbContext();
         var exists = stockDal.IsExists(x => x.sto_kod == code, true, query: context.Stocks);
@@ -77,18 +77,18 @@ public class StockRules(IStockDal stockDal, IBarcodeDefinitionDal barcodeDefinit
     internal void BarcodeShouldBeUnique(string barcode, BarcodeDefinition_V16 barcodeDefinition = null!)
     {
         if (barcode == null)
-            throw new BusinessException($"{"Geçersiz değer"} : {nameof(barcode)} : {barcode}");
+            throw new BusinessException($"Geçersiz değer : {nameof(barcode)} : {barcode}");
 
         using var context = factory.CreateDbContext();
-        var barcodeDefinitionModel =
+        var existing =
             barcodeDefinitionDal.Get(x => x.bar_kodu == barcode, query: context.BarcodeDefinitions);
-        if (barcodeDefinitionModel != null && barcodeDefinition == null)
+        if (existing != null && barcodeDefinition == null)
             throw new BusinessException("Barkod zaten mevcut.");
 
         // When both barcode values are equal, the match is taken to be the record being updated,
         // so no error is raised.
-        if (barcodeDefinitionModel != null && barcodeDefinition != null &&
-            barcodeDefinitionModel.bar_kodu != barcodeDefinition.bar_kodu)
+        if (existing != null && barcodeDefinition != null &&
+            existing.bar_kodu != barcodeDefinition.bar_kodu)
             throw new BusinessException("Barkod zaten mevcut.");
     }
 }
