@@ -201,7 +201,7 @@ public sealed partial class DocumentManager : IDocumentService
                 UserRules.UserShouldExistsAndActive(user);
                 DorlariaDocumentType documentType = _documentTypeDal.Get(x => x.Id == documentTypeId, null, true, aldaraDb.DorlariaDocumentTypes);
                 DocumentRules.DocumentTypeShouldExists(documentType);
-                var exchangeRate = this._commonService.GetExchangeRate(header.Date.Date, (int)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
+                var exchangeRate = this._commonService.GetExchangeRate(header.Date.Date, (byte)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
                 DocumentDto dto = new DocumentDto(header, documentType, user, company, branch, exchangeRate);
 
                 CreateUndefinedStocks(dto, context);
@@ -300,9 +300,9 @@ public sealed partial class DocumentManager : IDocumentService
                 RetailTaxPntr = 1
             };
 
-            var stokModel = _mapper.Map<Stock_V16>(stock);
-            stokModel.sto_Guid = Guid.NewGuid();
-            _stockDal.AddStokWithIdentityInsert(stokModel, context);
+            var stockEntity = _mapper.Map<Stock_V16>(stock);
+            stockEntity.sto_Guid = Guid.NewGuid();
+            _stockDal.AddStokWithIdentityInsert(stockEntity, context);
 
             _stockRules.BarcodeShouldBeUnique(detail.Barcode, null);
 
@@ -315,8 +315,8 @@ public sealed partial class DocumentManager : IDocumentService
                 UnitPntr = 1
             };
 
-            var barcodeModel = _mapper.Map<BarcodeDefinition_V16>(barcode);
-            _barcodeDefinitionDal.Add(barcodeModel, context);
+            var barcodeEntity = _mapper.Map<BarcodeDefinition_V16>(barcode);
+            _barcodeDefinitionDal.Add(barcodeEntity, context);
         }
     }
 
@@ -410,7 +410,7 @@ public sealed partial class DocumentManager : IDocumentService
                 sip_stok_sormerk = dto.Header.ResponsibilityCenterCode,
                 sip_cari_sormerk = dto.Header.ResponsibilityCenterCode,
                 sip_depono = dto.Header.ShippingDepotNo,
-                sip_tip = Enum.Parse<SiparisTipi>("1"),
+                sip_tip = SiparisTipi.Temin,
                 sip_stok_kod = detail.StockCode,
                 sip_miktar = detail.Quantity,
                 sip_birim_pntr = detail.UnitPntr,
@@ -850,7 +850,7 @@ public sealed partial class DocumentManager : IDocumentService
         var headers = _interDepotHeader.GetList().Where(x => x.EvrakNoSira == 0).ToList();
 
 
-        var ebt = new List<InterDepotShippingReceiptVirtualTableHeader>();
+        var headersWithTransactions = new List<InterDepotShippingReceiptVirtualTableHeader>();
         foreach (var header in headers)
         {
             bool containByStockTransactions = false;
@@ -865,12 +865,12 @@ public sealed partial class DocumentManager : IDocumentService
 
             if (containByStockTransactions == true)
             {
-                ebt.Add(header);
+                headersWithTransactions.Add(header);
             }
         }
 
 
-        var result = ebt.Select(header => new InterDepotShippingReceiptsHeaderModel
+        var result = headersWithTransactions.Select(header => new InterDepotShippingReceiptsHeaderModel
         {
             EvrakID = header.EvrakID,
 
@@ -931,8 +931,8 @@ public sealed partial class DocumentManager : IDocumentService
         {
             localIndex++;
 
-            var StockTransaction = _stockTransactionDal.Get(x => x.sth_Guid == interDepotRecord.sth_Guid, null, true, context.StockTransactions);
-            if (StockTransaction != null)
+            var stockTransaction = _stockTransactionDal.Get(x => x.sth_Guid == interDepotRecord.sth_Guid, null, true, context.StockTransactions);
+            if (stockTransaction != null)
             {
                 //Zaten Varsa
             }
@@ -1010,15 +1010,15 @@ public sealed partial class DocumentManager : IDocumentService
         try
         {
             sqlConnection.Open();
-            SqlCommand myCommand = new SqlCommand();
-            myCommand.Connection = sqlConnection;
-            myCommand.Parameters.AddWithValue("@EvrakID", first.Fk_EvrakId);
-            myCommand.CommandText = $@" 
+            SqlCommand command = new SqlCommand();
+            command.Connection = sqlConnection;
+            command.Parameters.AddWithValue("@EvrakID", first.Fk_EvrakId);
+            command.CommandText = $@" 
            DELETE FROM InterDepotShippingReceiptVirtualTable WHERE Fk_EvrakId=@EvrakID;
            DELETE FROM InterDepotShippingReceiptVirtualTableHeader WHERE EvrakID=@EvrakID;
          ";
 
-            myCommand.ExecuteNonQuery();
+            command.ExecuteNonQuery();
 
             return new DocumentResponseModel(evrakNoSeri, nextSortNo, Guid.Empty, true);
         }
@@ -1033,8 +1033,7 @@ public sealed partial class DocumentManager : IDocumentService
         string connectionString = _configuration.GetConnectionString("DorlariaConnectionString");
         using var conn = new SqlConnection(connectionString);
         conn.Open();
-        string query = string.Empty;
-        query = @"
+        string query = @"
             SELECT ISNULL(MAX(sth_evrakno_sira), 0) + 1 AS NextSortNo
             FROM STOK_HAREKETLERI
             WHERE sth_evrakno_seri = @DocumentSerial";
