@@ -21,7 +21,6 @@ namespace Business.Mappings.AutoMapper
             CreateMap<StockPriceChanges_V16, IntradayPriceChangeReportModel>()
                 .ForMember(dest => dest.StockName, opt => opt.MapFrom(src => src.Stock_V16.sto_isim))
                 .ForMember(dest => dest.StockCode, opt => opt.MapFrom(src => src.fid_stok_kod))
-                .ForMember(dest => dest.StockCode, opt => opt.MapFrom(src => src.fid_stok_kod))
                 .ForMember(dest => dest.SotockName, opt => opt.MapFrom(src => src.Stock_V16.sto_isim))
                 .ForMember(dest => dest.ChangeDate, opt => opt.MapFrom(src => src.fid_tarih))
                 .ForMember(dest => dest.OldPrice, opt => opt.MapFrom(src => src.fid_eskifiy_tutar))
