@@ -53,8 +53,8 @@ public class AuthManager : IAuthService, IBusinessService
     {
         using var context = _contextFactory.CreateDbContext();
 
-        // User names are matched exactly in the query, so input is trimmed and lowercased first. "
-        // Admin" and "admin" find the same user.
+        // User names are matched exactly in the query, so input is trimmed and lowercased first.
+        // " Admin" and "admin" find the same user.
         loginModel.UserName = loginModel.UserName.Trim().ToLower();
 
         // The password is decrypted with RSA only when a private key is supplied. Otherwise it is
@@ -190,11 +190,11 @@ public class AuthManager : IAuthService, IBusinessService
         // since creation. With a TTL of 7, a token revoked on day 3 stays until day 7. Keeping it
         // lets a later reuse still be found by GetRefreshTokenByToken and traced through
         // ReplacedByToken.
-        var deleteID = _refreshTokenDal.GetList(predicate: x => x.UserId == userId && (x.Revoked != null || x.Expires < DateTime.Now) && x.Created.AddDays(_tokenOptions.RefreshTokenTTL) <= DateTime.Now,
+        var staleTokens = _refreshTokenDal.GetList(predicate: x => x.UserId == userId && (x.Revoked != null || x.Expires < DateTime.Now) && x.Created.AddDays(_tokenOptions.RefreshTokenTTL) <= DateTime.Now,
                                                 orderBy: null, include: null, enableTracking: true, context.RefreshTokens);
 
-        foreach (RefreshToken? rToken in deleteID)
-            _refreshTokenDal.Delete(rToken, context);
+        foreach (RefreshToken? staleToken in staleTokens)
+            _refreshTokenDal.Delete(staleToken, context);
     }
 
     private void RevokeDescendantRefreshTokens(RefreshToken refreshToken, string ipAddress, string reason, AldaraDbContext context)
