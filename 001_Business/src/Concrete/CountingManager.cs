@@ -210,7 +210,7 @@ namespace Business.Concrete
                 {
                     UserName = user.UserName,
                     Code = detail.StockCode,
-                    Name = $"TANIMSIZ ÜRÜN",
+                    Name = "TANIMSIZ ÜRÜN",
                     Unit1Name = "ADET",
                     Unit1Factor = 1,
                     WholesaleTaxPntr = 1,

@@ -24,6 +24,7 @@ using QUASATEC.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Claims;
 using System.Threading.Tasks;
 
 namespace Business.Concrete
@@ -209,7 +210,7 @@ namespace Business.Concrete
         {
             // The caller's own id comes from the standard name identifier claim; when it is
             // missing the id is 0 and the existence check below rejects it.
-            int userId = Convert.ToInt32(_httpContextAccessor.HttpContext.User.Claims.FirstOrDefault(x => x.Type == "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier")?.Value ?? "0");
+            int userId = Convert.ToInt32(_httpContextAccessor.HttpContext.User.Claims.FirstOrDefault(x => x.Type == ClaimTypes.NameIdentifier)?.Value ?? "0");
             _userRules.UserShouldExistsAndActiveById(userId);
 
             using var appContext = _appFactory.CreateDbContext();
