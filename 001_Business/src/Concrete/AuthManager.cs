@@ -84,14 +84,12 @@ public class AuthManager : IAuthService, IBusinessService
         // Clean-up runs after the new token is added, and only for this user's stale tokens.
         DeleteOldRefreshTokens(user!.Id, context);
 
-        var result = new TokenModel
+        return new TokenModel
         {
             AccessToken = _mapper.Map<AccessTokenModel>(accessToken),
             RefreshToken = _mapper.Map<RefreshTokenModel>(addedRefreshToken),
             UserInfo = _mapper.Map<UserModel>(user),
         };
-
-        return result;
     }
 
     public TokenModel RefreshToken(string refreshToken, string ipAddress)
@@ -128,13 +126,11 @@ public class AuthManager : IAuthService, IBusinessService
         // the next renewal.
         AccessToken newAccessToken = CreateAccessToken(refreshTokenEntity.User) ?? throw new AuthenticationException();
 
-        var result = new TokenModel
+        return new TokenModel
         {
             AccessToken = _mapper.Map<AccessTokenModel>(newAccessToken),
             RefreshToken = _mapper.Map<RefreshTokenModel>(addedRefreshToken)
         };
-
-        return result;
     }
 
     public void RevokeToken(string refreshToken, string ipAddress)
@@ -220,9 +216,7 @@ public class AuthManager : IAuthService, IBusinessService
         refreshToken.RevokedByIp = ipAddress;
         refreshToken.ReasonRevoked = reason;
         refreshToken.ReplacedByToken = replacedByToken;
-        RefreshToken updatedRefreshToken = _refreshTokenDal.UpdateCallback(refreshToken, false, context);
-
-        return updatedRefreshToken;
+        return _refreshTokenDal.UpdateCallback(refreshToken, false, context);
     }
 
     private RefreshToken RotateRefreshToken(User user, RefreshToken refreshToken, string ipAddress, AldaraDbContext context)

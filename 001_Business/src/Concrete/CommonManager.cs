@@ -739,9 +739,7 @@ namespace Business.Concrete
         {
             using var context = factory.CreateDbContext();
 
-            var result = commonDal.GetExchangeRate(date, currencyNo, calculationType, customContext: context);
-
-            return result;
+            return commonDal.GetExchangeRate(date, currencyNo, calculationType, customContext: context);
         }
 
         #endregion
@@ -802,9 +800,7 @@ namespace Business.Concrete
 
             // The price comes from the purchase conditions for this stock code; a stock with no
             // condition gets whatever the repository returns in that case.
-            var result = commonDal.GetPurchaseConditionPrice(stockCode, context);
-
-            return result;
+            return commonDal.GetPurchaseConditionPrice(stockCode, context);
         }
 
         #endregion

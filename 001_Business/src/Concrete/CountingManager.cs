@@ -131,13 +131,11 @@ namespace Business.Concrete
                                     CountResult_V16 existing = countResultDal.GetList(x => x.sym_Guid == detail.DorlariaGuid, null, null, true, context.CountResults).FirstOrDefault();
                                     if (existing != null)
                                     {
-                                        CountingResponseModel result = new CountingResponseModel
+                                        return new CountingResponseModel
                                         {
                                             DorlariaGuid = existing.sym_Guid,
                                             DocumentNo = existing.sym_evrakno,
                                         };
-
-                                        return result;
                                     }
                                 }
 

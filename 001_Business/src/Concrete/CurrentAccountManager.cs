@@ -62,9 +62,7 @@ namespace Business.Concrete
                 page: pageRequest.Page,
                 size: pageRequest.PageSize,
                 query: context.CurrentAccounts);
-            var result = _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
-
-            return result;
+            return _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
         }
 
         [SecuredOperation(new string[] { "CurrentAccountList", "ByPass" })]
@@ -77,8 +75,7 @@ namespace Business.Concrete
                     page: pageRequest.Page,
                     size: pageRequest.PageSize,
                     query: context.CurrentAccounts);
-            var result = _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
-            return result;
+            return _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
         }
 
         [SecuredOperation(new string[] { "CurrentAccountAdd", "ByPass" })]

@@ -135,8 +135,7 @@ public sealed partial class DocumentManager : IDocumentService
         using AldaraDbContext context = _aldaraContextFactory.CreateDbContext();
         IPaginate<DocumentTypeModel> model = this._documentTypeDal.GetPageListAutoMapper<DocumentTypeModel>(_mapper.ConfigurationProvider, null,
             null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.DorlariaDocumentTypes);
-        EnumerableModel<DocumentTypeModel> responseModel = this._mapper.Map<EnumerableModel<DocumentTypeModel>>(model);
-        return responseModel;
+        return this._mapper.Map<EnumerableModel<DocumentTypeModel>>(model);
     }
 
     [SecuredOperation("DocumentTypeList", "ByPass")]
@@ -145,8 +144,7 @@ public sealed partial class DocumentManager : IDocumentService
         using AldaraDbContext context = _aldaraContextFactory.CreateDbContext();
         IPaginate<DocumentTypeModel> model = this._documentTypeDal.GetPageListAutoMapper<DocumentTypeModel>(this._mapper.ConfigurationProvider,
             x => x.LastUpdate > lastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.DorlariaDocumentTypes);
-        EnumerableModel<DocumentTypeModel> responseModel = this._mapper.Map<EnumerableModel<DocumentTypeModel>>(model);
-        return responseModel;
+        return this._mapper.Map<EnumerableModel<DocumentTypeModel>>(model);
     }
 
     [SecuredOperation("DocumentTypeUpdate")]
@@ -814,8 +812,7 @@ public sealed partial class DocumentManager : IDocumentService
                                            && x.sth_cikis_depo_no == model.DepotNo &&
                                            (!model.OnlyOnWay || (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.Yolda),
             null, null, model.Page, model.PageSize, 0, false, context.StockTransactions);
-        EnumerableModel<InterDepotShippingReceiptsModel> responseModel = _mapper.Map<EnumerableModel<InterDepotShippingReceiptsModel>>(result);
-        return responseModel;
+        return _mapper.Map<EnumerableModel<InterDepotShippingReceiptsModel>>(result);
     }
 
     [SecuredOperation]
@@ -837,8 +834,7 @@ public sealed partial class DocumentManager : IDocumentService
                  x.sth_tarih <= (model.EndDate == DateTime.MinValue ? DateTime.MaxValue : model.EndDate)
             , query => query.OrderByDescending(x => x.sth_evrakno_sira), null, model.Page, model.PageSize,
             0, false, context.StockTransactions);
-        EnumerableModel<InterDepotShippingReceiptsModel> responseModel = _mapper.Map<EnumerableModel<InterDepotShippingReceiptsModel>>(result);
-        return responseModel;
+        return _mapper.Map<EnumerableModel<InterDepotShippingReceiptsModel>>(result);
     }
 
     [SecuredOperation]

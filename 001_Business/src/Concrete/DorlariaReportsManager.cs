@@ -155,16 +155,12 @@ namespace Business.Concrete
 
                 // Items holds every row that was read. Index and Size repeat the values from the
                 // request.
-                EnumerableModel<CurrentMovementsModel> returnItems = new EnumerableModel<CurrentMovementsModel>
+                return new EnumerableModel<CurrentMovementsModel>
                 {
                     Index = pageRequest.Page,
                     Size = pageRequest.PageSize,
                     Items = currentMovements
                 };
-
-
-
-                return returnItems;
 
             }
 

@@ -106,9 +106,7 @@ namespace Business.Concrete
             // requests.
             IPaginate<OrderGroupModel> paginate = result.AsQueryable().ToPaginate(request.Page, request.PageSize);
 
-            EnumerableModel<OrderGroupModel> model = _mapper.Map<EnumerableModel<OrderGroupModel>>(paginate);
-
-            return model;
+            return _mapper.Map<EnumerableModel<OrderGroupModel>>(paginate);
         }
 
         [SecuredOperation(new[] { "OrderList" })]
@@ -132,9 +130,7 @@ namespace Business.Concrete
             // inside the query, so full entities are not loaded for the listing.
             IPaginate<OrderDetailModel> paginate = _orderDal.GetPageListAutoMapper<OrderDetailModel>(_mapper.ConfigurationProvider, predicate, null, null, request.Page, request.PageSize, 0, false, db.Orders);
 
-            EnumerableModel<OrderDetailModel> model = _mapper.Map<EnumerableModel<OrderDetailModel>>(paginate);
-
-            return model;
+            return _mapper.Map<EnumerableModel<OrderDetailModel>>(paginate);
         }
 
         [SecuredOperation(new[] { "OrderList" })]
@@ -155,9 +151,7 @@ namespace Business.Concrete
 
             IPaginate<OrderDetailModel> paginate = _orderDal.GetPageListAutoMapper<OrderDetailModel>(_mapper.ConfigurationProvider, predicate, null, null, request.Page, request.PageSize, 0, false, db.Orders);
 
-            EnumerableModel<OrderDetailModel> model = _mapper.Map<EnumerableModel<OrderDetailModel>>(paginate);
-
-            return model;
+            return _mapper.Map<EnumerableModel<OrderDetailModel>>(paginate);
         }
 
         [SecuredOperation(new[] { "OrderClose" })]

@@ -335,9 +335,7 @@ namespace Business.Concrete
             ReadOnlySpan<char> nextCounter = counter.ToString("D8");
 
             ReadOnlySpan<char> prefix = lastReference[..^8];
-            string result = string.Concat(prefix, nextCounter);
-
-            return result;
+            return string.Concat(prefix, nextCounter);
         }
     }
 }

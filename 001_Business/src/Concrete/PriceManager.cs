@@ -227,9 +227,7 @@ namespace Business.Concrete
 
             LastEntryCostDto lastEntryCostDto = _mapper.Map<LastEntryCostDto>(request);
             using var context = _factory.CreateDbContext();
-            var lastEntryCost = _salePriceListDal.GetLastEntryCost(lastEntryCostDto, context);
-
-            return lastEntryCost;
+            return _salePriceListDal.GetLastEntryCost(lastEntryCostDto, context);
         }
 
         [SecuredOperation("CostList", "ByPass")]
@@ -240,9 +238,7 @@ namespace Business.Concrete
 
             LastEntryCostDto lastEntryCostDto = _mapper.Map<LastEntryCostDto>(request);
             using var context = _factory.CreateDbContext();
-            var lastEntryCost = _salePriceListDal.GetLastEntryCost(lastEntryCostDto, context);
-
-            return lastEntryCost;
+            return _salePriceListDal.GetLastEntryCost(lastEntryCostDto, context);
         }
 
         [SecuredOperation("PriceList", "ByPass")]

@@ -106,9 +106,7 @@ namespace Business.Concrete
                          query: context.Stocks
                 );
 
-                EnumerableModel<StockModel> result = _mapper.Map<EnumerableModel<StockModel>>(stocks);
-
-                return result;
+                return _mapper.Map<EnumerableModel<StockModel>>(stocks);
             }
             finally
             {
@@ -132,9 +130,7 @@ namespace Business.Concrete
                          query: context.Stocks
                 );
 
-                var result = _mapper.Map<EnumerableModel<StockWithDetailModel>>(stocks);
-
-                return result;
+                return _mapper.Map<EnumerableModel<StockWithDetailModel>>(stocks);
             }
             finally
             {
@@ -160,9 +156,7 @@ namespace Business.Concrete
                         query: context.Stocks
                );
 
-                var result = _mapper.Map<EnumerableModel<StockModel>>(stocks);
-
-                return result;
+                return _mapper.Map<EnumerableModel<StockModel>>(stocks);
             }
         }
 
@@ -182,9 +176,7 @@ namespace Business.Concrete
                         query: context.Stocks
                );
 
-                var result = _mapper.Map<EnumerableModel<StockWithDetailModel>>(stocks);
-
-                return result;
+                return _mapper.Map<EnumerableModel<StockWithDetailModel>>(stocks);
             }
         }
 
@@ -206,8 +198,7 @@ namespace Business.Concrete
                 var result = _stockDal.QuantityInSelfDepot(stockCode, user!.DorlariaDepotNo, dorlariaDbContext).FirstOrDefault();
                 // FirstOrDefault can yield null when the stock has no row for that depot, which is
                 // why the method returns a nullable model.
-                QuantityInDepotsModel data = _mapper.Map<QuantityInDepotsModel>(result);
-                return data;
+                return _mapper.Map<QuantityInDepotsModel>(result);
             }
         }
 
@@ -220,8 +211,7 @@ namespace Business.Concrete
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
                 var result = _stockDal.QuantityInDepots(stockCode, context).ToList();
-                List<QuantityInDepotsModel> data = _mapper.Map<List<QuantityInDepotsModel>>(result);
-                return data;
+                return _mapper.Map<List<QuantityInDepotsModel>>(result);
             }
         }
 
@@ -231,8 +221,7 @@ namespace Business.Concrete
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
                 var result = _stockDal.QuantityInDepotsWithUnits(stockCode, context).ToList();
-                List<QuantityInDepotsModel> data = _mapper.Map<List<QuantityInDepotsModel>>(result);
-                return data;
+                return _mapper.Map<List<QuantityInDepotsModel>>(result);
             }
         }
 
@@ -264,8 +253,7 @@ namespace Business.Concrete
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
                 // The second argument matches the value passed in IsExistsBarcodeByCode as well.
-                var isExists = _stockDal.IsExists(x => x.sto_kod == code, true, context.Stocks);
-                return isExists;
+                return _stockDal.IsExists(x => x.sto_kod == code, true, context.Stocks);
             }
         }
 
@@ -295,9 +283,7 @@ namespace Business.Concrete
                         query: context.BarcodeDefinitions
                 );
 
-                var result = _mapper.Map<EnumerableModel<BarcodeModel>>(barcode);
-
-                return result;
+                return _mapper.Map<EnumerableModel<BarcodeModel>>(barcode);
             }
         }
 
@@ -317,9 +303,7 @@ namespace Business.Concrete
                         query: context.BarcodeDefinitions
                 );
 
-                var result = _mapper.Map<EnumerableModel<BarcodeModel>>(barcode);
-
-                return result;
+                return _mapper.Map<EnumerableModel<BarcodeModel>>(barcode);
             }
         }
 
@@ -347,8 +331,7 @@ namespace Business.Concrete
         {
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
-                var isExists = _barcodeDefinitionDal.IsExists(x => x.bar_kodu == code, true, context.BarcodeDefinitions);
-                return isExists;
+                return _barcodeDefinitionDal.IsExists(x => x.bar_kodu == code, true, context.BarcodeDefinitions);
             }
         }
     }

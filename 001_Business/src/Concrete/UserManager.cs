@@ -67,8 +67,7 @@ namespace Business.Concrete
             // Throws when the user is missing or inactive, before any mapping happens.
             UserRules.UserShouldExistsAndActive(user);
             AppStatic.ModuleControl(user);
-            var result = _mapper.Map<UserModel>(user);
-            return result;
+            return _mapper.Map<UserModel>(user);
         }
 
         [SecuredOperation("UserList")]
@@ -78,8 +77,7 @@ namespace Business.Concrete
             var user = _userDal.Get(x => x.UserName == userName && x.Id != 1, include: x => x.Include(u => u.UserOperationClaims).ThenInclude(u => u.OperationClaim).Include(u => u.UserScreens).ThenInclude(u => u.Screen), enableTracking: false, query: appContext.Users);
             UserRules.UserShouldExistsAndActive(user);
             AppStatic.ModuleControl(user);
-            var result = _mapper.Map<UserModel>(user);
-            return result;
+            return _mapper.Map<UserModel>(user);
         }
 
         [SecuredOperation("UserList")]
@@ -87,8 +85,7 @@ namespace Business.Concrete
         {
             using var appContext = _appFactory.CreateDbContext();
             var users = _userDal.GetList(predicate: x => x.Id != 1, include: null, enableTracking: true, query: appContext.Users);
-            var result = _mapper.Map<List<UserListModel>>(users);
-            return result;
+            return _mapper.Map<List<UserListModel>>(users);
         }
 
         [SecuredOperation("UserList")]
@@ -97,8 +94,7 @@ namespace Business.Concrete
             using var appContext = _appFactory.CreateDbContext();
             // Results are ordered by Id so that paging stays stable between requests.
             var users = await _userDal.GetPageListAsyncByDynamic(_mapper.Map<Dynamic>(dynamic), predicate: x => x.Id != 1, orderBy: x => x.Id, pageIndex: pageRequest.Page, pageSize: pageRequest.PageSize, query: appContext.Users);
-            var result = _mapper.Map<EnumerableModel<UserListModel>>(users);
-            return result;
+            return _mapper.Map<EnumerableModel<UserListModel>>(users);
         }
 
         [SecuredOperation("UserStatus")]
@@ -106,8 +102,7 @@ namespace Business.Concrete
         {
             using var appContext = _appFactory.CreateDbContext();
             var users = _userDal.GetList(predicate: x => x.IsActive == false && x.Id != 1, enableTracking: false, query: appContext.Users);
-            var result = _mapper.Map<List<UserListModel>>(users);
-            return result;
+            return _mapper.Map<List<UserListModel>>(users);
         }
 
         [SecuredOperation("UserAssignClaim")]
@@ -116,8 +111,7 @@ namespace Business.Concrete
             using var appContext = _appFactory.CreateDbContext();
             // The Admin role is never offered for assignment.
             var operationClaims = _operationClaimDal.GetList(predicate: x => x.Name != "Admin", enableTracking: false, query: appContext.OperationClaims);
-            var result = _mapper.Map<List<OperationClaimListModel>>(operationClaims);
-            return result;
+            return _mapper.Map<List<OperationClaimListModel>>(operationClaims);
         }
 
         [SecuredOperation("UserAdd")]
@@ -155,8 +149,7 @@ namespace Business.Concrete
 
             using var appContext = _appFactory.CreateDbContext();
             _userDal.Add(user, appContext);
-            var result = _mapper.Map<UserModel>(user);
-            return result;
+            return _mapper.Map<UserModel>(user);
         }
 
         [SecuredOperation("UserUpdate")]
@@ -179,8 +172,7 @@ namespace Business.Concrete
             user.DorlariaCurrentCode = userDto.DorlariaCurrentCode.EmptyOrTrim();
 
             _userDal.Update(user, context: appContext);
-            var result = _mapper.Map<UserModel>(user);
-            return result;
+            return _mapper.Map<UserModel>(user);
         }
 
         [SecuredOperation("UserPasswordChange")]
@@ -305,8 +297,7 @@ namespace Business.Concrete
         public bool UserStatus(int id)
         {
             using var appContext = _appFactory.CreateDbContext();
-            var isActive = _userDal.IsExists(x => x.Id == id && x.IsActive, query: appContext.Users);
-            return isActive;
+            return _userDal.IsExists(x => x.Id == id && x.IsActive, query: appContext.Users);
         }
 
         [SecuredOperation("UserAssignClaim")]
@@ -314,8 +305,7 @@ namespace Business.Concrete
         {
             using var appContext = _appFactory.CreateDbContext();
             var screens = _screenDal.GetList(enableTracking: false, query: appContext.Screens);
-            var result = _mapper.Map<List<ScreenListModel>>(screens);
-            return result;
+            return _mapper.Map<List<ScreenListModel>>(screens);
         }
 
         [SecuredOperation("UserAssignClaim")]
