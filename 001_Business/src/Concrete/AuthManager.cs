@@ -53,8 +53,8 @@ public class AuthManager : IAuthService, IBusinessService
     {
         using var context = _contextFactory.CreateDbContext();
 
-        // User names are matched exactly in the query, so input is trimmed and lowercased first. "
-        // Admin" and "admin" find the same user.
+        // User names are matched exactly in the query, so input is trimmed and lowercased first.
+        // " Admin" and "admin" find the same user.
         loginModel.UserName = loginModel.UserName.Trim().ToLower();
 
         // The password is decrypted with RSA only when a private key is supplied. Otherwise it is
@@ -84,14 +84,12 @@ public class AuthManager : IAuthService, IBusinessService
         // Clean-up runs after the new token is added, and only for this user's stale tokens.
         DeleteOldRefreshTokens(user!.Id, context);
 
-        var result = new TokenModel
+        return new TokenModel
         {
             AccessToken = _mapper.Map<AccessTokenModel>(accessToken),
             RefreshToken = _mapper.Map<RefreshTokenModel>(addedRefreshToken),
             UserInfo = _mapper.Map<UserModel>(user),
         };
-
-        return result;
     }
 
     public TokenModel RefreshToken(string refreshToken, string ipAddress)
@@ -128,13 +126,11 @@ public class AuthManager : IAuthService, IBusinessService
         // the next renewal.
         AccessToken newAccessToken = CreateAccessToken(refreshTokenEntity.User) ?? throw new AuthenticationException();
 
-        var result = new TokenModel
+        return new TokenModel
         {
             AccessToken = _mapper.Map<AccessTokenModel>(newAccessToken),
             RefreshToken = _mapper.Map<RefreshTokenModel>(addedRefreshToken)
         };
-
-        return result;
     }
 
     public void RevokeToken(string refreshToken, string ipAddress)
@@ -190,11 +186,11 @@ public class AuthManager : IAuthService, IBusinessService
         // since creation. With a TTL of 7, a token revoked on day 3 stays until day 7. Keeping it
         // lets a later reuse still be found by GetRefreshTokenByToken and traced through
         // ReplacedByToken.
-        var deleteID = _refreshTokenDal.GetList(predicate: x => x.UserId == userId && (x.Revoked != null || x.Expires < DateTime.Now) && x.Created.AddDays(_tokenOptions.RefreshTokenTTL) <= DateTime.Now,
+        var staleTokens = _refreshTokenDal.GetList(predicate: x => x.UserId == userId && (x.Revoked != null || x.Expires < DateTime.Now) && x.Created.AddDays(_tokenOptions.RefreshTokenTTL) <= DateTime.Now,
                                                 orderBy: null, include: null, enableTracking: true, context.RefreshTokens);
 
-        foreach (RefreshToken? rToken in deleteID)
-            _refreshTokenDal.Delete(rToken, context);
+        foreach (RefreshToken? staleToken in staleTokens)
+            _refreshTokenDal.Delete(staleToken, context);
     }
 
     private void RevokeDescendantRefreshTokens(RefreshToken refreshToken, string ipAddress, string reason, AldaraDbContext context)
@@ -220,9 +216,7 @@ public class AuthManager : IAuthService, IBusinessService
         refreshToken.RevokedByIp = ipAddress;
         refreshToken.ReasonRevoked = reason;
         refreshToken.ReplacedByToken = replacedByToken;
-        RefreshToken updatedRefreshToken = _refreshTokenDal.UpdateCallback(refreshToken, false, context);
-
-        return updatedRefreshToken;
+        return _refreshTokenDal.UpdateCallback(refreshToken, false, context);
     }
 
     private RefreshToken RotateRefreshToken(User user, RefreshToken refreshToken, string ipAddress, AldaraDbContext context)

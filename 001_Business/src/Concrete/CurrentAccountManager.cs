@@ -62,9 +62,7 @@ namespace Business.Concrete
                 page: pageRequest.Page,
                 size: pageRequest.PageSize,
                 query: context.CurrentAccounts);
-            var result = _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
-
-            return result;
+            return _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
         }
 
         [SecuredOperation(new string[] { "CurrentAccountList", "ByPass" })]
@@ -77,8 +75,7 @@ namespace Business.Concrete
                     page: pageRequest.Page,
                     size: pageRequest.PageSize,
                     query: context.CurrentAccounts);
-            var result = _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
-            return result;
+            return _mapper.Map<EnumerableModel<CurrentAccountModel>>(currents);
         }
 
         [SecuredOperation(new string[] { "CurrentAccountAdd", "ByPass" })]
@@ -87,7 +84,7 @@ namespace Business.Concrete
         public string AddCurrentAccount(CurrentAccountAddModel currentAccount)
         {
             _currentAccountRules.CurrentAccountCodeShouldBeUnique(currentAccount.Code);
-            _currentAccountRules.CurrentAccountTaxnumberShouldBeUnique(currentAccount.TaxNumber);
+            _currentAccountRules.CurrentAccountTaxNumberShouldBeUnique(currentAccount.TaxNumber);
             _priceRules.SalePriceListDefinitionShouldExists(currentAccount.SalePriceListOrder);
             _employeeRules.EmployeeShouldExists(currentAccount.RepresentativeCode);
             _priceRules.CurrentAccountDiscountCodeShouldBeExists(currentAccount.CurrentAccountDiscountCode);
@@ -106,7 +103,7 @@ namespace Business.Concrete
             var result = _currentAccountDal.Get(x => x.cari_kod == currentAccount.Code);
             CurrentAccountRules.CurrentAccountShouldExists(result);
             _currentAccountRules.CurrentAccountCodeShouldBeUnique(currentAccount.Code, result);
-            _currentAccountRules.CurrentAccountTaxnumberShouldBeUnique(currentAccount.TaxNumber, result);
+            _currentAccountRules.CurrentAccountTaxNumberShouldBeUnique(currentAccount.TaxNumber, result);
             _priceRules.SalePriceListDefinitionShouldExists(currentAccount.SalePriceListOrder);
             _employeeRules.EmployeeShouldExists(currentAccount.RepresentativeCode);
             _priceRules.CurrentAccountDiscountCodeShouldBeExists(currentAccount.CurrentAccountDiscountCode);

@@ -135,8 +135,7 @@ public sealed partial class DocumentManager : IDocumentService
         using AldaraDbContext context = _aldaraContextFactory.CreateDbContext();
         IPaginate<DocumentTypeModel> model = this._documentTypeDal.GetPageListAutoMapper<DocumentTypeModel>(_mapper.ConfigurationProvider, null,
             null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.DorlariaDocumentTypes);
-        EnumerableModel<DocumentTypeModel> responseModel = this._mapper.Map<EnumerableModel<DocumentTypeModel>>(model);
-        return responseModel;
+        return this._mapper.Map<EnumerableModel<DocumentTypeModel>>(model);
     }
 
     [SecuredOperation("DocumentTypeList", "ByPass")]
@@ -145,8 +144,7 @@ public sealed partial class DocumentManager : IDocumentService
         using AldaraDbContext context = _aldaraContextFactory.CreateDbContext();
         IPaginate<DocumentTypeModel> model = this._documentTypeDal.GetPageListAutoMapper<DocumentTypeModel>(this._mapper.ConfigurationProvider,
             x => x.LastUpdate > lastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.DorlariaDocumentTypes);
-        EnumerableModel<DocumentTypeModel> responseModel = this._mapper.Map<EnumerableModel<DocumentTypeModel>>(model);
-        return responseModel;
+        return this._mapper.Map<EnumerableModel<DocumentTypeModel>>(model);
     }
 
     [SecuredOperation("DocumentTypeUpdate")]
@@ -201,7 +199,7 @@ public sealed partial class DocumentManager : IDocumentService
                 UserRules.UserShouldExistsAndActive(user);
                 DorlariaDocumentType documentType = _documentTypeDal.Get(x => x.Id == documentTypeId, null, true, aldaraDb.DorlariaDocumentTypes);
                 DocumentRules.DocumentTypeShouldExists(documentType);
-                var exchangeRate = this._commonService.GetExchangeRate(header.Date.Date, (int)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
+                var exchangeRate = this._commonService.GetExchangeRate(header.Date.Date, (byte)ParaBirimleri.USD, KurHesaplamaSekli.DovizAlis);
                 DocumentDto dto = new DocumentDto(header, documentType, user, company, branch, exchangeRate);
 
                 CreateUndefinedStocks(dto, context);
@@ -213,7 +211,7 @@ public sealed partial class DocumentManager : IDocumentService
                     TabloTipi.CariHareket => AddCurrentAccountTransaction(dto, context),
                     TabloTipi.StokVeCariHareket => AddStockAndCurrentAccountTransaction(dto, context, aldaraDb),
                     TabloTipi.DepolarArasiSiparis => AddDepotOrder(dto, context),
-                    TabloTipi.MalKabulSiparisi => AddNormalOrderReceip(dto, context),
+                    TabloTipi.MalKabulSiparisi => AddNormalOrderReceipt(dto, context),
                     _ => throw new NotSupportedException()
                 };
 
@@ -300,9 +298,9 @@ public sealed partial class DocumentManager : IDocumentService
                 RetailTaxPntr = 1
             };
 
-            var stokModel = _mapper.Map<Stock_V16>(stock);
-            stokModel.sto_Guid = Guid.NewGuid();
-            _stockDal.AddStokWithIdentityInsert(stokModel, context);
+            var stockEntity = _mapper.Map<Stock_V16>(stock);
+            stockEntity.sto_Guid = Guid.NewGuid();
+            _stockDal.AddStokWithIdentityInsert(stockEntity, context);
 
             _stockRules.BarcodeShouldBeUnique(detail.Barcode, null);
 
@@ -315,8 +313,8 @@ public sealed partial class DocumentManager : IDocumentService
                 UnitPntr = 1
             };
 
-            var barcodeModel = _mapper.Map<BarcodeDefinition_V16>(barcode);
-            _barcodeDefinitionDal.Add(barcodeModel, context);
+            var barcodeEntity = _mapper.Map<BarcodeDefinition_V16>(barcode);
+            _barcodeDefinitionDal.Add(barcodeEntity, context);
         }
     }
 
@@ -361,7 +359,7 @@ public sealed partial class DocumentManager : IDocumentService
         return 0;
     }
 
-    private DocumentResponseModel AddNormalOrderReceip(DocumentDto dto, DorlariaDbContext context)
+    private DocumentResponseModel AddNormalOrderReceipt(DocumentDto dto, DorlariaDbContext context)
     {
         if (dto.Header.Details.Count == 0) throw new BusinessException("Evrak detayı bulunamadı.");
 
@@ -410,7 +408,7 @@ public sealed partial class DocumentManager : IDocumentService
                 sip_stok_sormerk = dto.Header.ResponsibilityCenterCode,
                 sip_cari_sormerk = dto.Header.ResponsibilityCenterCode,
                 sip_depono = dto.Header.ShippingDepotNo,
-                sip_tip = Enum.Parse<SiparisTipi>("1"),
+                sip_tip = SiparisTipi.Temin,
                 sip_stok_kod = detail.StockCode,
                 sip_miktar = detail.Quantity,
                 sip_birim_pntr = detail.UnitPntr,
@@ -814,8 +812,7 @@ public sealed partial class DocumentManager : IDocumentService
                                            && x.sth_cikis_depo_no == model.DepotNo &&
                                            (!model.OnlyOnWay || (int)x.sth_nakliyedurumu == (int)NakliyeDurumu.Yolda),
             null, null, model.Page, model.PageSize, 0, false, context.StockTransactions);
-        EnumerableModel<InterDepotShippingReceiptsModel> responseModel = _mapper.Map<EnumerableModel<InterDepotShippingReceiptsModel>>(result);
-        return responseModel;
+        return _mapper.Map<EnumerableModel<InterDepotShippingReceiptsModel>>(result);
     }
 
     [SecuredOperation]
@@ -837,8 +834,7 @@ public sealed partial class DocumentManager : IDocumentService
                  x.sth_tarih <= (model.EndDate == DateTime.MinValue ? DateTime.MaxValue : model.EndDate)
             , query => query.OrderByDescending(x => x.sth_evrakno_sira), null, model.Page, model.PageSize,
             0, false, context.StockTransactions);
-        EnumerableModel<InterDepotShippingReceiptsModel> responseModel = _mapper.Map<EnumerableModel<InterDepotShippingReceiptsModel>>(result);
-        return responseModel;
+        return _mapper.Map<EnumerableModel<InterDepotShippingReceiptsModel>>(result);
     }
 
     [SecuredOperation]
@@ -850,7 +846,7 @@ public sealed partial class DocumentManager : IDocumentService
         var headers = _interDepotHeader.GetList().Where(x => x.EvrakNoSira == 0).ToList();
 
 
-        var ebt = new List<InterDepotShippingReceiptVirtualTableHeader>();
+        var headersWithTransactions = new List<InterDepotShippingReceiptVirtualTableHeader>();
         foreach (var header in headers)
         {
             bool containByStockTransactions = false;
@@ -865,12 +861,12 @@ public sealed partial class DocumentManager : IDocumentService
 
             if (containByStockTransactions == true)
             {
-                ebt.Add(header);
+                headersWithTransactions.Add(header);
             }
         }
 
 
-        var result = ebt.Select(header => new InterDepotShippingReceiptsHeaderModel
+        var result = headersWithTransactions.Select(header => new InterDepotShippingReceiptsHeaderModel
         {
             EvrakID = header.EvrakID,
 
@@ -931,8 +927,8 @@ public sealed partial class DocumentManager : IDocumentService
         {
             localIndex++;
 
-            var StockTransaction = _stockTransactionDal.Get(x => x.sth_Guid == interDepotRecord.sth_Guid, null, true, context.StockTransactions);
-            if (StockTransaction != null)
+            var stockTransaction = _stockTransactionDal.Get(x => x.sth_Guid == interDepotRecord.sth_Guid, null, true, context.StockTransactions);
+            if (stockTransaction != null)
             {
                 //Zaten Varsa
             }
@@ -1010,15 +1006,15 @@ public sealed partial class DocumentManager : IDocumentService
         try
         {
             sqlConnection.Open();
-            SqlCommand myCommand = new SqlCommand();
-            myCommand.Connection = sqlConnection;
-            myCommand.Parameters.AddWithValue("@EvrakID", first.Fk_EvrakId);
-            myCommand.CommandText = $@" 
+            SqlCommand command = new SqlCommand();
+            command.Connection = sqlConnection;
+            command.Parameters.AddWithValue("@EvrakID", first.Fk_EvrakId);
+            command.CommandText = $@" 
            DELETE FROM InterDepotShippingReceiptVirtualTable WHERE Fk_EvrakId=@EvrakID;
            DELETE FROM InterDepotShippingReceiptVirtualTableHeader WHERE EvrakID=@EvrakID;
          ";
 
-            myCommand.ExecuteNonQuery();
+            command.ExecuteNonQuery();
 
             return new DocumentResponseModel(evrakNoSeri, nextSortNo, Guid.Empty, true);
         }
@@ -1033,8 +1029,7 @@ public sealed partial class DocumentManager : IDocumentService
         string connectionString = _configuration.GetConnectionString("DorlariaConnectionString");
         using var conn = new SqlConnection(connectionString);
         conn.Open();
-        string query = string.Empty;
-        query = @"
+        string query = @"
             SELECT ISNULL(MAX(sth_evrakno_sira), 0) + 1 AS NextSortNo
             FROM STOK_HAREKETLERI
             WHERE sth_evrakno_seri = @DocumentSerial";
@@ -1253,7 +1248,7 @@ public sealed partial class DocumentManager : IDocumentService
                         Order_V16?
                             orderTransaction = this._orderDal.Get(x => x.sip_Guid == detail.OrderGuid, null, true, context.Orders);
                         OrderRules.OrderShouldExists(orderTransaction);
-                        OrderRules.OrderRemaningQuantityShouldBeGratherThanZero(orderTransaction);
+                        OrderRules.OrderRemainingQuantityShouldBeGreaterThanZero(orderTransaction);
                         orderTransaction.sip_lastup_date = DateTime.Now;
                         orderTransaction.sip_lastup_user = dto.User.DorlariaUserNo;
                         orderTransaction.sip_teslim_miktar += detail.Quantity;
@@ -1351,7 +1346,7 @@ public sealed partial class DocumentManager : IDocumentService
                         Order_V16?
                             orderTransaction = this._orderDal.Get(x => x.sip_Guid == detail.OrderGuid, null, true, context.Orders);
                         OrderRules.OrderShouldExists(orderTransaction);
-                        OrderRules.OrderRemaningQuantityShouldBeGratherThanZero(orderTransaction);
+                        OrderRules.OrderRemainingQuantityShouldBeGreaterThanZero(orderTransaction);
                         orderTransaction.sip_lastup_date = DateTime.Now;
                         orderTransaction.sip_lastup_user = dto.User.DorlariaUserNo;
                         orderTransaction.sip_teslim_miktar += detail.Quantity;

@@ -24,6 +24,7 @@ using QUASATEC.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Claims;
 using System.Threading.Tasks;
 
 namespace Business.Concrete
@@ -66,8 +67,7 @@ namespace Business.Concrete
             // Throws when the user is missing or inactive, before any mapping happens.
             UserRules.UserShouldExistsAndActive(user);
             AppStatic.ModuleControl(user);
-            var result = _mapper.Map<UserModel>(user);
-            return result;
+            return _mapper.Map<UserModel>(user);
         }
 
         [SecuredOperation("UserList")]
@@ -77,8 +77,7 @@ namespace Business.Concrete
             var user = _userDal.Get(x => x.UserName == userName && x.Id != 1, include: x => x.Include(u => u.UserOperationClaims).ThenInclude(u => u.OperationClaim).Include(u => u.UserScreens).ThenInclude(u => u.Screen), enableTracking: false, query: appContext.Users);
             UserRules.UserShouldExistsAndActive(user);
             AppStatic.ModuleControl(user);
-            var result = _mapper.Map<UserModel>(user);
-            return result;
+            return _mapper.Map<UserModel>(user);
         }
 
         [SecuredOperation("UserList")]
@@ -86,8 +85,7 @@ namespace Business.Concrete
         {
             using var appContext = _appFactory.CreateDbContext();
             var users = _userDal.GetList(predicate: x => x.Id != 1, include: null, enableTracking: true, query: appContext.Users);
-            var result = _mapper.Map<List<UserListModel>>(users);
-            return result;
+            return _mapper.Map<List<UserListModel>>(users);
         }
 
         [SecuredOperation("UserList")]
@@ -96,8 +94,7 @@ namespace Business.Concrete
             using var appContext = _appFactory.CreateDbContext();
             // Results are ordered by Id so that paging stays stable between requests.
             var users = await _userDal.GetPageListAsyncByDynamic(_mapper.Map<Dynamic>(dynamic), predicate: x => x.Id != 1, orderBy: x => x.Id, pageIndex: pageRequest.Page, pageSize: pageRequest.PageSize, query: appContext.Users);
-            var result = _mapper.Map<EnumerableModel<UserListModel>>(users);
-            return result;
+            return _mapper.Map<EnumerableModel<UserListModel>>(users);
         }
 
         [SecuredOperation("UserStatus")]
@@ -105,8 +102,7 @@ namespace Business.Concrete
         {
             using var appContext = _appFactory.CreateDbContext();
             var users = _userDal.GetList(predicate: x => x.IsActive == false && x.Id != 1, enableTracking: false, query: appContext.Users);
-            var result = _mapper.Map<List<UserListModel>>(users);
-            return result;
+            return _mapper.Map<List<UserListModel>>(users);
         }
 
         [SecuredOperation("UserAssignClaim")]
@@ -115,8 +111,7 @@ namespace Business.Concrete
             using var appContext = _appFactory.CreateDbContext();
             // The Admin role is never offered for assignment.
             var operationClaims = _operationClaimDal.GetList(predicate: x => x.Name != "Admin", enableTracking: false, query: appContext.OperationClaims);
-            var result = _mapper.Map<List<OperationClaimListModel>>(operationClaims);
-            return result;
+            return _mapper.Map<List<OperationClaimListModel>>(operationClaims);
         }
 
         [SecuredOperation("UserAdd")]
@@ -154,8 +149,7 @@ namespace Business.Concrete
 
             using var appContext = _appFactory.CreateDbContext();
             _userDal.Add(user, appContext);
-            var result = _mapper.Map<UserModel>(user);
-            return result;
+            return _mapper.Map<UserModel>(user);
         }
 
         [SecuredOperation("UserUpdate")]
@@ -178,8 +172,7 @@ namespace Business.Concrete
             user.DorlariaCurrentCode = userDto.DorlariaCurrentCode.EmptyOrTrim();
 
             _userDal.Update(user, context: appContext);
-            var result = _mapper.Map<UserModel>(user);
-            return result;
+            return _mapper.Map<UserModel>(user);
         }
 
         [SecuredOperation("UserPasswordChange")]
@@ -209,7 +202,7 @@ namespace Business.Concrete
         {
             // The caller's own id comes from the standard name identifier claim; when it is
             // missing the id is 0 and the existence check below rejects it.
-            int userId = Convert.ToInt32(_httpContextAccessor.HttpContext.User.Claims.FirstOrDefault(x => x.Type == "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier")?.Value ?? "0");
+            int userId = Convert.ToInt32(_httpContextAccessor.HttpContext.User.Claims.FirstOrDefault(x => x.Type == ClaimTypes.NameIdentifier)?.Value ?? "0");
             _userRules.UserShouldExistsAndActiveById(userId);
 
             using var appContext = _appFactory.CreateDbContext();
@@ -304,8 +297,7 @@ namespace Business.Concrete
         public bool UserStatus(int id)
         {
             using var appContext = _appFactory.CreateDbContext();
-            var user = _userDal.IsExists(x => x.Id == id && x.IsActive, query: appContext.Users);
-            return user;
+            return _userDal.IsExists(x => x.Id == id && x.IsActive, query: appContext.Users);
         }
 
         [SecuredOperation("UserAssignClaim")]
@@ -313,8 +305,7 @@ namespace Business.Concrete
         {
             using var appContext = _appFactory.CreateDbContext();
             var screens = _screenDal.GetList(enableTracking: false, query: appContext.Screens);
-            var result = _mapper.Map<List<ScreenListModel>>(screens);
-            return result;
+            return _mapper.Map<List<ScreenListModel>>(screens);
         }
 
         [SecuredOperation("UserAssignClaim")]
@@ -373,13 +364,13 @@ namespace Business.Concrete
         static void ControlScreens(List<UserScreen> userScreens, IEnumerable<Screen> screens)
         {
             List<UserScreen> userScreensRemove = new();
-            foreach (var userscreen in userScreens)
+            foreach (var userScreen in userScreens)
             {
-                var childrens = screens.Where(x => x.ParentId == (int)userscreen.ScreenId);
-                if (!childrens.Any())
+                var children = screens.Where(x => x.ParentId == (int)userScreen.ScreenId);
+                if (!children.Any())
                     continue;
-                if (childrens.All(x => !userScreens.Any(y => y.ScreenId == x.Id)))
-                    userScreensRemove.Add(userscreen);
+                if (children.All(x => !userScreens.Any(y => y.ScreenId == x.Id)))
+                    userScreensRemove.Add(userScreen);
             }
             foreach (var remove in userScreensRemove)
                 userScreens.Remove(remove);
