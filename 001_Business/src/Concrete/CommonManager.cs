@@ -152,9 +152,7 @@ namespace Business.Concrete
             }
 
             // The paged result is mapped again into the same model type before it is returned.
-            var mappedCompanies = mapper.Map<EnumerableModel<CompanyModel>>(companies);
-
-            return mappedCompanies;
+            return mapper.Map<EnumerableModel<CompanyModel>>(companies);
         }
 
         [SecuredOperation]
@@ -175,9 +173,7 @@ namespace Business.Concrete
                     company.TaxOffice = taxOffice;
             }
 
-            var mappedCompanies = mapper.Map<EnumerableModel<CompanyModel>>(companies);
-
-            return mappedCompanies;
+            return mapper.Map<EnumerableModel<CompanyModel>>(companies);
         }
 
         #endregion
@@ -209,9 +205,7 @@ namespace Business.Concrete
 
             var branches = branchDal.GetPageListAutoMapper<BranchModel>(mapper.ConfigurationProvider, null, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Branches);
 
-            var mappedBranches = mapper.Map<EnumerableModel<BranchModel>>(branches);
-
-            return mappedBranches;
+            return mapper.Map<EnumerableModel<BranchModel>>(branches);
         }
 
         [SecuredOperation]
@@ -223,9 +217,7 @@ namespace Business.Concrete
             // LastUpdate are not returned.
             var branches = branchDal.GetPageListAutoMapper<BranchModel>(mapper.ConfigurationProvider, x => x.Sube_lastup_date > pageRequest.LastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Branches);
 
-            var mappedBranches = mapper.Map<EnumerableModel<BranchModel>>(branches);
-
-            return mappedBranches;
+            return mapper.Map<EnumerableModel<BranchModel>>(branches);
         }
 
         #endregion
@@ -251,9 +243,7 @@ namespace Business.Concrete
 
             var banks = bankDal.GetPageListAutoMapper<BankModel>(mapper.ConfigurationProvider, null, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Banks);
 
-            var mappedBanks = mapper.Map<EnumerableModel<BankModel>>(banks);
-
-            return mappedBanks;
+            return mapper.Map<EnumerableModel<BankModel>>(banks);
         }
 
         [SecuredOperation]
@@ -263,9 +253,7 @@ namespace Business.Concrete
 
             var banks = bankDal.GetPageListAutoMapper<BankModel>(mapper.ConfigurationProvider, x => x.ban_lastup_date > pageRequest.LastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Banks);
 
-            var mappedBanks = mapper.Map<EnumerableModel<BankModel>>(banks);
-
-            return mappedBanks;
+            return mapper.Map<EnumerableModel<BankModel>>(banks);
         }
 
         #endregion
@@ -291,9 +279,7 @@ namespace Business.Concrete
 
             var depots = depotDal.GetPageListAutoMapper<DepotModel>(mapper.ConfigurationProvider, null, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Depots);
 
-            var mappedDepots = mapper.Map<EnumerableModel<DepotModel>>(depots);
-
-            return mappedDepots;
+            return mapper.Map<EnumerableModel<DepotModel>>(depots);
         }
 
         [SecuredOperation]
@@ -303,9 +289,7 @@ namespace Business.Concrete
 
             var depots = depotDal.GetPageListAutoMapper<DepotModel>(mapper.ConfigurationProvider, x => x.dep_lastup_date > pageRequest.LastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Depots);
 
-            var mappedDepots = mapper.Map<EnumerableModel<DepotModel>>(depots);
-
-            return mappedDepots;
+            return mapper.Map<EnumerableModel<DepotModel>>(depots);
         }
 
         #endregion
@@ -331,9 +315,7 @@ namespace Business.Concrete
 
             var safes = safeDal.GetPageListAutoMapper<SafeModel>(mapper.ConfigurationProvider, null, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Safes);
 
-            var mappedSafes = mapper.Map<EnumerableModel<SafeModel>>(safes);
-
-            return mappedSafes;
+            return mapper.Map<EnumerableModel<SafeModel>>(safes);
         }
 
         [SecuredOperation]
@@ -343,9 +325,7 @@ namespace Business.Concrete
 
             var safes = safeDal.GetPageListAutoMapper<SafeModel>(mapper.ConfigurationProvider, x => x.kas_lastup_date > pageRequest.LastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Safes);
 
-            var mappedSafes = mapper.Map<EnumerableModel<SafeModel>>(safes);
-
-            return mappedSafes;
+            return mapper.Map<EnumerableModel<SafeModel>>(safes);
         }
 
         #endregion
@@ -371,9 +351,7 @@ namespace Business.Concrete
 
             var expenseAccounts = expenseAccountDal.GetPageListAutoMapper<ExpenseAccountModel>(mapper.ConfigurationProvider, null, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.ExpenseAccounts);
 
-            var mappedExpenseAccounts = mapper.Map<EnumerableModel<ExpenseAccountModel>>(expenseAccounts);
-
-            return mappedExpenseAccounts;
+            return mapper.Map<EnumerableModel<ExpenseAccountModel>>(expenseAccounts);
         }
 
         [SecuredOperation]
@@ -383,9 +361,7 @@ namespace Business.Concrete
 
             var expenseAccounts = expenseAccountDal.GetPageListAutoMapper<ExpenseAccountModel>(mapper.ConfigurationProvider, x => x.his_lastup_date > pageRequest.LastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.ExpenseAccounts);
 
-            var mappedExpenseAccounts = mapper.Map<EnumerableModel<ExpenseAccountModel>>(expenseAccounts);
-
-            return mappedExpenseAccounts;
+            return mapper.Map<EnumerableModel<ExpenseAccountModel>>(expenseAccounts);
         }
 
         #endregion
@@ -411,9 +387,7 @@ namespace Business.Concrete
 
             var paymentPlans = paymentPlanDal.GetPageListAutoMapper<PaymentPlanModel>(mapper.ConfigurationProvider, null, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.PaymentPlans);
 
-            var mappedPaymentPlans = mapper.Map<EnumerableModel<PaymentPlanModel>>(paymentPlans);
-
-            return mappedPaymentPlans;
+            return mapper.Map<EnumerableModel<PaymentPlanModel>>(paymentPlans);
         }
 
         [SecuredOperation]
@@ -423,9 +397,7 @@ namespace Business.Concrete
 
             var paymentPlans = paymentPlanDal.GetPageListAutoMapper<PaymentPlanModel>(mapper.ConfigurationProvider, x => x.odp_lastup_date > pageRequest.LastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.PaymentPlans);
 
-            var mappedPaymentPlans = mapper.Map<EnumerableModel<PaymentPlanModel>>(paymentPlans);
-
-            return mappedPaymentPlans;
+            return mapper.Map<EnumerableModel<PaymentPlanModel>>(paymentPlans);
         }
 
         #endregion
@@ -451,9 +423,7 @@ namespace Business.Concrete
 
             var responsibilityCenters = responsibilityCenterDal.GetPageListAutoMapper<ResponsibilityCenterModel>(mapper.ConfigurationProvider, null, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.ResponsibilityCenters);
 
-            var mappedResponsibilityCenters = mapper.Map<EnumerableModel<ResponsibilityCenterModel>>(responsibilityCenters);
-
-            return mappedResponsibilityCenters;
+            return mapper.Map<EnumerableModel<ResponsibilityCenterModel>>(responsibilityCenters);
         }
 
         [SecuredOperation]
@@ -463,9 +433,7 @@ namespace Business.Concrete
 
             var responsibilityCenters = responsibilityCenterDal.GetPageListAutoMapper<ResponsibilityCenterModel>(mapper.ConfigurationProvider, x => x.som_lastup_date > pageRequest.LastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.ResponsibilityCenters);
 
-            var mappedResponsibilityCenters = mapper.Map<EnumerableModel<ResponsibilityCenterModel>>(responsibilityCenters);
-
-            return mappedResponsibilityCenters;
+            return mapper.Map<EnumerableModel<ResponsibilityCenterModel>>(responsibilityCenters);
         }
 
         #endregion
@@ -542,9 +510,7 @@ namespace Business.Concrete
             // calls. The ERP lists pass no order.
             var countries = countryDal.GetPageListAutoMapper<CountryModel>(mapper.ConfigurationProvider, null, x => x.OrderBy(x => x.ulke_ulkekodu), null, pageRequest.Page, pageRequest.PageSize, 0, false, contextBase.Countries);
 
-            var mappedCountries = mapper.Map<EnumerableModel<CountryModel>>(countries);
-
-            return mappedCountries;
+            return mapper.Map<EnumerableModel<CountryModel>>(countries);
         }
 
         [SecuredOperation]
@@ -556,9 +522,7 @@ namespace Business.Concrete
             // the changed rows.
             var countries = countryDal.GetPageListAutoMapper<CountryModel>(mapper.ConfigurationProvider, x => x.ulke_lastup_date > pageRequest.LastUpdate, x => x.OrderBy(x => x.ulke_ulkekodu), null, pageRequest.Page, pageRequest.PageSize, 0, false, contextBase.Countries);
 
-            var mappedCountries = mapper.Map<EnumerableModel<CountryModel>>(countries);
-
-            return mappedCountries;
+            return mapper.Map<EnumerableModel<CountryModel>>(countries);
         }
 
         #endregion
@@ -584,9 +548,7 @@ namespace Business.Concrete
 
             var cities = cityDal.GetPageListAutoMapper<CityModel>(mapper.ConfigurationProvider, null, x => x.OrderBy(x => x.iller_ilkodu), null, pageRequest.Page, pageRequest.PageSize, 0, false, contextBase.Cities);
 
-            var mappedCities = mapper.Map<EnumerableModel<CityModel>>(cities);
-
-            return mappedCities;
+            return mapper.Map<EnumerableModel<CityModel>>(cities);
         }
 
         [SecuredOperation]
@@ -596,9 +558,7 @@ namespace Business.Concrete
 
             var cities = cityDal.GetPageListAutoMapper<CityModel>(mapper.ConfigurationProvider, x => x.iller_lastup_date > pageRequest.LastUpdate, x => x.OrderBy(x => x.iller_ilkodu), null, pageRequest.Page, pageRequest.PageSize, 0, false, contextBase.Cities);
 
-            var mappedCities = mapper.Map<EnumerableModel<CityModel>>(cities);
-
-            return mappedCities;
+            return mapper.Map<EnumerableModel<CityModel>>(cities);
         }
 
         #endregion
@@ -628,9 +588,7 @@ namespace Business.Concrete
             // share a code sit next to each other in the pages.
             var districts = districtDal.GetPageListAutoMapper<DistrictModel>(mapper.ConfigurationProvider, null, x => x.OrderBy(x => x.ilceler_ilcekodu), null, pageRequest.Page, pageRequest.PageSize, 0, false, contextBase.Districts);
 
-            var mappedDistricts = mapper.Map<EnumerableModel<DistrictModel>>(districts);
-
-            return mappedDistricts;
+            return mapper.Map<EnumerableModel<DistrictModel>>(districts);
         }
 
         [SecuredOperation]
@@ -640,9 +598,7 @@ namespace Business.Concrete
 
             var districts = districtDal.GetPageListAutoMapper<DistrictModel>(mapper.ConfigurationProvider, x => x.ilceler_lastup_date > pageRequest.LastUpdate, x => x.OrderBy(x => x.ilceler_ilcekodu), null, pageRequest.Page, pageRequest.PageSize, 0, false, contextBase.Districts);
 
-            var mappedDistricts = mapper.Map<EnumerableModel<DistrictModel>>(districts);
-
-            return mappedDistricts;
+            return mapper.Map<EnumerableModel<DistrictModel>>(districts);
         }
 
         #endregion
@@ -670,9 +626,7 @@ namespace Business.Concrete
             // name.
             var taxOffices = taxOfficeDal.GetPageListAutoMapper<TaxOfficeModel>(mapper.ConfigurationProvider, null, x => x.OrderBy(x => x.Vgd_orj_kod), null, pageRequest.Page, pageRequest.PageSize, 0, false, contextBase.TaxOffices);
 
-            var mappedTaxOffices = mapper.Map<EnumerableModel<TaxOfficeModel>>(taxOffices);
-
-            return mappedTaxOffices;
+            return mapper.Map<EnumerableModel<TaxOfficeModel>>(taxOffices);
         }
 
         [SecuredOperation]
@@ -682,9 +636,7 @@ namespace Business.Concrete
 
             var taxOffices = taxOfficeDal.GetPageListAutoMapper<TaxOfficeModel>(mapper.ConfigurationProvider, x => x.Vgd_lastup_date > pageRequest.LastUpdate, x => x.OrderBy(x => x.Vgd_orj_kod), null, pageRequest.Page, pageRequest.PageSize, 0, false, contextBase.TaxOffices);
 
-            var mappedTaxOffices = mapper.Map<EnumerableModel<TaxOfficeModel>>(taxOffices);
-
-            return mappedTaxOffices;
+            return mapper.Map<EnumerableModel<TaxOfficeModel>>(taxOffices);
         }
 
         #endregion
@@ -710,9 +662,7 @@ namespace Business.Concrete
 
             var currentEmployees = currentEmployeeDal.GetPageListAutoMapper<CurrentEmployeeModel>(mapper.ConfigurationProvider, null, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.CurrentEmployees);
 
-            var mappedCurrentEmployees = mapper.Map<EnumerableModel<CurrentEmployeeModel>>(currentEmployees);
-
-            return mappedCurrentEmployees;
+            return mapper.Map<EnumerableModel<CurrentEmployeeModel>>(currentEmployees);
         }
 
         [SecuredOperation]
@@ -722,9 +672,7 @@ namespace Business.Concrete
 
             var currentEmployees = currentEmployeeDal.GetPageListAutoMapper<CurrentEmployeeModel>(mapper.ConfigurationProvider, x => x.cari_per_lastup_date > pageRequest.LastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.CurrentEmployees);
 
-            var mappedCurrentEmployees = mapper.Map<EnumerableModel<CurrentEmployeeModel>>(currentEmployees);
-
-            return mappedCurrentEmployees;
+            return mapper.Map<EnumerableModel<CurrentEmployeeModel>>(currentEmployees);
         }
 
         #endregion
@@ -765,9 +713,7 @@ namespace Business.Concrete
 
             var projects = projectDal.GetPageListAutoMapper<ProjectModel>(mapper.ConfigurationProvider, null, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Projects);
 
-            var mappedProjects = mapper.Map<EnumerableModel<ProjectModel>>(projects);
-
-            return mappedProjects;
+            return mapper.Map<EnumerableModel<ProjectModel>>(projects);
         }
 
         [SecuredOperation]
@@ -777,9 +723,7 @@ namespace Business.Concrete
 
             var projects = projectDal.GetPageListAutoMapper<ProjectModel>(mapper.ConfigurationProvider, x => x.pro_lastup_date > pageRequest.LastUpdate, null, null, pageRequest.Page, pageRequest.PageSize, 0, false, context.Projects);
 
-            var mappedProjects = mapper.Map<EnumerableModel<ProjectModel>>(projects);
-
-            return mappedProjects;
+            return mapper.Map<EnumerableModel<ProjectModel>>(projects);
         }
 
         #endregion
