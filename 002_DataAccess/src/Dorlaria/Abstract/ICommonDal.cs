@@ -23,5 +23,5 @@ public interface ICommonDal : IRepository
 	/// <summary>
 	/// <param name="currencyNo">Döviz tipi - (Lira için 0, Dolar için 1, Euro (€) için 20)</param>
 	/// </summary>
-	double GetExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli price, DorlariaDbContext customContext = null!);
+	double GetExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli calculationType, DorlariaDbContext customContext = null!);
 }

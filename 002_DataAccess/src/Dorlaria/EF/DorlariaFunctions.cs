@@ -27,7 +27,7 @@ public class DorlariaFunctions
     /// The rate lookup depends on the date, so the same currency number can return different rates
     /// on different days.
     /// </summary>
-    [DbFunction("fn_KurBul", "dbo")] public static double ExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli price) => throw new NotImplementedException();
+    [DbFunction("fn_KurBul", "dbo")] public static double ExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli calculationType) => throw new NotImplementedException();
     [DbFunction("fn_VergiDairesiAdi", "dbo")] public static string TaxOfficeName(string code) => throw new NotImplementedException();
     [DbFunction("fn_StokIsmi", "dbo")] public static string StockName(string code) => throw new NotImplementedException();
     [DbFunction("fn_StokBirimi", "dbo")] public static string StockUnitName(string code, byte unitPntr) => throw new NotImplementedException();

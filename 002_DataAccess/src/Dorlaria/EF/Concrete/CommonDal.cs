@@ -47,13 +47,13 @@ public class CommonDal : ICommonDal
         catch { throw; }
     }
 
-    public double GetExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli price, DorlariaDbContext? customContext = null)
+    public double GetExchangeRate(DateTime date, byte currencyNo, KurHesaplamaSekli calculationType, DorlariaDbContext? customContext = null)
     {
         try
         {
             DorlariaDbContext dbContext = customContext ?? _Context;
             // The calculation method enum is sent as its numeric value.
-            double? rate = dbContext.Database.SqlQueryRaw<double?>("SELECT dbo.fn_KurBul({0},{1},{2})", date, currencyNo, price).AsEnumerable().FirstOrDefault();
+            double? rate = dbContext.Database.SqlQueryRaw<double?>("SELECT dbo.fn_KurBul({0},{1},{2})", date, currencyNo, calculationType).AsEnumerable().FirstOrDefault();
 
             return rate.GetValueOrDefault();
         }
