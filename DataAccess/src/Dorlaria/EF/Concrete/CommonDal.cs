@@ -12,9 +12,9 @@ namespace DataAccess.Dorlaria.EF.Concrete;
 /// </summary>
 public class CommonDal : ICommonDal
 {
-    DorlariaDbContext _Context { get; }
+    DorlariaDbContext Context { get; }
 
-    public CommonDal(DorlariaDbContext context) => _Context = context;
+    public CommonDal(DorlariaDbContext context) => Context = context;
 
     /// <summary>
     /// When customContext is given, the query runs on it, so it can join that context's open
@@ -24,7 +24,7 @@ public class CommonDal : ICommonDal
     {
         try
         {
-            DorlariaDbContext dbContext = customContext ?? _Context;
+            DorlariaDbContext dbContext = customContext ?? Context;
             // The value is read as nullable so that a NULL result becomes 0 instead of throwing.
             double? ratio = dbContext.Database.SqlQueryRaw<double?>("SELECT dbo.fn_VergiYuzde({0})", taxPntr).AsEnumerable().FirstOrDefault();
             return ratio.GetValueOrDefault();
@@ -36,7 +36,7 @@ public class CommonDal : ICommonDal
     {
         try
         {
-            DorlariaDbContext dbContext = customContext ?? _Context;
+            DorlariaDbContext dbContext = customContext ?? Context;
             // Only the row with the highest msg_S_0264 value is taken; with no matching rows the
             // price is 0.
             double price = dbContext.Database.SqlQueryRaw<double?>
@@ -51,7 +51,7 @@ public class CommonDal : ICommonDal
     {
         try
         {
-            DorlariaDbContext dbContext = customContext ?? _Context;
+            DorlariaDbContext dbContext = customContext ?? Context;
             // The calculation method enum is sent as its numeric value.
             double? rate = dbContext.Database.SqlQueryRaw<double?>("SELECT dbo.fn_KurBul({0},{1},{2})", date, currencyNo, calculationType).AsEnumerable().FirstOrDefault();
 
@@ -64,7 +64,7 @@ public class CommonDal : ICommonDal
     /// The transaction is opened on the injected context only; a customContext passed to other
     /// calls is not enlisted.
     /// </summary>
-    public IDbContextTransaction CreateTransaction() => _Context.Database.BeginTransaction();
+    public IDbContextTransaction CreateTransaction() => Context.Database.BeginTransaction();
 
     internal static int GetFunctionParameterCount(DbContext dbContext, string functionName)
     {
