@@ -39,10 +39,8 @@ public class CommonDal : ICommonDal
             DorlariaDbContext dbContext = customContext ?? Context;
             // Only the row with the highest msg_S_0264 value is taken; with no matching rows the
             // price is 0.
-            double price = dbContext.Database.SqlQueryRaw<double?>
+            return dbContext.Database.SqlQueryRaw<double?>
                 (@"SELECT TOP 1 [msg_S_0266\O] FROM dbo.fn_StokSatinAlmaSartiFoyu({0}, NULL, NULL) ORDER BY [msg_S_0264] DESC", stockCode).AsEnumerable().FirstOrDefault().GetValueOrDefault();
-
-            return price;
         }
         catch { throw; }
     }
