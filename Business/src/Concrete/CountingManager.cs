@@ -216,7 +216,7 @@ namespace Business.Concrete
                 };
                 Stock_V16 stockEntity = mapper.Map<Stock_V16>(stock);
                 stockEntity.sto_Guid = Guid.NewGuid();
-                stockDal.AddStokWithIdentityInsert(stockEntity, context);
+                stockDal.AddStockWithIdentityInsert(stockEntity, context);
                 stockRules.BarcodeShouldBeUnique(detail.Barcode, null);
                 BarcodeAddModel barcodeAddModel = new BarcodeAddModel
                 {

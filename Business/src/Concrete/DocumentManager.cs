@@ -300,7 +300,7 @@ public sealed partial class DocumentManager : IDocumentService
 
             var stockEntity = _mapper.Map<Stock_V16>(stock);
             stockEntity.sto_Guid = Guid.NewGuid();
-            _stockDal.AddStokWithIdentityInsert(stockEntity, context);
+            _stockDal.AddStockWithIdentityInsert(stockEntity, context);
 
             _stockRules.BarcodeShouldBeUnique(detail.Barcode, null);
 

@@ -243,7 +243,7 @@ namespace Business.Concrete
             {
                 // The insert goes through the identity-insert path of the data layer rather than
                 // the plain Add used for barcodes.
-                _stockDal.AddStokWithIdentityInsert(data, context);
+                _stockDal.AddStockWithIdentityInsert(data, context);
                 return "Stok elklendi.";
             }
         }

@@ -17,5 +17,5 @@ public interface IStockDal : ISyncRepository<Stock_V16>, IQuery<Stock_V16>
     /// <summary>
     /// Inserts a stock record keeping its explicit identity value.
     /// </summary>
-    void AddStokWithIdentityInsert(Stock_V16 stock, DorlariaDbContext customContext = null);
+    void AddStockWithIdentityInsert(Stock_V16 stock, DorlariaDbContext customContext = null);
 }

@@ -43,7 +43,7 @@ public class StockDal : EfRepositoryBase<Stock_V16, DorlariaDbContext>, IStockDa
         return context.Database.SqlQueryRaw<QuantityInDepotDto>(sql, stockCode, depotNo);
     }
 
-    public void AddStokWithIdentityInsert(Stock_V16 stock, DorlariaDbContext? customContext = null)
+    public void AddStockWithIdentityInsert(Stock_V16 stock, DorlariaDbContext? customContext = null)
     {
         var context = customContext ?? Context;
         try
