@@ -23,12 +23,12 @@ public interface IStockTransactionDal : ISyncRepository<StockTransaction_V16>, I
     /// Returns the last entry cost matching document type, serial, movement type and account
     /// movement type.
     /// </summary>
-    double GetLastEntryCost(StokHareketEvrakTipi documentType, string serial, StokHareketTipi stockType, CariHareketTipi chatip, DorlariaDbContext customContext = null);
+    double GetLastEntryCost(StokHareketEvrakTipi documentType, string serial, StokHareketTipi stockType, CariHareketTipi currentAccountMovementType, DorlariaDbContext customContext = null);
 }
 
 public interface IStockTransactionDalV17 : ISyncRepository<StockTransaction_V17>, IQuery<StockTransaction_V17>
 {
     int GetLastOrderNo(StokHareketEvrakTipi documentType, string serial, DorlariaDbContext customContext = null);
     int GetLastOrderNo(StokHareketEvrakTipi documentType, string serial, StokHareketTipi stockType, DorlariaDbContext customContext = null);
-    double GetLastEntryCost(StokHareketEvrakTipi documentType, string serial, StokHareketTipi stockType, CariHareketTipi chatip, DorlariaDbContext customContext = null);
+    double GetLastEntryCost(StokHareketEvrakTipi documentType, string serial, StokHareketTipi stockType, CariHareketTipi currentAccountMovementType, DorlariaDbContext customContext = null);
 }

@@ -34,9 +34,9 @@ public class StockTransactionDal : EfRepositoryBase<StockTransaction_V16, Dorlar
     }
     
     /// <summary>
-    /// The chatip argument plays no part in the query.
+    /// The currentAccountMovementType argument plays no part in the query.
     /// </summary>
-    public double GetLastEntryCost(StokHareketEvrakTipi documentType, string serial, StokHareketTipi stockType, CariHareketTipi chatip, DorlariaDbContext? customContext = null)
+    public double GetLastEntryCost(StokHareketEvrakTipi documentType, string serial, StokHareketTipi stockType, CariHareketTipi currentAccountMovementType, DorlariaDbContext? customContext = null)
     {
         var context = customContext ?? Context;
         var result = context.StockTransactions.AsNoTracking()
