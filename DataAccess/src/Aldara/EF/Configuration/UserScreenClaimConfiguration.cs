@@ -8,7 +8,7 @@ namespace DataAccess.Aldara.EF.Configuration;
 /// <summary>
 /// Maps user-to-screen links and seeds access to every screen for users 1 and 2.
 /// </summary>
-public class UserScreenClaimConfiguration : IEntityTypeConfiguration<UserScreen>
+public class UserScreenConfiguration : IEntityTypeConfiguration<UserScreen>
 {
 	public void Configure(EntityTypeBuilder<UserScreen> builder)
 	{
