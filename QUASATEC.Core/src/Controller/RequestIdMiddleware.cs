@@ -32,17 +32,16 @@ public class RequestIdMiddleware
 
     private static bool IsRequestIdUnique(Guid requestId)
     {
-        var now = DateTime.UtcNow;
         // Yeni request ID'yi sözlüğe ekle
-        return _requestIds.TryAdd(requestId, now);
+        return _requestIds.TryAdd(requestId, DateTime.UtcNow);
     }
 
     private static void CleanUpExpiredRequestIds()
     {
-        var now = DateTime.UtcNow - _expirationTime;
+        var cutoff = DateTime.UtcNow - _expirationTime;
         // Süresi geçmiş request ID'leri temizle
         foreach (var key in _requestIds.Keys)
-            if (_requestIds.TryGetValue(key, out var addedAt) && addedAt < now)
+            if (_requestIds.TryGetValue(key, out var addedAt) && addedAt < cutoff)
                 _requestIds.TryRemove(key, out _);
     }
 }
