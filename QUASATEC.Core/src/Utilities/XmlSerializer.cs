@@ -7,9 +7,9 @@ public class XmlSerializer : IXmlSerializer
 {
     public T Deserializer<T>(string value)
     {
-        var xs = new System.Xml.Serialization.XmlSerializer(typeof(T));
-        StringReader rdr = new StringReader(value);
-        return (T)(xs.Deserialize(rdr) ?? throw new Exception("Xml Çözülemiyor."));
+        var xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
+        StringReader reader = new StringReader(value);
+        return (T)(xmlSerializer.Deserialize(reader) ?? throw new Exception("Xml Çözülemiyor."));
     }
 
     public string Serializer(object value)
