@@ -88,7 +88,7 @@ public static class SwaggerExtensions
         app.UseSwaggerUI(options =>
         {
             SetOptionDetails(options);
-            SetSwaggerEndPoint(options, swaggerConfig , apiVersioningProvider);
+            SetSwaggerEndpoint(options, swaggerConfig , apiVersioningProvider);
         });
         
         return app;
@@ -112,7 +112,7 @@ public static class SwaggerExtensions
         options.EnableValidator();
     }
 
-    private static void SetSwaggerEndPoint(
+    private static void SetSwaggerEndpoint(
         Swashbuckle.AspNetCore.SwaggerUI.SwaggerUIOptions options,
         SwaggerConfig config,
         IApiVersionDescriptionProvider? provider = null)
