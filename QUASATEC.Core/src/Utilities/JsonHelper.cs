@@ -13,8 +13,8 @@ public static class JsonHelper
     {
         try
         {
-            var objString = JsonConvert.SerializeObject(obj, Formatting.Indented);
-            File.WriteAllText(path, objString);
+            var json = JsonConvert.SerializeObject(obj, Formatting.Indented);
+            File.WriteAllText(path, json);
         }
         catch
         {
