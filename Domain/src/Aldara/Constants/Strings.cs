@@ -19,7 +19,7 @@ namespace Domain.Aldara.Constants
         public const string InvalidParameterCount = "Invalid parameter count";
 
         public const string IdNotEmpty = "Id girilmesi zorunludur.";
-        public const string IdGreaterZero = "Id sıfırdan büyük olmalıdır.";
+        public const string IdGreaterThanZero = "Id sıfırdan büyük olmalıdır.";
         public const string OperationContinues = "İşlem devam ediyor.";
 
 
@@ -37,7 +37,7 @@ namespace Domain.Aldara.Constants
         /// </summary>
         public const string NameMaxLength = "İsim en fazla 100 karakter olmalıdır.";
         public const string UserNameNotEmpty = "Kullanıcı adı girilmesi zorunludur.";
-        public const string UserNameSpace = "Kullanıcı adı boşluk içermemelidir.";
+        public const string UserNameNoSpace = "Kullanıcı adı boşluk içermemelidir.";
         public const string UserNameMinCharacter = "Kullanıcı adı en az 3 karakter olmalıdır.";
         public const string UserPasswordNotEmpty = "Şifre girilmesi zorunludur.";
         public const string UserNameExists = "Kullanıcı adı zaten mevcut.";
@@ -74,7 +74,7 @@ namespace Domain.Aldara.Constants
         /// This has the same wording as CurrentEmployeeCodeNotEmpty below. Two constants lead to
         /// one visible message.
         /// </summary>
-        public const string CurrentCodeMaximumLength = "Cari personel kodu en fazla 25 karakter olmalıdır.";
+        public const string CurrentCodeMaxLength = "Cari personel kodu en fazla 25 karakter olmalıdır.";
         #endregion
 
         #region Stock
@@ -138,7 +138,7 @@ namespace Domain.Aldara.Constants
         #region CurrentAccount
         public const string CurrentAccountNotFound = "Cari hesap bulunamadı.";
         public const string CurrentAccountAdded = "Cari hesap eklendi.";
-        public const string CurrentAccountUpdate = "Cari hesap güncellendi.";
+        public const string CurrentAccountUpdated = "Cari hesap güncellendi.";
         public const string CurrentAccountCodeAlreadyExists = "Cari hesap kodu zaten mevcut.";
         public const string CurrentAccountCodeNotEmpty = "Cari hesap kodu girilmesi zorunludur.";
         public const string CurrentAccountCodeMinLength = "Cari hesap kodu en az 2 karakter olmalıdır.";
@@ -197,7 +197,7 @@ namespace Domain.Aldara.Constants
 
         #region Document
         public const string DocumentNotFound = "Evrak bulunamadı.";
-        public const string DocumentNotRecord = "Evrak kaydı gerçekleşmedi.";
+        public const string DocumentNotRecorded = "Evrak kaydı gerçekleşmedi.";
         public const string DocumentSaved = "Evrak kayıt edildi.";
         #endregion
 
