@@ -71,8 +71,8 @@ namespace Domain.Aldara.Constants
         #region Current
         public const string CurrentCodeNotEmpty = "Cari personel kodu girilmesi zorunludur.";
         /// <summary>
-        /// This has the same wording as CurrentEmployeeCodeNotEmpty below. Two constants lead to
-        /// one visible message.
+        /// CurrentCodeNotEmpty reads the same as CurrentEmployeeCodeNotEmpty below. Two constants
+        /// lead to one visible message.
         /// </summary>
         public const string CurrentCodeMaxLength = "Cari personel kodu en fazla 25 karakter olmalıdır.";
         #endregion
