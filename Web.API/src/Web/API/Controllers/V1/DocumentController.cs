@@ -18,13 +18,13 @@ namespace Web.API.Controllers.V1
     [ApiVersion("1")]
     public class DocumentController : BaseController
     {
-        private readonly IInterDepotShippingReceiptVirtualTableDal interDepot;
+        private readonly IInterDepotShippingReceiptVirtualTableDal _interDepot;
 
         private readonly IDocumentService _documentService;
         public DocumentController(IDocumentService documentService, IInterDepotShippingReceiptVirtualTableDal interDepotShipping)
         {
             _documentService = documentService;
-            interDepot = interDepotShipping;
+            _interDepot = interDepotShipping;
         }
 
         [HttpGet("GetDocumentType")]
