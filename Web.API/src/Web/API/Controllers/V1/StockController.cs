@@ -175,12 +175,12 @@ namespace Web.API.Controllers.V1
                     queryCommand.Parameters.AddWithValue("@Tarih2", model.EndDate);
 
 
-                    SqlDataAdapter da = new SqlDataAdapter(queryCommand);
-                    DataTable dt = new DataTable();
-                    da.Fill(dt);
+                    SqlDataAdapter adapter = new SqlDataAdapter(queryCommand);
+                    DataTable dataTable = new DataTable();
+                    adapter.Fill(dataTable);
                     
 
-                    foreach (DataRow dr in dt.Rows)
+                    foreach (DataRow dr in dataTable.Rows)
                     {
 
                         response.Add(new GetWarehouseBalanceResponseModel
