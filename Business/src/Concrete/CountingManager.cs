@@ -152,7 +152,7 @@ namespace Business.Concrete
                                     sym_satirno = detail.Sira,
                                     sym_Stokkodu = detail.StockCode.EmptyOrTrim(),
                                     sym_miktar1 = detail.Quantity,
-                                    sym_birim_pntr = detail.UnitPtr,
+                                    sym_birim_pntr = detail.UnitPntr,
                                     sym_barkod = detail.Barcode.EmptyOrTrim(),
                                     sym_renkno = colorPntr,
                                     sym_bedenno = sizePntr,

@@ -21,7 +21,7 @@ namespace Models.Models.Counting
         /// Byte unit index, so only values 0 to 255 can be sent.
         /// </summary>
         [JsonPropertyName("BirimPntr")]
-        public byte UnitPtr { get; set; }
+        public byte UnitPntr { get; set; }
 
         [JsonPropertyName("PartiKodu")]
         public string? BatchCode { get; set; }
