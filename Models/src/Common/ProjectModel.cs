@@ -22,7 +22,7 @@ public sealed class ProjectModel : IResponseModel
     public string? CurrentAccountCode { get; set; }
 
     [JsonPropertyName("SorMerKodu")]
-    public string? ResponsibleCenterCode { get; set; }
+    public string? ResponsibilityCenterCode { get; set; }
 
     [JsonPropertyName("BolgeKodu")]
     public string? RegionCode { get; set; }

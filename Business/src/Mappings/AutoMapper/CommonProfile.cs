@@ -190,7 +190,7 @@ public class CommonProfile : Profile
             .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.pro_kodu))
             .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.pro_adi))
             .ForMember(dest => dest.CurrentAccountCode, opt => opt.MapFrom(src => src.pro_musterikodu))
-            .ForMember(dest => dest.ResponsibleCenterCode, opt => opt.MapFrom(src => src.pro_sormerkodu))
+            .ForMember(dest => dest.ResponsibilityCenterCode, opt => opt.MapFrom(src => src.pro_sormerkodu))
             .ForMember(dest => dest.RegionCode, opt => opt.MapFrom(src => src.pro_bolgekodu))
             .ForMember(dest => dest.SectorCode, opt => opt.MapFrom(src => src.pro_sektorkodu))
             .ForMember(dest => dest.GroupCode, opt => opt.MapFrom(src => src.pro_grupkodu))
