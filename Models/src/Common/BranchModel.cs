@@ -68,11 +68,8 @@ namespace Models.Models.Common
         [JsonPropertyName("FaksNo")]
         public string? Fax { get; set; }
 
-        /// <summary>
-        /// Key "ModemNo" maps to a property named Modem, unlike ModemNo in the address models.
-        /// </summary>
         [JsonPropertyName("ModemNo")]
-        public string? Modem { get; set; }
+        public string? ModemNo { get; set; }
 
         /// <summary>
         /// Missing dates deserialize to DateTime.MinValue.

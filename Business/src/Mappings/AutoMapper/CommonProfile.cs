@@ -80,7 +80,7 @@ public class CommonProfile : Profile
             .ForMember(dest => dest.Phone1, opt => opt.MapFrom(src => src.sube_TelNo1))
             .ForMember(dest => dest.Phone2, opt => opt.MapFrom(src => src.sube_TelNo2))
             .ForMember(dest => dest.Fax, opt => opt.MapFrom(src => src.sube_TelFaxno))
-            .ForMember(dest => dest.Modem, opt => opt.MapFrom(src => src.sube_TelModem))
+            .ForMember(dest => dest.ModemNo, opt => opt.MapFrom(src => src.sube_TelModem))
             .ForMember(dest => dest.LastUpdate, opt => opt.MapFrom(src => src.Sube_lastup_date))
             .ForMember(dest => dest.UniqueId, opt => opt.MapFrom(src => $"{src.Sube_no}|{src.Sube_bag_firma}"));
             
