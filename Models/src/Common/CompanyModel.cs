@@ -54,10 +54,6 @@ public sealed class CompanyModel : IResponseModel
     [JsonPropertyName("SonGuncellemeTarihi")]
     public DateTime LastUpdate { get; set; }
 
-    /// <summary>
-    /// Changing a JsonPropertyName string breaks binding silently: the property just stays at its
-    /// default.
-    /// </summary>
     [JsonPropertyName("UniqueId")]
     public string? UniqueId { get; set; }
 }

@@ -10,8 +10,7 @@ namespace Models.Models.CurrentAccount
     public sealed class CurrentAccountAddAddressModel : IResponseModel
     {
         /// <summary>
-        /// Uses the key "CariKod", while the account models use "CariKodu"; the two must not be
-        /// unified.
+        /// Uses the key "CariKod", while the account models use "CariKodu".
         /// </summary>
         [JsonPropertyName("CariKod")]
         public string? Code { get; set; }

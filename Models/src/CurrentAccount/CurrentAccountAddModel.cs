@@ -55,7 +55,7 @@ namespace Models.Models.CurrentAccount
 
         /// <summary>
         /// Key is "OdemePlan" here but "OdemePlanNo" in CurrentAccountModel and
-        /// CurrentAccountUpdateModel; keep each as it is.
+        /// CurrentAccountUpdateModel.
         /// </summary>
         [JsonPropertyName("OdemePlan")]
         public int? PaymentPlanNo { get; set; }
