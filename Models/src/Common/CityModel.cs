@@ -4,7 +4,7 @@ using System.Text.Json.Serialization;
 namespace Models.Models.Common
 {
     /// <summary>
-    /// City lookup; Code, Name and AreaCode are non-nullable without initializers, so they stay
+    /// City lookup; Code, Name and RegionCode are non-nullable without initializers, so they stay
     /// null if the JSON omits them.
     /// </summary>
     public sealed class CityModel : IResponseModel
@@ -16,10 +16,10 @@ namespace Models.Models.Common
         public string Name { get; set; }
 
         /// <summary>
-        /// Holds the city's area code, though it is bound to the key "IngAdi".
+        /// Holds the city's region code, though it is bound to the key "IngAdi".
         /// </summary>
         [JsonPropertyName("IngAdi")]
-        public string AreaCode { get; set; }
+        public string RegionCode { get; set; }
 
         [JsonPropertyName("SonGuncellemeTarihi")]
         public DateTime LastUpdate { get; set; }

@@ -140,7 +140,7 @@ public class CommonProfile : Profile
         CreateProjection<City_V16, CityModel>()
             .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.iller_ilkodu))
             .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.iller_iladi))
-            .ForMember(dest => dest.AreaCode, opt => opt.MapFrom(src => src.iller_bolgekodu))
+            .ForMember(dest => dest.RegionCode, opt => opt.MapFrom(src => src.iller_bolgekodu))
             .ForMember(dest => dest.LastUpdate, opt => opt.MapFrom(src => src.iller_lastup_date))
             .ForMember(dest => dest.UniqueId, opt => opt.MapFrom(src => $"{src.iller_ilkodu}|{src.iller_iladi}"));
         
