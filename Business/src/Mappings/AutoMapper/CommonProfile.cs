@@ -80,7 +80,7 @@ public class CommonProfile : Profile
             .ForMember(dest => dest.Phone1, opt => opt.MapFrom(src => src.sube_TelNo1))
             .ForMember(dest => dest.Phone2, opt => opt.MapFrom(src => src.sube_TelNo2))
             .ForMember(dest => dest.Fax, opt => opt.MapFrom(src => src.sube_TelFaxno))
-            .ForMember(dest => dest.Modem, opt => opt.MapFrom(src => src.sube_TelModem))
+            .ForMember(dest => dest.ModemNo, opt => opt.MapFrom(src => src.sube_TelModem))
             .ForMember(dest => dest.LastUpdate, opt => opt.MapFrom(src => src.Sube_lastup_date))
             .ForMember(dest => dest.UniqueId, opt => opt.MapFrom(src => $"{src.Sube_no}|{src.Sube_bag_firma}"));
             
@@ -140,7 +140,7 @@ public class CommonProfile : Profile
         CreateProjection<City_V16, CityModel>()
             .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.iller_ilkodu))
             .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.iller_iladi))
-            .ForMember(dest => dest.AreaCode, opt => opt.MapFrom(src => src.iller_bolgekodu))
+            .ForMember(dest => dest.RegionCode, opt => opt.MapFrom(src => src.iller_bolgekodu))
             .ForMember(dest => dest.LastUpdate, opt => opt.MapFrom(src => src.iller_lastup_date))
             .ForMember(dest => dest.UniqueId, opt => opt.MapFrom(src => $"{src.iller_ilkodu}|{src.iller_iladi}"));
         
@@ -190,7 +190,7 @@ public class CommonProfile : Profile
             .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.pro_kodu))
             .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.pro_adi))
             .ForMember(dest => dest.CurrentAccountCode, opt => opt.MapFrom(src => src.pro_musterikodu))
-            .ForMember(dest => dest.ResponsibleCenterCode, opt => opt.MapFrom(src => src.pro_sormerkodu))
+            .ForMember(dest => dest.ResponsibilityCenterCode, opt => opt.MapFrom(src => src.pro_sormerkodu))
             .ForMember(dest => dest.RegionCode, opt => opt.MapFrom(src => src.pro_bolgekodu))
             .ForMember(dest => dest.SectorCode, opt => opt.MapFrom(src => src.pro_sektorkodu))
             .ForMember(dest => dest.GroupCode, opt => opt.MapFrom(src => src.pro_grupkodu))
