@@ -374,13 +374,12 @@ public sealed partial class DocumentManager : IDocumentService
                     .FirstOrDefault();
                 if (orderTransaction is not null)
                 {
-                    DocumentResponseModel orderDocResponseModel = new()
+                    return new DocumentResponseModel
                     {
                         DorlariaGuid = orderTransaction.sip_Guid,
                         DocumentSerial = orderTransaction.sip_evrakno_seri,
                         DocumentOrder = orderTransaction.sip_evrakno_sira
                     };
-                    return orderDocResponseModel;
                 }
             }
 
@@ -448,13 +447,12 @@ public sealed partial class DocumentManager : IDocumentService
                     .FirstOrDefault();
                 if (depotOrderTransaction is not null)
                 {
-                    DocumentResponseModel depotOrderDocResponseModel = new()
+                    return new DocumentResponseModel
                     {
                         DorlariaGuid = depotOrderTransaction.ssip_Guid,
                         DocumentSerial = depotOrderTransaction.ssip_evrakno_seri,
                         DocumentOrder = depotOrderTransaction.ssip_evrakno_sira
                     };
-                    return depotOrderDocResponseModel;
                 }
             }
 
@@ -866,7 +864,7 @@ public sealed partial class DocumentManager : IDocumentService
         }
 
 
-        var result = headersWithTransactions.Select(header => new InterDepotShippingReceiptsHeaderModel
+        return headersWithTransactions.Select(header => new InterDepotShippingReceiptsHeaderModel
         {
             EvrakID = header.EvrakID,
 
@@ -899,8 +897,6 @@ public sealed partial class DocumentManager : IDocumentService
                 })
                 .ToList(),
         });
-
-        return result;
     }
 
     [SecuredOperation]
@@ -1082,13 +1078,12 @@ public sealed partial class DocumentManager : IDocumentService
                         .FirstOrDefault();
                 if (stockTransaction is not null)
                 {
-                    DocumentResponseModel docResponseModel = new()
+                    return new DocumentResponseModel
                     {
                         DorlariaGuid = stockTransaction.sth_Guid,
                         DocumentSerial = stockTransaction.sth_evrakno_seri,
                         DocumentOrder = stockTransaction.sth_evrakno_sira
                     };
-                    return docResponseModel;
                 }
             }
 

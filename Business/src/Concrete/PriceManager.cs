@@ -143,7 +143,7 @@ namespace Business.Concrete
 
             }
 
-            SalePriceStockModel result = new()
+            return new SalePriceStockModel
             {
                 StockCode = stock.sto_kod,
                 StockName = stock.sto_isim,
@@ -166,7 +166,6 @@ namespace Business.Concrete
                 AnaSaglayiciKodu = stock.sto_sat_cari_kod,
                 AnaSaglayiciIsmi = supplierName
             };
-            return result;
         }
 
 
