@@ -74,15 +74,15 @@ public sealed partial class DocumentManager : IDocumentService
     private readonly IInterDepotShippingReceiptVirtualTableHeaderDal _interDepotHeader;
     private readonly IMobileUuidService _mobileUuidService;
 
-    public DocumentManager(IDorlariaDocumentTypeDal documentDal, IMapper mapper, IStockDal stockDal, IBarcodeDefinitionDal barcodeDefinitionDal,
+    public DocumentManager(IDorlariaDocumentTypeDal documentTypeDal, IMapper mapper, IStockDal stockDal, IBarcodeDefinitionDal barcodeDefinitionDal,
         IDbContextFactory<DorlariaDbContext> factory, IDbContextFactory<AldaraDbContext> appFactory, IStockTransactionDal stockTransactionDal,
         ICurrentAccountDal currentAccountDal, ICurrentAccountTransactionDal currentAccountTransactionDal, IUserDal userDal, ICommonService commonService,
         IPriceService priceService, DocumentRules documentRules, StockRules stockRules, IEInvoiceProcessDal eInvoiceProcessDal, IOrderDal orderDal,
-        IHttpContextAccessor httpContext, IDepotOrderDal depotDal, IInterDepotShippingReceiptVirtualTableDal interDepotShipping,
+        IHttpContextAccessor httpContextAccessor, IDepotOrderDal depotOrderDal, IInterDepotShippingReceiptVirtualTableDal interDepotShipping,
         IInterDepotShippingReceiptVirtualTableHeaderDal interDepotShippingHeader, IConfiguration configuration,
         IMobileUuidService mobileUuidService)
     {
-        _documentTypeDal = documentDal;
+        _documentTypeDal = documentTypeDal;
         _mapper = mapper;
         _stockDal = stockDal;
         _barcodeDefinitionDal = barcodeDefinitionDal;
@@ -98,8 +98,8 @@ public sealed partial class DocumentManager : IDocumentService
         _stockRules = stockRules;
         _eInvoiceProcessDal = eInvoiceProcessDal;
         _orderDal = orderDal;
-        _httpContextAccessor = httpContext;
-        _depotOrderDal = depotDal;
+        _httpContextAccessor = httpContextAccessor;
+        _depotOrderDal = depotOrderDal;
         _configuration = configuration;
         _interDepot = interDepotShipping;
         _interDepotHeader = interDepotShippingHeader;
@@ -121,9 +121,9 @@ public sealed partial class DocumentManager : IDocumentService
     [SecuredOperation("DocumentTypeList", "ByPass")]
     public DocumentTypeModel GetDocumentType(int id)
     {
-        Enum.TryParse(id.ToString(), out DorlariaDocumentTypes idEnum);
+        Enum.TryParse(id.ToString(), out DorlariaDocumentTypes documentTypeId);
         using AldaraDbContext context = _aldaraContextFactory.CreateDbContext();
-        DocumentTypeModel result = this._documentTypeDal.GetAutoMapper<DocumentTypeModel>(x => x.Id == idEnum, this._mapper.ConfigurationProvider,
+        DocumentTypeModel result = this._documentTypeDal.GetAutoMapper<DocumentTypeModel>(x => x.Id == documentTypeId, this._mapper.ConfigurationProvider,
             null, false, context.DorlariaDocumentTypes);
         DocumentRules.DocumentTypeShouldExists(result);
         return result;
@@ -152,10 +152,10 @@ public sealed partial class DocumentManager : IDocumentService
     [SerilogAspect(typeof(FileLogger))]
     public string UpdateDocumentType(UpdateDocumentTypeModel model)
     {
-        Enum.TryParse(model.Id.ToString(), out DorlariaDocumentTypes idEnum);
-        DorlariaDocumentType entity = this._documentTypeDal.Get(x => x.Id == idEnum, null, true);
+        Enum.TryParse(model.Id.ToString(), out DorlariaDocumentTypes documentTypeId);
+        DorlariaDocumentType entity = this._documentTypeDal.Get(x => x.Id == documentTypeId, null, true);
         DocumentRules.DocumentTypeShouldExists(entity);
-        this._documentRules.DocumentTypeIdShouldBeUnique(idEnum, entity);
+        this._documentRules.DocumentTypeIdShouldBeUnique(documentTypeId, entity);
         this._mapper.Map(model, entity);
         using AldaraDbContext context = _aldaraContextFactory.CreateDbContext();
         _documentTypeDal.Update(entity,false,context);
@@ -930,7 +930,7 @@ public sealed partial class DocumentManager : IDocumentService
             }
             else
             {
-                StockTransaction_V16 stkTransaction = new StockTransaction_V16
+                StockTransaction_V16 newStockTransaction = new StockTransaction_V16
                 {
                     sth_Guid = interDepotRecord.sth_Guid,
                     sth_create_date = interDepotRecord.sth_create_date,
@@ -989,7 +989,7 @@ public sealed partial class DocumentManager : IDocumentService
                     sth_nakliyedurumu = NakliyeDurumu.Yolda
                 };
 
-                if (_stockTransactionDal.AddCallback(stkTransaction, context) == null)
+                if (_stockTransactionDal.AddCallback(newStockTransaction, context) == null)
                     throw new BusinessException("Evrak kaydı gerçekleşmedi.");
             }
         }
