@@ -108,11 +108,11 @@ namespace Business.Concrete
             if (claims.Contains("QuantityInDepots") || claims.Contains("Admin"))
                 quantityInDepots = _stockDal.QuantityInDepots(stock.sto_kod).Where(x => x.UnitPntr == 1).Sum(x => x.Quantity);
             
-            var quantityInDepot = 0.0;
+            var quantityInSelfDepot = 0.0;
             // DepotNo must be set for callers with this role; the null-forgiving Value throws
             // otherwise.
             if (claims.Contains("QuantityInSelfDepot") || claims.Contains("Admin"))
-                quantityInDepot = _stockDal.QuantityInSelfDepot(stock.sto_kod, request.DepotNo!.Value).ToList().Where(x => x.UnitPntr == 1).Sum(x => x.Quantity);
+                quantityInSelfDepot = _stockDal.QuantityInSelfDepot(stock.sto_kod, request.DepotNo!.Value).ToList().Where(x => x.UnitPntr == 1).Sum(x => x.Quantity);
 
             var lastEntryCost = 0.0;
             if (claims.Contains("CostList") || claims.Contains("Admin"))
@@ -155,8 +155,8 @@ namespace Business.Concrete
                 Unit3Price = GetUnitPrice(prices, 3, unit1Price, stock.sto_birim3_katsayi!.Value),
                 Unit4 = stock.sto_birim4_ad,
                 Unit4Price = GetUnitPrice(prices, 4, unit1Price, stock.sto_birim4_katsayi!.Value),
-                QuantityInSelfDepot = quantityInDepot,
-                QuantityInDepots = quantityInDepots == 0 ? quantityInDepot : quantityInDepots,
+                QuantityInSelfDepot = quantityInSelfDepot,
+                QuantityInDepots = quantityInDepots == 0 ? quantityInSelfDepot : quantityInDepots,
                 LastEntryCost = lastEntryCost,
                 WholesaleTax = _commonDal.GetTaxRatio(stock.sto_toptan_vergi!.Value),
                 RetailTax = _commonDal.GetTaxRatio(stock.sto_perakende_vergi!.Value),
@@ -177,7 +177,7 @@ namespace Business.Concrete
         /// </summary>
         private static double GetUnitPrice(IEnumerable<SalePriceList_V16> prices, int unitPntr, double unit1Price, double unitFactor)
         {
-            var price = prices.FirstOrDefault(x => (int?)x.sfiyat_birim_pntr == unitPntr);
+            var price = prices.FirstOrDefault(x => x.sfiyat_birim_pntr == unitPntr);
             // Throws if the matching row has a null price.
             if (price is not null) return (double)price.sfiyat_fiyati!;
             else if (unitFactor < 0) return unit1Price * Math.Abs(unitFactor);
