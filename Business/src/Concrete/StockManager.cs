@@ -234,16 +234,16 @@ namespace Business.Concrete
             // insert context below.
             _stockRules.StockShouldNotExistsByCode(stock.Code);
 
-            var data = _mapper.Map<Stock_V16>(stock);
+            var stockEntity = _mapper.Map<Stock_V16>(stock);
             // A fresh Guid is assigned for every added stock, so mapping from the model never sets
             // it.
-            data.sto_Guid = Guid.NewGuid();
+            stockEntity.sto_Guid = Guid.NewGuid();
 
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
                 // The insert goes through the identity-insert path of the data layer rather than
                 // the plain Add used for barcodes.
-                _stockDal.AddStokWithIdentityInsert(data, context);
+                _stockDal.AddStokWithIdentityInsert(stockEntity, context);
                 return "Stok elklendi.";
             }
         }
@@ -275,7 +275,7 @@ namespace Business.Concrete
         {
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
-                var barcode = _barcodeDefinitionDal.GetPageListAutoMapper<BarcodeModel>(
+                var barcodes = _barcodeDefinitionDal.GetPageListAutoMapper<BarcodeModel>(
                         configurationProvider: _mapper.ConfigurationProvider,
                         orderBy: x => x.OrderBy(x => x.bar_kodu),
                         page: pageRequest.Page,
@@ -283,7 +283,7 @@ namespace Business.Concrete
                         query: context.BarcodeDefinitions
                 );
 
-                return _mapper.Map<EnumerableModel<BarcodeModel>>(barcode);
+                return _mapper.Map<EnumerableModel<BarcodeModel>>(barcodes);
             }
         }
 
@@ -294,7 +294,7 @@ namespace Business.Concrete
             {
                 // Strictly newer than lastUpdate. Ordering by bar_kodu keeps page boundaries
                 // stable between requests, as in the stock listings.
-                var barcode = _barcodeDefinitionDal.GetPageListAutoMapper<BarcodeModel>(
+                var barcodes = _barcodeDefinitionDal.GetPageListAutoMapper<BarcodeModel>(
                         configurationProvider: _mapper.ConfigurationProvider,
                         predicate: x => x.bar_lastup_date > lastUpdate,
                         orderBy: x => x.OrderBy(x => x.bar_kodu),
@@ -303,7 +303,7 @@ namespace Business.Concrete
                         query: context.BarcodeDefinitions
                 );
 
-                return _mapper.Map<EnumerableModel<BarcodeModel>>(barcode);
+                return _mapper.Map<EnumerableModel<BarcodeModel>>(barcodes);
             }
         }
 
@@ -318,11 +318,11 @@ namespace Business.Concrete
             _stockRules.StockShouldExistsByCode(barcode.StockCode);
             _stockRules.BarcodeShouldBeUnique(barcode.Barcode, null);
 
-            var data = _mapper.Map<BarcodeDefinition_V16>(barcode);
+            var barcodeEntity = _mapper.Map<BarcodeDefinition_V16>(barcode);
 
             using (DorlariaDbContext context = _factory.CreateDbContext())
             {
-                _barcodeDefinitionDal.Add(data, context);
+                _barcodeDefinitionDal.Add(barcodeEntity, context);
                 return "Barkod eklendi.";
             }
         }
