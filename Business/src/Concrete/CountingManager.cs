@@ -91,7 +91,7 @@ namespace Business.Concrete
                         using var transaction = countResultDal.CreateTransaction(context: context);
                         try
                         {
-                            CountingRules.DetailsShouldBe(header);
+                            CountingRules.DetailsShouldNotBeEmpty(header);
 
                             User user = userDal.Get(
                                 x => x.UserName == header.UserName,

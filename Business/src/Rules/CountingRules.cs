@@ -13,7 +13,7 @@ namespace Business.Rules
         /// <summary>
         /// A missing or empty Details list is rejected; a null model passes.
         /// </summary>
-        public static void DetailsShouldBe(CountingHeaderAddModel model)
+        public static void DetailsShouldNotBeEmpty(CountingHeaderAddModel model)
         {
             if (model != null && (model.Details?.Count ?? 0) == 0)
                 throw new BusinessException("Sayım detayı girilmesi zorunludur.");
