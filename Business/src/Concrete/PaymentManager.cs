@@ -51,7 +51,7 @@ namespace Business.Concrete
 
                 try
                 {
-                    AddReceiptCommonMethods(header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, context, appContext);
+                    LoadReceiptCommonData(header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, context, appContext);
 
                     int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.TahsilatMakbuzu, header.DocumentSerial, context) + 1;
                     DocumentResponseModel result = new(header.DocumentSerial, orderNo);
@@ -162,7 +162,7 @@ namespace Business.Concrete
 
                 try
                 {
-                    AddReceiptCommonMethods(header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, context, appContext);
+                    LoadReceiptCommonData(header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, context, appContext);
 
                     int orderNo = currentAccountTransactionDal.GetLastOrderNo(CariHareketEvrakTipi.TediyeMakbuzu, header.DocumentSerial, context) + 1;
                     DocumentResponseModel result = new(header.DocumentSerial, orderNo);
@@ -299,7 +299,7 @@ namespace Business.Concrete
 
         }
 
-        private void AddReceiptCommonMethods(AddCollPayReceiptHeaderModel header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, DorlariaDbContext context, AldaraDbContext appContext)
+        private void LoadReceiptCommonData(AddCollPayReceiptHeaderModel header, out CompanyModel company, out BranchModel branch, out User user, out double exchangeRateForUsd, out dynamic currentAccount, DorlariaDbContext context, AldaraDbContext appContext)
         {
             company = commonService.GetCompanyByNo(header.CompanyNo);
 
