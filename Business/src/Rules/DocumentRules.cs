@@ -50,13 +50,13 @@ public class DocumentRules(IDorlariaDocumentTypeDal documentTypeDal, IDepotDal d
     internal void DocumentTypeIdShouldBeUnique(DorlariaDocumentTypes id, DorlariaDocumentType type = null!)
     {
         using var context = appFactory.CreateDbContext();
-        var document = documentTypeDal.Get(x => x.Id == id, query: context.DorlariaDocumentTypes);
-        if (document != null && type == null)
+        var existing = documentTypeDal.Get(x => x.Id == id, query: context.DorlariaDocumentTypes);
+        if (existing != null && type == null)
             throw new BusinessException("Döküman tip no zaten mevcut.");
 
         // On update, a hit is only a conflict when it belongs to a different document type, so
         // saving a type under its own id passes.
-        if (document != null && type != null && document.Id != type.Id)
+        if (existing != null && type != null && existing.Id != type.Id)
             throw new BusinessException("Döküman tip no zaten mevcut.");
     }
     
