@@ -74,15 +74,15 @@ public sealed partial class DocumentManager : IDocumentService
     private readonly IInterDepotShippingReceiptVirtualTableHeaderDal _interDepotHeader;
     private readonly IMobileUuidService _mobileUuidService;
 
-    public DocumentManager(IDorlariaDocumentTypeDal documentDal, IMapper mapper, IStockDal stockDal, IBarcodeDefinitionDal barcodeDefinitionDal,
+    public DocumentManager(IDorlariaDocumentTypeDal documentTypeDal, IMapper mapper, IStockDal stockDal, IBarcodeDefinitionDal barcodeDefinitionDal,
         IDbContextFactory<DorlariaDbContext> factory, IDbContextFactory<AldaraDbContext> appFactory, IStockTransactionDal stockTransactionDal,
         ICurrentAccountDal currentAccountDal, ICurrentAccountTransactionDal currentAccountTransactionDal, IUserDal userDal, ICommonService commonService,
         IPriceService priceService, DocumentRules documentRules, StockRules stockRules, IEInvoiceProcessDal eInvoiceProcessDal, IOrderDal orderDal,
-        IHttpContextAccessor httpContext, IDepotOrderDal depotDal, IInterDepotShippingReceiptVirtualTableDal interDepotShipping,
+        IHttpContextAccessor httpContextAccessor, IDepotOrderDal depotOrderDal, IInterDepotShippingReceiptVirtualTableDal interDepotShipping,
         IInterDepotShippingReceiptVirtualTableHeaderDal interDepotShippingHeader, IConfiguration configuration,
         IMobileUuidService mobileUuidService)
     {
-        _documentTypeDal = documentDal;
+        _documentTypeDal = documentTypeDal;
         _mapper = mapper;
         _stockDal = stockDal;
         _barcodeDefinitionDal = barcodeDefinitionDal;
@@ -98,8 +98,8 @@ public sealed partial class DocumentManager : IDocumentService
         _stockRules = stockRules;
         _eInvoiceProcessDal = eInvoiceProcessDal;
         _orderDal = orderDal;
-        _httpContextAccessor = httpContext;
-        _depotOrderDal = depotDal;
+        _httpContextAccessor = httpContextAccessor;
+        _depotOrderDal = depotOrderDal;
         _configuration = configuration;
         _interDepot = interDepotShipping;
         _interDepotHeader = interDepotShippingHeader;
@@ -121,9 +121,9 @@ public sealed partial class DocumentManager : IDocumentService
     [SecuredOperation("DocumentTypeList", "ByPass")]
     public DocumentTypeModel GetDocumentType(int id)
     {
-        Enum.TryParse(id.ToString(), out DorlariaDocumentTypes idEnum);
+        Enum.TryParse(id.ToString(), out DorlariaDocumentTypes documentTypeId);
         using AldaraDbContext context = _aldaraContextFactory.CreateDbContext();
-        DocumentTypeModel result = this._documentTypeDal.GetAutoMapper<DocumentTypeModel>(x => x.Id == idEnum, this._mapper.ConfigurationProvider,
+        DocumentTypeModel result = this._documentTypeDal.GetAutoMapper<DocumentTypeModel>(x => x.Id == documentTypeId, this._mapper.ConfigurationProvider,
             null, false, context.DorlariaDocumentTypes);
         DocumentRules.DocumentTypeShouldExists(result);
         return result;
@@ -152,10 +152,10 @@ public sealed partial class DocumentManager : IDocumentService
     [SerilogAspect(typeof(FileLogger))]
     public string UpdateDocumentType(UpdateDocumentTypeModel model)
     {
-        Enum.TryParse(model.Id.ToString(), out DorlariaDocumentTypes idEnum);
-        DorlariaDocumentType entity = this._documentTypeDal.Get(x => x.Id == idEnum, null, true);
+        Enum.TryParse(model.Id.ToString(), out DorlariaDocumentTypes documentTypeId);
+        DorlariaDocumentType entity = this._documentTypeDal.Get(x => x.Id == documentTypeId, null, true);
         DocumentRules.DocumentTypeShouldExists(entity);
-        this._documentRules.DocumentTypeIdShouldBeUnique(idEnum, entity);
+        this._documentRules.DocumentTypeIdShouldBeUnique(documentTypeId, entity);
         this._mapper.Map(model, entity);
         using AldaraDbContext context = _aldaraContextFactory.CreateDbContext();
         _documentTypeDal.Update(entity,false,context);
@@ -374,13 +374,12 @@ public sealed partial class DocumentManager : IDocumentService
                     .FirstOrDefault();
                 if (orderTransaction is not null)
                 {
-                    DocumentResponseModel orderDocResponseModel = new()
+                    return new DocumentResponseModel
                     {
                         DorlariaGuid = orderTransaction.sip_Guid,
                         DocumentSerial = orderTransaction.sip_evrakno_seri,
                         DocumentOrder = orderTransaction.sip_evrakno_sira
                     };
-                    return orderDocResponseModel;
                 }
             }
 
@@ -448,13 +447,12 @@ public sealed partial class DocumentManager : IDocumentService
                     .FirstOrDefault();
                 if (depotOrderTransaction is not null)
                 {
-                    DocumentResponseModel depotOrderDocResponseModel = new()
+                    return new DocumentResponseModel
                     {
                         DorlariaGuid = depotOrderTransaction.ssip_Guid,
                         DocumentSerial = depotOrderTransaction.ssip_evrakno_seri,
                         DocumentOrder = depotOrderTransaction.ssip_evrakno_sira
                     };
-                    return depotOrderDocResponseModel;
                 }
             }
 
@@ -866,7 +864,7 @@ public sealed partial class DocumentManager : IDocumentService
         }
 
 
-        var result = headersWithTransactions.Select(header => new InterDepotShippingReceiptsHeaderModel
+        return headersWithTransactions.Select(header => new InterDepotShippingReceiptsHeaderModel
         {
             EvrakID = header.EvrakID,
 
@@ -899,8 +897,6 @@ public sealed partial class DocumentManager : IDocumentService
                 })
                 .ToList(),
         });
-
-        return result;
     }
 
     [SecuredOperation]
@@ -934,7 +930,7 @@ public sealed partial class DocumentManager : IDocumentService
             }
             else
             {
-                StockTransaction_V16 stkTransaction = new StockTransaction_V16
+                StockTransaction_V16 newStockTransaction = new StockTransaction_V16
                 {
                     sth_Guid = interDepotRecord.sth_Guid,
                     sth_create_date = interDepotRecord.sth_create_date,
@@ -993,7 +989,7 @@ public sealed partial class DocumentManager : IDocumentService
                     sth_nakliyedurumu = NakliyeDurumu.Yolda
                 };
 
-                if (_stockTransactionDal.AddCallback(stkTransaction, context) == null)
+                if (_stockTransactionDal.AddCallback(newStockTransaction, context) == null)
                     throw new BusinessException("Evrak kaydı gerçekleşmedi.");
             }
         }
@@ -1082,13 +1078,12 @@ public sealed partial class DocumentManager : IDocumentService
                         .FirstOrDefault();
                 if (stockTransaction is not null)
                 {
-                    DocumentResponseModel docResponseModel = new()
+                    return new DocumentResponseModel
                     {
                         DorlariaGuid = stockTransaction.sth_Guid,
                         DocumentSerial = stockTransaction.sth_evrakno_seri,
                         DocumentOrder = stockTransaction.sth_evrakno_sira
                     };
-                    return docResponseModel;
                 }
             }
 
